@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class MainMenuButton : MonoBehaviour {
+
+	public bool changePos;
+    private void OnMouseDown () {
+		AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+		// timeScale is global and carries over to the next scene, so the 0 set by pause is undone
+		// before loading.
+		Time.timeScale = 1f;
+		loadingScreen.enabled = true;
+		loadingText.enabled = true;
+		loadingText.text = ConstantStringsRF.Loading_Text;
+		Application.LoadLevel("FirstScene");
+    }
+	
+	void Update () {
+		if(AnimationPlayingRF.displayEndScreen){
+			guiTexture.enabled = true;
+			// If changePos is true, the inset set in the scene is kept.
+			if(!changePos){
+				guiTexture.pixelInset = new Rect(30*AnimationPlayingRF.wmult,-11*AnimationPlayingRF.hmult,80*AnimationPlayingRF.wmult,80*AnimationPlayingRF.hmult);
+			}
+			
+		}
+	}
+	
+	public GUITexture loadingScreen;
+	public GUIText loadingText;
+}

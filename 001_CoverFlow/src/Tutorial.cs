@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class Tutorial : MonoBehaviour {
+	
+	public Texture2D check;
+	public Texture2D uncheck;
+	
+	
+    private void OnMouseDown () {
+        AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+		// Each click flips showThisAgain, and Update swaps the check texture to match.
+		if(AnimationPlayingRF.showThisAgain)
+		{
+			AnimationPlayingRF.showThisAgain = false;
+		}else if (!AnimationPlayingRF.showThisAgain)
+		{
+			AnimationPlayingRF.showThisAgain = true;
+		}
+    }
+	
+	void Update () {
+	    if(AnimationPlayingRF.showThisAgain){
+			guiTexture.texture = check;
+		}
+		else{
+			guiTexture.texture = uncheck;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+[Serializable]
+public class BrakeButtonScript : MonoBehaviour
+{
+}

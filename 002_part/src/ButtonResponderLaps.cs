@@ -1,0 +1,89 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Plus (1) or minus (-1) button for the lap count, kept within 1 to totalLaps by disabling the
+/// button at the limit.
+/// </summary>
+[Serializable]
+public class ButtonResponderLaps : ButtonListener
+{
+	public int buttonNumber;
+
+	public int totalLaps;
+
+	public Text lapCountText;
+
+	public override void OnStart()
+	{
+		string text = string.Empty;
+		int num = Monitor.lapCount;
+		string text2 = text + ConstantStrings.LAP_COUNT + ": ";
+		object obj = num;
+		lapCountText.text = text2 + obj;
+	}
+
+	public override void OnButtonClicked()
+	{
+		respondToButtonClick();
+	}
+
+	public override void respondToButtonClick()
+	{
+		int num = buttonNumber;
+		if (num == 1)
+		{
+			Monitor.lapCount++;
+		}
+		int num2 = buttonNumber;
+		if (num2 == -1)
+		{
+			Monitor.lapCount--;
+		}
+		// Saved on every press so the lap count survives a restart.
+		PlayerPrefs.SetInt("lapCount", Monitor.lapCount);
+		int num3 = Monitor.lapCount;
+		string text = string.Empty + ConstantStrings.LAP_COUNT + ": ";
+		object obj = num3;
+		lapCountText.text = text + obj;
+	}
+
+	public override void OnUpdate()
+	{
+		int number = buttonNumber;
+		if (number == -1)
+		{
+			if (Monitor.lapCount == 1)
+			{
+				isEnabled = false;
+				// At the lower limit the button is disabled and faded to alpha 50/255 (about 20%).
+				rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 50f / 255f);
+			}
+			else
+			{
+				isEnabled = true;
+				rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 1f);
+			}
+		}
+		int number2 = buttonNumber;
+		// Only the plus button (1) is checked against totalLaps; other numbers leave the state as
+		// is.
+		if (number2 != 1)
+		{
+			return;
+		}
+		// Equality, not greater-or-equal: the plus button disables only when the count lands
+		// exactly on totalLaps.
+		if (Monitor.lapCount == totalLaps)
+		{
+			isEnabled = false;
+			rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 50f / 255f);
+		}
+		else
+		{
+			isEnabled = true;
+			rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 1f);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using System;
+/// <summary>
+/// Empty behaviour; attaching it adds no per-frame work or state.
+/// </summary>
+[Serializable]
+public class DieAnimationPlay : MonoBehaviour
+{
+}

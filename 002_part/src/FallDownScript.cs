@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+[Serializable()]
+public class FallDownScript : MonoBehaviour
+{
+	public FallDownScript()
+		{
+		}
+
+	/// <summary>
+	/// Destroys whatever object enters this trigger, the player included.
+	/// </summary>
+	public virtual void OnTriggerEnter (Collider hit)
+	{
+		GameObject.Destroy(hit.gameObject);
+	}	
+}

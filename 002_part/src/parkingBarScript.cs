@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// No members; attaching it adds no behaviour to the object.
+/// </summary>
+[Serializable]
+public class parkingBarScript : UnityEngine.MonoBehaviour {
+}

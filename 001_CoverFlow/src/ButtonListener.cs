@@ -11,7 +11,7 @@ public class ButtonListener : MonoBehaviour {
 	/// Enter, down and hold show heldTexture; up, clicked and exit show the texture the RawImage
 	/// had at Start. Any left null leaves the image unchanged for that event.
 	/// </summary>
-	Texture buttonEnter, buttonDown, buttonHold, buttonClicked, buttonUp, buttonExit;
+	protected Texture buttonEnter, buttonDown, buttonHold, buttonClicked, buttonUp, buttonExit;
 	float ActualHeight;
 	float ActualWidth;
 	float ActualX;
@@ -20,6 +20,8 @@ public class ButtonListener : MonoBehaviour {
 	Vector3 ActualScale;
 	RectTransform rectTransform;
 	RawImage imageComponent;
+	protected RawImage rawImageComponent { get { return imageComponent; } }
+	protected bool isEnabled = true;
 
 	int heldStatus;
 	/// <summary>
@@ -98,7 +100,7 @@ public class ButtonListener : MonoBehaviour {
 		// Cleared every frame; each branch below sets it to 1 if the element should count as
 		// pressed this frame.
 		isRecting = 0;
-		switch (Application.platform) {
+		if (isEnabled) switch (Application.platform) {
 		case RuntimePlatform.IPhonePlayer:
 			// The iPhone, Android and WP8 cases run the same touch logic; a change to one must be
 			// copied to the other two.
@@ -557,4 +559,5 @@ public class ButtonListener : MonoBehaviour {
 	public virtual void OnButtonClicked(){}
 	public virtual void OnButtonUp(){}
 	public virtual void OnButtonExit(){}
+	public virtual void respondToButtonClick(){}
 }

@@ -12,13 +12,13 @@ public class ButtonWatchVideo : UnityEngine.MonoBehaviour {
     private void OnMouseUpAsButton() {
         // Copy the pending request before launching the ad; reassigning itemRequestToUnlock
         // afterwards does not change this stored value.
-        ca.NorsaVik.CoverFlow.FlowViewRF.itemToBeUnlocked = ca.NorsaVik.CoverFlow.FlowViewRF.itemRequestToUnlock;
+        ca.NorsaVik.CoverFlow.FlowView.itemToBeUnlocked = ca.NorsaVik.CoverFlow.FlowView.itemRequestToUnlock;
         JCBridge.LaunchRewardVideoAd();
         print("callling");
     }
 
     public void WatchVideo() {
-        ca.NorsaVik.CoverFlow.FlowViewRF.itemToBeUnlocked = ca.NorsaVik.CoverFlow.FlowViewRF.itemRequestToUnlock;
+        ca.NorsaVik.CoverFlow.FlowView.itemToBeUnlocked = ca.NorsaVik.CoverFlow.FlowView.itemRequestToUnlock;
         JCBridge.LaunchRewardVideoAd();
     }
 }

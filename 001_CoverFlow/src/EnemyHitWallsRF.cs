@@ -5,9 +5,9 @@ public class EnemyHitWallsRF : MonoBehaviour {
 	
 	public AnimationControllerRF animationControllerScript;
 	public CrashRF crashScript;
-	public CarControllerRF carControllerScript;
+	public CarController carControllerScript;
 	public AnimationPlayingRF animationPlayingScript;
-	public SpawnEnemyBikeRF spawnEnemyBikeScript;
+	public SpawnEnemyBike spawnEnemyBikeScript;
 	
 	public PunchHitRF punchHitScriptLeft;
 	public PunchHitRF punchHitScriptRight;

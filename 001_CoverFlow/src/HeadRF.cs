@@ -3,7 +3,7 @@ using UnityEngine;
 public class HeadRF : MonoBehaviour {
 	
 	public Transform trans;
-	public CarControllerRF carControllerScript;
+	public CarController carControllerScript;
 	
 	void Start(){
 		

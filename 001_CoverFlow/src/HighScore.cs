@@ -63,7 +63,7 @@ public class HighScore : MonoBehaviour{
 		for(int i=3;i<7;i++)
 		{
 			
-			if(MonitorRF.scores_to_unlock_lockedWepons_arry[i-3]<=totalScore_plr_prefes)
+			if(Constant_InitRF.Level_Unlock_Kill_Count[i-3]<=totalScore_plr_prefes)
 			{
 
 				PlayerPrefs.SetInt("Level-"+i,2);

@@ -13,14 +13,14 @@ public class KeysManager : MonoBehaviour {
 	public GUITexture keysButton;
 	public Transform hideBg;
 	
-	private AKLabelRF alertLabel;
-	private AKLabelRF keysCountLabel;
-	private AKLabelRF keysRequiredLabel;
+	private AKLabel alertLabel;
+	private AKLabel keysCountLabel;
+	private AKLabel keysRequiredLabel;
 	
 	public Transform labelPrefab;
 	private int requiredKeys;
 	
-	public AutoCamRF autocamScript;
+	public AutoCam autocamScript;
 	public AnimationPlayingRF animationPlayingScript;
 	public Transform player;
 	public Transform maincamera;
@@ -75,20 +75,20 @@ public class KeysManager : MonoBehaviour {
 		packsPrices[4] = 399;
 		buyButton.enabled = false;
 		
-		alertLabel = new AKLabelRF(labelPrefab,new Vector3(keysAlert.guiTexture.pixelInset.x+keysAlert.guiTexture.pixelInset.width/2f,keysAlert.guiTexture.pixelInset.y+keysAlert.guiTexture.pixelInset.height/2f-aspectFsize*1f,10) , "Use Life Keys To Continue..?" , aspectFsize*0.75f);
+		alertLabel = new AKLabel(labelPrefab,new Vector3(keysAlert.guiTexture.pixelInset.x+keysAlert.guiTexture.pixelInset.width/2f,keysAlert.guiTexture.pixelInset.y+keysAlert.guiTexture.pixelInset.height/2f-aspectFsize*1f,10) , "Use Life Keys To Continue..?" , aspectFsize*0.75f);
 		alertLabel.setAnchor(TextAnchor.UpperCenter);
 		alertLabel.setAlignment(TextAlignment.Center);
 		alertLabel.self.parent = keysAlert;
 		alertLabel.self.localPosition = new Vector3(0,0,6);
 		alertLabel.setColor(Color.white);
 		
-		keysCountLabel = new AKLabelRF(labelPrefab,new Vector3(keysAlert.guiTexture.pixelInset.x+keysAlert.guiTexture.pixelInset.width*0.2f,keysAlert.guiTexture.pixelInset.y+keysAlert.guiTexture.pixelInset.height*0.87f,10) , "345" , fsize);
+		keysCountLabel = new AKLabel(labelPrefab,new Vector3(keysAlert.guiTexture.pixelInset.x+keysAlert.guiTexture.pixelInset.width*0.2f,keysAlert.guiTexture.pixelInset.y+keysAlert.guiTexture.pixelInset.height*0.87f,10) , "345" , fsize);
 		keysCountLabel.setAnchor(TextAnchor.MiddleCenter);
 		keysCountLabel.setAlignment(TextAlignment.Center);
 		keysCountLabel.self.parent = keysAlert;
 		keysCountLabel.setColor(Color.white);
 		
-		keysRequiredLabel = new AKLabelRF(labelPrefab,new Vector3(keysButton.guiTexture.pixelInset.x+keysButton.guiTexture.pixelInset.width*0.1f,keysButton.guiTexture.pixelInset.y+keysButton.guiTexture.pixelInset.height*0.3f,14) , "45" , fsize);
+		keysRequiredLabel = new AKLabel(labelPrefab,new Vector3(keysButton.guiTexture.pixelInset.x+keysButton.guiTexture.pixelInset.width*0.1f,keysButton.guiTexture.pixelInset.y+keysButton.guiTexture.pixelInset.height*0.3f,14) , "45" , fsize);
 		keysRequiredLabel.setAnchor(TextAnchor.LowerLeft);
 		keysRequiredLabel.setAlignment(TextAlignment.Center);
 		keysRequiredLabel.self.parent = keysAlert;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MudguardRF : MonoBehaviour {
 	
-	public WheelRF wheel;
+	public Wheel wheel;
 	
 	private Quaternion originalRotation;
 	private Vector3 offset;

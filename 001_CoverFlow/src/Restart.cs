@@ -2,14 +2,15 @@ using UnityEngine;
 using System.Collections;
 
 public class Restart : MonoBehaviour {
+	bool ended;
 
 	void Start () {
 	
 	}
 	
 	void Update () {
-	if(AnimationPlayingRF.gameOver)
-		end();
+	if(AnimationPlayingRF.gameOver && !ended)
+		{ ended = true; StartCoroutine(end()); }
 	}
 	
 	IEnumerator end()

@@ -23,7 +23,7 @@ public class RotateBike : MonoBehaviour
 
 
         // The color change triggers the dip.
-        if (ChangeColor.changeBikeColor) {
+        if (ChangeColorRF.changeBikeColor) {
 
 
             diffCar = true;
@@ -68,7 +68,7 @@ public class RotateBike : MonoBehaviour
         yield return new WaitForSeconds (0.25f);
         goUp = false;
 
-        ChangeColor.changeBikeColor = false;
+        ChangeColorRF.changeBikeColor = false;
 
     }
 

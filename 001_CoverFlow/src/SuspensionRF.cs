@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SuspensionRF : MonoBehaviour {
 
-	public WheelRF wheel;
+	public Wheel wheel;
 	private Vector3 originalPosition;
 	
 	

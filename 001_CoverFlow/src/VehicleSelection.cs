@@ -20,6 +20,7 @@ public class VehicleSelection : MonoBehaviour
         if(Monitor.delegateObject == null){
             Application.LoadLevelAdditive("GameEssential");
         }
+    	Constant_Init.resetRace();
     	Monitor.gameStatus = GameStatus.CountDown;
     	Monitor.alertStatus = 0;
         Monitor.levelFinishedPointNum = levelFinishedPointNum;

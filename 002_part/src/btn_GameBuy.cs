@@ -3,11 +3,6 @@ using UnityEngine;
 /// <summary>
 /// The release handler is empty.
 /// </summary>
-public class btn_GameBuy : MonoBehaviour {
+public partial class btn_GameBuy : MonoBehaviour {
 	
-	
-	void OnMouseUpAsButton () {
-		
-	
-	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class btn_GameContinue : MonoBehaviour {
+public partial class btn_GameContinue : MonoBehaviour {
 	public ZoomingGUINew _zoomBtn;
 	
 	GUITexture _guiTexuture;

@@ -7,7 +7,7 @@ using UnityEngine;
 /// countdown, and the win or lose screens. Requires a CarControllerRF on the same object.
 /// </summary>
 [Serializable()]
-[RequireComponent(typeof(CarControllerRF))]
+[RequireComponent(typeof(CarController))]
 public class buttoninputRF : MonoBehaviour
 {
 	public GUIText laplabel;
@@ -56,7 +56,7 @@ public class buttoninputRF : MonoBehaviour
 	private AudioSource ButtonAudio;
 	public AudioClip ButtonClip;
 	public bool isipadMode;
-	public CarControllerRF PlayerCarController;
+	public CarController PlayerCarController;
 	public Renderer PlayerCarRenderer;
 	public Renderer PlayerCarRenderer2;
 	public Renderer PlayerCarRenderer_tyre1;

@@ -18,7 +18,7 @@ public class AnimationPlayingRF : MonoBehaviour
     public PunchHitRF punchHitScriptRight;
     public Crash1RF crash1Script;
     public static bool showLabel = false;
-    public AKLabelRF label11;
+    public AKLabel label11;
     public Transform timePopUpLabel;
     public float fontSize = 12;
     public static bool displayEndScreen =false;

@@ -23,7 +23,7 @@ namespace ca.NorsaVik.CoverFlow {
             case Gesture.GestureState.Changed:
                 // Skip zero-delta updates so Flow only receives real movement.
                 if (gesture.LocalDeltaPosition != Vector3.zero) {
-                    SingletonRF<FlowViewRF>.Instance.Flow(gesture.LocalDeltaPosition.x);
+                    Singleton<FlowView>.Instance.Flow(gesture.LocalDeltaPosition.x);
                 }
                 break;
             case Gesture.GestureState.Ended:
@@ -31,9 +31,9 @@ namespace ca.NorsaVik.CoverFlow {
                 // 0.1 Threshold, so the carousel coasts.
                 float velocity = (gesture.LocalTransformCenter.x - gesture.PreviousLocalTransformCenter.x) * 0.5f;
                 if (Mathf.Abs(velocity) > Threshold) {
-                    SingletonRF<FlowViewRF>.Instance.Inertia(velocity);
+                    Singleton<FlowView>.Instance.Inertia(velocity);
                 } else {
-                    SingletonRF<FlowViewRF>.Instance.Flow();
+                    Singleton<FlowView>.Instance.Flow();
                 }
                 break;
             }

@@ -4,5 +4,8 @@ using static Build;
 
 public static class Fight
 {
-	public static void Level(int n) { }
+	public static void Level(int n)
+	{
+		FightHud.Build(n);
+	}
 }

@@ -29,8 +29,18 @@ public static class Script
 			if (t.ContainsGenericParameters) continue;
 			foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			t.TypeInitializer?.Invoke(null, null);
+			if (t.TypeInitializer != null) Rerun(t.TypeInitializer);
 		}
+	}
+
+	/// <summary>Runs a static constructor again (ConstructorInfo.Invoke only makes sure it ran once).</summary>
+	static void Rerun(ConstructorInfo cctor)
+	{
+		var m = new System.Reflection.Emit.DynamicMethod("cctor", null, null, cctor.Module, true);
+		var il = m.GetILGenerator();
+		il.Emit(System.Reflection.Emit.OpCodes.Call, cctor);
+		il.Emit(System.Reflection.Emit.OpCodes.Ret);
+		((Action)m.CreateDelegate(typeof(Action)))();
 	}
 
 	public static void Run(TextReader input)
@@ -85,6 +95,7 @@ public static class Script
 		if (o.GetComponent<GUITexture>() is GUITexture g) s += $" picture={(g.enabled ? g.texture?.name : "hidden")}";
 		if (o.GetComponent<GUIText>() is GUIText x) s += $" text=\"{(x.enabled ? x.text : "hidden")}\"";
 		if (o.GetComponent<UnityEngine.UI.Text>() is UnityEngine.UI.Text u) s += $" text=\"{u.text}\"";
+		if (o.GetComponent<Renderer>()?.sharedMaterial?.mainTexture is Texture m) s += $" texture={m.name}";
 		return s;
 	}
 }

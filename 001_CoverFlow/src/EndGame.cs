@@ -40,6 +40,7 @@ public class EndGame : MonoBehaviour {
 		// Restores normal time so the 3 second wait is not stalled by a paused game.
 		Time.timeScale = 1.0f;
 		end_game = true;
+		AnimationPlayingRF.displayEndScreen = true;
 		StartCoroutine(wait());
 	}
 }

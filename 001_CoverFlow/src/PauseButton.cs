@@ -12,6 +12,7 @@ public class PauseButton : MonoBehaviour {
 			JCBridge.GamePaused();
 	
 			AnimationPlayingRF.pause = true;
+			pauseScript.TimeScaleBackUp = Time.timeScale;
 			Time.timeScale = 0;
 	
 			

@@ -3,6 +3,7 @@ using UnityEngine;
 public class PauseScreenText : MonoBehaviour {
 
 	void Start () {
+		guiText.text = ConstantStringsRF.Pause_String;
 	
 	}
 	

@@ -28,9 +28,12 @@ public partial class btn_GameContinue : MonoBehaviour {
 	}
 
 	void OnMouseUpAsButton () {
-		// Checked again on release, because readiness can change between frames.
+		// Checked again on release, because readiness can change between frames. Without a video the
+		// continue is paid in keys.
 		if(GoogleMobileAd.IsRewardedVideoReady)
 			JCBridge.LaunchRewardVideoAd();
+		else
+			KeysManager.status = 2;
 
 	}
 }

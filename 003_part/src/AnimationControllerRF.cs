@@ -6,7 +6,7 @@ using UnityEngine;
 /// gives it its colour (colorName and the textures at colorName - 1) and the target mark. Once down
 /// (EnemyHitWallsRF lays it and its bike down and stops the bike), a rival the player killed
 /// (respawnKilledOpponent set: -1 counted, 1 wrong colour) rides again respawnTime seconds later, once the
-/// fight runs, respawnAhead route units ahead of the player; one that fell by itself stays down.
+/// fight runs, respawnDistance route units behind (-1) or ahead (1) of the player; one that fell by itself stays down.
 /// </summary>
 public class AnimationControllerRF : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class AnimationControllerRF : MonoBehaviour
 	public Texture[] vehicleTextures;
 	[HideInInspector] public int respawnKilledOpponent;
 	public float respawnTime = 3f;
-	public float respawnAhead = 40f;
+	public float respawnDistance = 40f;
 	private bool started, respawning;
 
 	private void Start ()
@@ -50,7 +50,7 @@ public class AnimationControllerRF : MonoBehaviour
 		CarController car = bike.GetComponent<CarController> ();
 		EnemyHitWallsRF walls = bike.GetComponent<EnemyHitWallsRF> ();
 		WaypointProgressTracker tracker = bike.GetComponent<WaypointProgressTracker> ();
-		tracker.progress = Constant_InitRF.playerDistanceCrossed + respawnAhead;
+		tracker.progress = Constant_InitRF.playerDistanceCrossed + respawnKilledOpponent * respawnDistance;
 		bike.position = tracker.circuit.GetRoutePoint (tracker.progress).position;
 		bike.rotation = Quaternion.LookRotation (tracker.circuit.GetRoutePoint (tracker.progress).direction);
 		car.CurrentSpeed = 0;

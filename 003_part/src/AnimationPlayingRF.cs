@@ -351,6 +351,8 @@ public class AnimationPlayingRF : MonoBehaviour
         }
         else
             isTouching=false;
+        // A tap counts only while a rival is alongside.
+        enable_hit = isTouching;
             
         
     }

@@ -45,7 +45,7 @@ namespace TouchScript.Gestures.Simple
 		public Vector3 LocalTransformCenter { get; private set; }
 		public Vector3 PreviousLocalTransformCenter { get; private set; }
 
-		bool tracking;
+		bool tracking, missed;
 		Vector3 start, last;
 
 		void Update()
@@ -67,7 +67,9 @@ namespace TouchScript.Gestures.Simple
 			}
 			if (!tracking)
 			{
-				if (!down) return;
+				if (!down) { missed = false; return; }
+				// With a BoxCollider the pointer must go down over it, as TouchScript hits the object's collider.
+				if (missed || (missed = !Hits(pos))) return;
 				tracking = true;
 				start = last = pos;
 				PreviousLocalTransformCenter = LocalTransformCenter = ToLocal(pos);
@@ -102,14 +104,24 @@ namespace TouchScript.Gestures.Simple
 		// A screen point in the space of this object's parent (world space without a parent).
 		Vector3 ToLocal(Vector3 screen)
 		{
-			Camera cam = Camera.main;
-			Vector3 world = screen;
-			if (cam != null)
-			{
-				screen.z = Vector3.Dot(transform.position - cam.transform.position, cam.transform.forward);
-				world = cam.ScreenToWorldPoint(screen);
-			}
+			Vector3 world = ToWorld(screen);
 			return transform.parent != null ? transform.parent.InverseTransformPoint(world) : world;
+		}
+
+		Vector3 ToWorld(Vector3 screen)
+		{
+			Camera cam = Camera.main;
+			if (cam == null) return screen;
+			screen.z = Vector3.Dot(transform.position - cam.transform.position, cam.transform.forward);
+			return cam.ScreenToWorldPoint(screen);
+		}
+
+		bool Hits(Vector3 screen)
+		{
+			BoxCollider box = GetComponent<BoxCollider>();
+			if (box == null) return true;
+			Vector3 p = transform.InverseTransformPoint(ToWorld(screen)) - box.center;
+			return Mathf.Abs(p.x) <= box.size.x / 2 && Mathf.Abs(p.y) <= box.size.y / 2;
 		}
 	}
 }

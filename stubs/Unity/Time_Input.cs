@@ -54,9 +54,11 @@ public static class Input {
 	}
 	public static float GetAxis(string n) => axes.TryGetValue(n, out var v) ? v : 0;
 	public static float GetAxisRaw(string n) => GetAxis(n);
-	public static bool GetButton(string n) => held.Contains("b:" + n);
-	public static bool GetButtonDown(string n) => down.Contains("b:" + n);
-	public static bool GetButtonUp(string n) => up.Contains("b:" + n);
+	// "Fire1" is also mouse button 0, as in Unity's default input settings.
+	static bool B(HashSet<string> s, string n) => s.Contains("b:" + n) || n == "Fire1" && s.Contains("m:0");
+	public static bool GetButton(string n) => B(held, n);
+	public static bool GetButtonDown(string n) => B(down, n);
+	public static bool GetButtonUp(string n) => B(up, n);
 	public static bool GetKey(KeyCode k) => held.Contains("k:" + k);
 	public static bool GetKeyDown(KeyCode k) => down.Contains("k:" + k);
 	public static bool GetKeyUp(KeyCode k) => up.Contains("k:" + k);

@@ -1,0 +1,85 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static FightTests;
+
+public class FightCrashTests
+{
+	static string Offer => Driver.Log.Last(l => l.StartsWith("text KeysLabel(Clone): C") || l.StartsWith("text KeysLabel(Clone): You"));
+	static int Keys => PlayerPrefs.GetInt("keysCount");
+	static void Crash() => Script.Run("send PlayerCar OnCollisionEnter SideWallLeft", "wait 1.5");
+
+	[Fact]
+	public void ContinuesCostDoublingKeysUntilAPackIsBought()
+	{
+		var log = Harness.Play("RoadFight_3", "wait 2", "send PlayerCar/Rider/Crash1 OnTriggerStay Ground", "wait 1.1");
+		Assert.Equal("sound AudioController: PlayerFall", log.Last(l => l.StartsWith("sound")));
+		Script.Run("send PlayerCar/Rider/Crash1 OnTriggerExit Ground", "wait 1");
+		Assert.Equal((2, 0f, "text KeysLabel(Clone): C R A S H E D !"), (Constant_InitRF.gameState, Time.timeScale, Offer));
+		Assert.Equal(5, Keys);
+		float back = Constant_InitRF.playerDistanceCrossed - 20;
+		Script.Run("click ContinueButton", "frames 2");
+		Assert.Equal((4, 0, 1f), (Keys, Constant_InitRF.gameState, Time.timeScale));
+		Assert.Equal(C<WaypointProgressTrackerRF>("PlayerCar").circuit.GetRoutePoint(back).position + Vector3.up * 2, Driver.Find("PlayerCar").transform.position);
+		Script.Run("wait 3");
+		Assert.True(C<GUITexture>("Restart").enabled);
+		Crash();
+		Script.Run("click ContinueButton", "frames 2");
+		Assert.Equal(2, Keys);
+		Script.Run("wait 3");
+		Crash();
+		Script.Run("click ContinueButton", "click BuyButton", "frames 2");
+		Assert.Equal("text KeysLabel(Clone): You Need More 2 Keys To Continue.\nBuy 25 Keys For $0.99?", Offer);
+		Assert.Contains("billing purchase keys_pack_1: unpaid", log);
+		Assert.True(C<GUITexture>("BuyButton").enabled);
+		Assert.Equal((2, 2), (Keys, Constant_InitRF.gameState));
+		UM_InAppPurchaseManager.AnswerPaidForTest = true;
+		Script.Run("click BuyButton", "frames 3");
+		Assert.Equal((23, 0), (Keys, Constant_InitRF.gameState));
+	}
+
+	[Theory]
+	[InlineData(24, "Buy 25 Keys For $0.99?")]
+	[InlineData(25, "Buy 75 Keys For $1.99?")]
+	[InlineData(100, "Buy 135 Keys For $2.99?")]
+	[InlineData(500, "Buy 240 Keys For $3.99?")]
+	public void TheOfferedPackCoversTheShortfall(int shortfall, string pack)
+	{
+		Harness.Play("RoadFight_3", "wait 2");
+		typeof(KeysManager).GetField("requiredKeys", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(C<KeysManager>("KeysManager"), shortfall + 5);
+		Crash();
+		Script.Run("click ContinueButton");
+		Assert.EndsWith(pack, Offer);
+	}
+
+	[Fact]
+	public void AReadyVideoPaysTheContinue()
+	{
+		var log = Harness.Play("FirstScreen", "load RoadFight_3", "wait 2");
+		Crash();
+		Script.Run("click ContinueButton", "frames 2");
+		Assert.Contains("ads video rewarded", log);
+		Assert.Equal((5, 0), (Keys, Constant_InitRF.gameState));
+	}
+
+	[Fact]
+	public void EndingTheRunShowsAndSavesTheScores()
+	{
+		var log = Harness.Play("FirstScreen");
+		PlayerPrefs.SetInt("totalScore", 49999);
+		Script.Run("load RoadFight_3", "wait 2");
+		Hit("PunchRight", 1);
+		Crash();
+		Script.Run("click EndButton", "frames 2");
+		Assert.Equal("High Score             1", C<GUIText>("HighScore").text);
+		Assert.True(new[] { "EndGameScreen", "MainMenuButton", "RetryButtonRF" }.All(o => C<GUITexture>(o).enabled));
+		Assert.Contains("ads interstitial shown", log);
+		Assert.Contains("leaderboard submit 1 1", log);
+		Script.Run("wait 1");
+		Assert.Equal((1, 50000), (PlayerPrefs.GetInt("playerScore"), PlayerPrefs.GetInt("totalScore")));
+		Assert.Equal((1, 1, 0), (PlayerPrefs.GetInt("Weapon-1"), PlayerPrefs.GetInt("Weapon-2"), PlayerPrefs.GetInt("Weapon-3")));
+		Assert.Contains("leaderboard submit 2 50000", log);
+		Script.Run("wait 2");
+		Assert.Equal("scene AreaScene", log.Last(l => l.StartsWith("scene")));
+	}
+}

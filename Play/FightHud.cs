@@ -8,8 +8,6 @@ public static class FightHud
 {
 	public const string Name = "FightRace_1";
 
-	public static void Build(int n) { }
-
 	static GUITexture G(string name, float x, float y, float w, float h) => Picture(name, x, y, w, h).GetComponent<GUITexture>();
 
 	static GUITexture G(string name, float x, float y, Rect inset) => Obj(name, null, x, y).Add<GUITexture>(g => { g.texture = Tex(name); g.pixelInset = inset; });

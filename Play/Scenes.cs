@@ -18,6 +18,7 @@ public static class Scenes
 		Driver.AddScene("Select_Mission", Selection.SelectMission);
 		Driver.AddScene("GameEssential", Racing.GameEssential);
 		for (int n = 1; n <= RacingLevels; n++) { int k = n; Driver.AddScene("level_" + k, () => Racing.Level(k)); }
+		Driver.AddScene(FightHud.Name, FightHud.Scene);
 		for (int n = 1; n <= FightLevels; n++) { int k = n; Driver.AddScene("RoadFight_" + k, () => Fight.Level(k)); }
 		foreach (int k in new[] { 2, 4, 6 }) Driver.AddScene("slope_level_" + k, () => Fight.Level(k));
 	}

@@ -11,8 +11,6 @@ public class FightHudTests
 	{
 		Script.Start(Scenes.First);
 		PlayerCar_ScriptRF.MobileControls = controls;
-		Driver.AddScene(FightHud.Name, FightHud.Scene);
-		Driver.AddScene("FightRace_2", FightHud.Scene);
 		Script.Run("load " + FightHud.Name);
 	}
 

@@ -7,6 +7,7 @@ using static Build;
 
 public static class Menus
 {
+	const string ShareText = "Racing and fighting on my bike!";
 	public static readonly string[] Languages = { "English", "French", "German", "Danish", "Dutch", "Italian", "Spanish", "Portuguese" };
 
 	public static void Splash()
@@ -38,9 +39,13 @@ public static class Menus
 		lang.Add<FirstScreenLanguageButton>(s => s.LanguageTexture = Flags());
 		var gc = Picture("GameCenterButton", 0.9f, 0.55f, 50, 50);
 		gc.Add<GameCenterButton>();
-		Obj("AdjustGUI").Add<AdjustGUI>(a =>
+		var fb = Picture("FacebookButton", 0.08f, 0.88f, 40, 40);
+		fb.Add<Facebook_Sharing>(f => { f.text = ShareText; f.textureForPost = Tex("SharePicture"); });
+		var tw = Picture("TwitterButton", 0.2f, 0.88f, 40, 40);
+		tw.Add<TwitterSharing>(t => { t.text = ShareText; t.textureForPost = Tex("SharePicture"); });
+		var adjust = Obj("AdjustGUI").Add<AdjustGUI>(a =>
 		{
-			a.TextureArray = new[] { loadingPic, back, logo, fight, help, lang, gc }.Select(g => g.GetComponent<GUITexture>()).ToArray();
+			a.TextureArray = new[] { loadingPic, back, logo, fight, help, lang, gc, fb, tw }.Select(g => g.GetComponent<GUITexture>()).ToArray();
 			a.NumberTextArray1 = new GUIText[0];
 			a.StringTextArray2 = new[] { loadingText };
 			a.numberFont1 = a.numberFont2 = new Font("NumberFont");
@@ -54,6 +59,7 @@ public static class Menus
 		Button<ButtonToggle>("MusicToggle", ui, 70, 60, 80, 80, b => { b.buttonNumber = 1; b.heldTexture = Tex("MusicOff"); }, "MusicOn");
 		Button<ButtonToggle>("EffectsToggle", ui, 170, 60, 80, 80, b => { b.buttonNumber = 2; b.heldTexture = Tex("EffectsOff"); }, "EffectsOn");
 		var laps = Obj("LapCount", ui, 800, 60).Add<Text>();
+		laps.gameObject.Add<Gradient>();
 		foreach (int n in new[] { -1, 1 })
 			Button<ButtonResponderLaps>(n < 0 ? "LapMinus" : "LapPlus", ui, 800 + 80 * n, 60, 60, 60, b => { b.buttonNumber = n; b.totalLaps = 5; b.lapCountText = laps; });
 
@@ -63,9 +69,14 @@ public static class Menus
 		var ad = Prefab("LocalAdManager");
 		ad.Add<LocalAdManager>();
 		Obj("AdLoader").Add<InstantiateAd>(a => a.Ad_Mob = ad.transform);
+		var test = Obj("TestAds", ui, 480, 20).Add<TestAds>();
+		test.gameObject.Add<Button>().onClick.AddListener(test.ButtonDown);
+		Obj("TestAds1").Add<TestAds1>();
 		Obj("MenuBike", null, 0, -1, 5).Add<RotateBike>();
 		Obj("Spinner", null, 2, 1, 5).Add<RotateCarRF>();
 		Obj("Wheel", null, -2, 1, 5).Add<RotateContinuosBy>(r => r.rotationAmount = new Vector3(0, 0, -3));
+		Picture("Pulse", 0.5f, 0.3f, 50, 50).Add<decreasingWidthScript>(d => { d.adjust = adjust; d.guiTexture.enabled = false; });
+		Obj("PlayServices").Add<JSUseExample>();
 	}
 
 	/// <summary>One glowing GUITexture button a language (absolute insets: the glow takes the chosen one's inset).</summary>

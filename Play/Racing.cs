@@ -16,13 +16,15 @@ public static class Racing
 	const string Modes = "FOKNTJKFOJTOKTOFOFJNTJKOFOTJFT";
 	static readonly SelectLevelName[] Kinds = { SelectLevelName.fivePlayerRace, SelectLevelName.oneOnOne, SelectLevelName.knockOutRace, SelectLevelName.NitroBoost, SelectLevelName.TimeTrial, SelectLevelName.ObstacleJumpRace };
 
-	/// <summary>An object d along the circuit (clockwise from the start line), facing along it.</summary>
-	static GameObject On(string name, float d, Transform parent = null)
+	/// <summary>An object d along the circuit (clockwise from the start line), facing along it (once its parts are on).</summary>
+	static GameObject On(string name, float d, Transform parent = null, bool face = true)
 	{
 		var go = Obj(name, parent, -R * Mathf.Cos(d / R), 0, R * Mathf.Sin(d / R));
-		go.transform.rotation = Quaternion.Euler(0, d / R * Mathf.Rad2Deg, 0);
+		if (face) Face(go.transform, d);
 		return go;
 	}
+
+	static void Face(Transform t, float d) => t.rotation = Quaternion.Euler(0, d / R * Mathf.Rad2Deg, 0);
 
 	static GameObject Part(string name, Transform parent, bool on = true)
 	{
@@ -31,11 +33,11 @@ public static class Racing
 		return go;
 	}
 
-	static GameObject Tagged(string name, string tag, float d, bool trigger = true, Transform parent = null)
+	static GameObject Tagged(string name, string tag, float d, Transform parent = null)
 	{
 		var go = On(name, d, parent);
 		go.tag = tag;
-		go.Add<BoxCollider>(b => b.isTrigger = trigger);
+		go.Add<BoxCollider>(b => b.isTrigger = true);
 		return go;
 	}
 
@@ -97,8 +99,8 @@ public static class Racing
 		var prefabs = Part("Prefabs", null, false).transform;
 		var explosion = Obj("Explosion", prefabs).Add<ParticleSystem>().transform;
 		var popup = Obj("TimePopUp", prefabs).Add<GUIText>().transform;
-		var start = Tagged("StartGate", "Untagged", 0, false);
-		var finishGate = Tagged("FinishGate", "Untagged", 0, false);
+		var start = On("StartGate", 0);
+		var finishGate = On("FinishGate", 0);
 		finishGate.SetActive(false);
 		var finish = Obj("Finish").Add<Finish>(f => { f.start = start.transform; f.finish = finishGate.transform; });
 		foreach (var (name, x) in new[] { ("particle_spwanpoint", 0), ("particle_left_spwanpoint", -6), ("particle_right_spwanpoint", 6) })
@@ -112,7 +114,7 @@ public static class Racing
 
 		GameObject Vehicle(string kind)
 		{
-			var car = On("PlayerCar", -3, Obj(kind).transform);
+			var car = On("PlayerCar", -3, Obj(kind).transform, false);
 			car.SetActive(false);
 			var t = car.transform;
 			car.Add<Rigidbody>();
@@ -157,6 +159,7 @@ public static class Racing
 			fall.tag = "PlayerCollider";
 			fall.Add<BoxCollider>(b => b.isTrigger = true);
 			fall.Add<PlayerFall>(p => { p.hitWallsScript = hit; p.carUserScript = user; });
+			Face(t, -3);
 			return car;
 		}
 		var atvCar = Vehicle("ATV");
@@ -171,7 +174,7 @@ public static class Racing
 		// The riders: a grid ahead of the player, each a little faster than the one behind.
 		for (int i = 1; i < bikes; i++)
 		{
-			var ai = On("ComputerCar-" + i, 3 * i);
+			var ai = On("ComputerCar-" + i, 3 * i, null, false);
 			var t = ai.transform;
 			ai.tag = "opponents";
 			ai.Add<Rigidbody>();
@@ -190,6 +193,7 @@ public static class Racing
 			var fall = Obj("FallCollider", t);
 			fall.Add<BoxCollider>(b => b.isTrigger = true);
 			fall.Add<EnemyFall>(f => f.enemyHitScript = hit);
+			Face(t, 3 * i);
 		}
 
 		// The mode's pickups, hazards and checkpoints.
@@ -199,8 +203,8 @@ public static class Racing
 				for (int k = 0; k < 3; k++)
 				{
 					var gate = Obj("Checkpoint" + (k + 1)).transform;
-					Tagged("CheckPoint", "CheckPoint", 100 + 80 * k, true, gate);
-					Tagged("CheckPointEnd", "CheckPointEnd", 170 + 80 * k, true, gate);
+					Tagged("CheckPoint", "CheckPoint", 100 + 80 * k, gate);
+					Tagged("CheckPointEnd", "CheckPointEnd", 170 + 80 * k, gate);
 				}
 				break;
 			case SelectLevelName.TimeTrial:

@@ -74,7 +74,8 @@ public static class Script
 			case "click": Driver.Click(Obj(w[1])); Driver.Step(); break;
 			case "send":
 				object arg = null;
-				if (w.Length > 3) { var o = Driver.Find(w[3]) ?? GameObject.FindWithTag(w[3]); arg = w[2].StartsWith("OnCollision") ? (object)new Collision(o) : o.GetComponent<Collider>() ?? (object)o; }
+				if (w.Length > 3 && int.TryParse(w[3], out var k)) arg = k;
+				else if (w.Length > 3) { var o = Driver.Find(w[3]) ?? GameObject.FindWithTag(w[3]); arg = w[2].StartsWith("OnCollision") ? (object)new Collision(o) : o.GetComponent<Collider>() ?? (object)o; }
 				Driver.Send(Obj(w[1]), w[2], arg); Driver.Step(); break;
 			case "pref":
 				if (int.TryParse(w[2], out var i)) PlayerPrefs.SetInt(w[1], i);
@@ -84,6 +85,7 @@ public static class Script
 			case "prefs": Driver.Write("prefs " + Driver.DumpPrefs()); break;
 			case "show": Driver.Write("show " + Show(Obj(w[1]))); break;
 			case "load": Driver.Load(w[1]); Driver.Step(); break;
+			case "ads": GoogleMobileAd.Offline = w[1] == "offline"; break;
 			default: throw new ArgumentException("unknown command: " + line);
 		}
 	}

@@ -56,6 +56,11 @@ public static class Selection
 		prefabs.SetActive(false);
 		var ad = Obj("LocalAdManager", prefabs.transform).Add<LocalAdManager>();
 		Obj("AdLoaderRF").Add<InstantiateAdRF>(a => a.Ad_Mob = ad.transform);
+		var ball = Obj("Ball", null, 0, -2);
+		ball.Add<Rigidbody>(); ball.Add<Ball>(); ball.Add<BallUserControl>();
+		Obj("Spotlight", null, 0, 4, -6).Add<SmoothLookAt>(s => s.Target = ball.transform);
+		Obj("Ads").Add<AdsScript>();
+		Picture("LeaderboardButton", 0.1f, 0.75f, 80, 80).Add<GameCenter_Listener>();
 	}
 
 	static GameObject PanArea(GameObject go, float w, float h)

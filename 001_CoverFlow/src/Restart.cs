@@ -2,15 +2,14 @@ using UnityEngine;
 using System.Collections;
 
 public class Restart : MonoBehaviour {
-	bool ended;
 
 	void Start () {
 	
 	}
 	
 	void Update () {
-	if(AnimationPlayingRF.gameOver && !ended)
-		{ ended = true; StartCoroutine(end()); }
+	if(AnimationPlayingRF.gameOver)
+		StartCoroutine(end());
 	}
 	
 	IEnumerator end()

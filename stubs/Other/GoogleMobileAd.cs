@@ -18,6 +18,8 @@ public static class GoogleMobileAd
 	public static bool IsRewardedVideoReady { get; private set; }
 	// Set by the host or a test: the next rewarded video is closed before its reward.
 	public static bool SkipNextVideo;
+	// Set by the host or a test: interstitial and video loads fail while set.
+	public static bool Offline;
 	static int lastBannerId;
 
 	public static event Action OnInterstitialLoaded, OnInterstitialClosed, OnRewardedVideoLoaded, OnRewardedVideoAdClosed,
@@ -28,7 +30,7 @@ public static class GoogleMobileAd
 
 	public static void Reset()
 	{
-		IsInited = IsInterstitialReady = IsRewardedVideoReady = SkipNextVideo = false;
+		IsInited = IsInterstitialReady = IsRewardedVideoReady = SkipNextVideo = Offline = false;
 		lastBannerId = 0;
 		OnInterstitialLoaded = OnInterstitialClosed = OnRewardedVideoLoaded = OnRewardedVideoAdClosed = OnRewardedVideoStarted =
 			OnRewardedVideoAdOpened = OnInterstitialFailedLoading = null;
@@ -57,6 +59,7 @@ public static class GoogleMobileAd
 
 	public static void LoadInterstitialAd()
 	{
+		if (Offline) { Log("interstitial failed"); OnInterstitialFailedLoading?.Invoke(); return; }
 		IsInterstitialReady = true;
 		Log("interstitial loaded");
 		OnInterstitialLoaded?.Invoke();
@@ -73,6 +76,7 @@ public static class GoogleMobileAd
 
 	public static void LoadRewardedVideo()
 	{
+		if (Offline) { Log("video failed"); OnRewardedVideoAdFailedToLoad?.Invoke(0); return; }
 		IsRewardedVideoReady = true;
 		Log("video loaded");
 		OnRewardedVideoLoaded?.Invoke();

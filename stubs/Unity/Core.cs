@@ -325,7 +325,8 @@ internal static class Engine {
 	}
 	internal static void RunStarts() {
 		for (int guard = 0; guard < 20; guard++) {
-			var todo = comps.Where(c => c is MonoBehaviour m && !m.started && m.awoken && m.enabled && !m.destroyed && m.go.live).Cast<MonoBehaviour>().ToArray();
+			// One destroyed before it started (in Awake, as at a scene load) never starts.
+			var todo = comps.Where(c => c is MonoBehaviour m && !m.started && m.awoken && m.enabled && !m.destroyed && m.go.live && !doomed.Exists(d => d.due <= time + 1e-6 && (ReferenceEquals(d.o, m) || ReferenceEquals(d.o, m.go)))).Cast<MonoBehaviour>().ToArray();
 			if (todo.Length == 0) return;
 			foreach (var m in todo) if (!m.started && m.enabled && !m.destroyed && m.go.live) { m.started = true; Call(m, "Start"); }
 		}

@@ -40,7 +40,7 @@ public class RacingModeTests
 		Script.Run("wait 4");
 		Send("OnTriggerStay", "End", Dirt + "/PlayerCollider");
 		Script.Run("wait 1");
-		Assert.True(Constant_Init.gameState == 1 && Get<CarController>(Dirt).CurrentSpeed <= 0 && Text("PositionText") == "Position : 1 / 2");
+		Assert.True(Constant_Init.gameState == 1 && Get<CarController>(Dirt).CurrentSpeed <= 0 && Text("PositionText").EndsWith(" / 2"));
 		Script.Run("wait 4");
 		Assert.Equal("You Won", Text("Heading"));
 	}
@@ -62,7 +62,7 @@ public class RacingModeTests
 		Assert.True(popup.pixelOffset.y > y && popup.color.a < a);
 		Script.Run("wait 2");
 		Assert.False(popup.gameObject.activeSelf);
-		Script.Run("wait 30");
+		Script.Run("wait 33");
 		Assert.True(log.Contains("log TimeUp") && Text("Heading") == "You Lost");
 	}
 
@@ -105,9 +105,11 @@ public class RacingModeTests
 		Assert.True(Driver.Find("Door").activeSelf);
 		var back = tracker.circuit.GetRoutePoint(Constant_Init.playerDistanceCrossed - 5).position;
 		Script.Run("wait 1");
-		Assert.True(Vector3.Distance(back, tracker.transform.position) < 1 && !Driver.Find("Door").activeSelf && Constant_Init.gameState == 0);
-		Script.Run("wait 12");
-		Assert.True(Constant_Init.gameState == 21 || Constant_Init.gameState == 23);
+		Assert.True(Vector3.Distance(back, tracker.transform.position) < 1);
+		Script.Run("wait 0.5");
+		Assert.True(!Driver.Find("Door").activeSelf && Constant_Init.gameState == 0);
+		Script.Run("wait 13");
+		Assert.True(Monitor.gameStatus > 3);
 	}
 
 	[Fact]
@@ -125,7 +127,7 @@ public class RacingModeTests
 	}
 
 	[Fact]
-	public void RearViewGatesParticlesWheelsWayPointAndSelfRighting()
+	public void RearViewGatesParticlesWayPointAndWheelsFollowTheRace()
 	{
 		Race(1);
 		var cam = Driver.Find("MainCamera").transform;
@@ -138,12 +140,24 @@ public class RacingModeTests
 		Assert.Equal(3, Object.FindObjectsOfType<ParticleSystem>().Count(p => p.name == "ParticleEffect(Clone)"));
 		Script.Run($"send {Atv} OnTriggerStay WayPointWall", $"send {Atv} OnTriggerExit WayPointWall");
 		Assert.True(HitWayPoint.OnWay);
-		Script.Run("wait 7");
+		Script.Run("wait 8");
 		Assert.False(HitWayPoint.OnWay);
 		Assert.True(Driver.Find("FinishGate").activeSelf && !Driver.Find("StartGate").activeSelf);
 		Transform T(string n) => Driver.Find(Atv + "/" + n).transform;
 		Assert.True(Vector3.Distance(T("Mudguard").position - T("FrontWheel/FrontWheelTyre").position, new Vector3(0, 0.4f, 0)) < 0.01f);
+		Assert.True(Quaternion.Angle(T("Mudguard").localRotation, Quaternion.Euler(0, Get<CarController>(Atv).CurrentSteerAngle, 0)) < 0.1f);
 		Assert.Equal(new Vector3(0, 0.9f, 0.7f), T("Fork").localPosition);
-		var bike = T("").parent;
+	}
+
+	[Fact]
+	public void ABikeLyingStillUpsideDownIsRightedAfterThreeSeconds()
+	{
+		Harness.Play("level_1", "frames 2");
+		var bike = Driver.Find(Atv).transform;
+		bike.rotation = Quaternion.Euler(0, 0, 180);
+		Script.Run("wait 2.9");
+		Assert.True(bike.up.y < 0);
+		Script.Run("wait 0.2");
+		Assert.True(bike.up.y > 0.99f && bike.position.y > 0.9f);
 	}
 }

@@ -6,14 +6,7 @@ using Xunit;
 
 public class ComponentTests
 {
-	// Racing.Level ends with Extras.RacingLevel once the lead joins it; until then the test adds it after the load.
-	static List<string> RacingLevel(params string[] lines)
-	{
-		Script.Start("level_1");
-		if (GameObject.Find("AudioControl") == null) Extras.RacingLevel(1);
-		Script.Run(lines);
-		return Driver.Log;
-	}
+	static List<string> RacingLevel(params string[] lines) => Harness.Play("level_1", lines);
 
 	static T Get<T>(string name) where T : Component => Driver.Find(name).GetComponent<T>();
 

@@ -75,7 +75,7 @@ public static class Script
 			case "send":
 				object arg = null;
 				if (w.Length > 3 && int.TryParse(w[3], out var k)) arg = k;
-				else if (w.Length > 3) { var o = Driver.Find(w[3]) ?? GameObject.FindWithTag(w[3]); arg = w[2].StartsWith("OnCollision") ? (object)new Collision(o) : o.GetComponent<Collider>() ?? (object)o; }
+				else if (w.Length > 3) arg = Driver.Find(w[3]) ?? GameObject.FindWithTag(w[3]);
 				Driver.Send(Obj(w[1]), w[2], arg); Driver.Step(); break;
 			case "pref":
 				if (int.TryParse(w[2], out var i)) PlayerPrefs.SetInt(w[1], i);

@@ -17,12 +17,9 @@ public static class Areas
 		Prefabs.Monitor();
 		var ui = Obj("Canvas").Add<Canvas>().transform;
 		var label = Obj("SelectLevelLabel", ui, 480, 600).Add<Text>();
-		var prefabs = Obj("Prefabs");
-		prefabs.SetActive(false);
-		var video = Obj("WatchVideo", prefabs.transform).Add<RawImage>(r => { r.texture = Tex("WatchVideo"); r.rectTransform.sizeDelta = new Vector2(160, 60); });
+		var video = Obj("WatchVideo", Prefabs.Holder()).Add<RawImage>(r => { r.texture = Tex("WatchVideo"); r.rectTransform.sizeDelta = new Vector2(160, 60); });
 		video.gameObject.Add<RewardVideoButton>();
-		var ad = Obj("LocalAdManager", prefabs.transform).Add<LocalAdManager>();
-		Obj("AdLoader").Add<InstantiateAd>(a => a.Ad_Mob = ad.transform);
+		Obj("AdLoader").Add<InstantiateAd>(a => a.Ad_Mob = Prefabs.AdManager());
 		var strip = Obj("LevelStrip", ui, 0, 320).Add<RectTransform>(r => r.pivot = new Vector2(0, 0.5f));
 		int n = carousel == typeof(AkLevelScroll22) ? Scenes.FightLevels : Scenes.RacingLevels;
 		var c = strip.gameObject.AddComponent(carousel);

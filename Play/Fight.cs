@@ -43,13 +43,7 @@ public static class Fight
 		foreach (var (x, z) in new[] { (0, 0), (0, 1000), (60, 1000), (60, 0) }) Obj("Waypoint", circuit.transform, x, 0, z);
 		Obj("Ground", null, 0, -1).Add<BoxCollider>().tag = "Base";
 		foreach (int x in new[] { -8, 8 }) Obj(x < 0 ? "SideWallLeft" : "SideWallRight", null, x).Add<BoxCollider>().tag = "SideWalls";
-		var audio = Obj("AudioController");
-		audio.Add<AudioSource>(a => a.playOnAwake = false);
-		audio.Add<AudioControllingScriptRF>(a =>
-		{
-			a.hit = Clip("Hit"); a.enemyFall = Clip("EnemyFall"); a.playerFall = Clip("PlayerFall");
-			a.buttonClick = Clip("ButtonClick"); a.bikeStart = Clip("BikeStart"); a.changeBike = Clip("ChangeBike");
-		});
+		Prefabs.AudioRF();
 
 		// The player's bike and rider.
 		var player = Obj("PlayerCar", null, 0, 0, 20);
@@ -167,9 +161,7 @@ public static class Fight
 		var loading = G("LoadingScreen", 0.5f, 0.5f, 960, 640, false);
 		var loadingText = Label("LoadingText", 0.5f, 0.5f).guiText;
 		loadingText.enabled = false;
-		var prefabs = Obj("Prefabs");
-		prefabs.SetActive(false);
-		var labelPrefab = Obj("KeysLabel", prefabs.transform);
+		var labelPrefab = Obj("KeysLabel", Prefabs.Holder());
 		labelPrefab.Add<GUIText>();
 		var cont = Picture("ContinueButton", 0.6f, 0.3f, 160, 70);
 		cont.Add<ZoomingGUINew>();

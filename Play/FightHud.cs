@@ -17,7 +17,7 @@ public static class FightHud
 	public static void Scene()
 	{
 		Obj("Road", null, 0, -1).Add<BoxCollider>().tag = "Base";
-		Obj("Audio").Add<AudioSource>().gameObject.Add<AudioControllingScriptRF>(a => { a.hit = Clip("hit"); a.enemyFall = Clip("enemyFall"); a.playerFall = Clip("playerFall"); a.buttonClick = Clip("buttonClick"); a.bikeStart = Clip("bikeStart"); a.changeBike = Clip("changeBike"); });
+		Prefabs.AudioRF();
 		// Touch controls (authored in screen pixels; buttoninputRF shows and hides Accelerate and Brake as its race buttons).
 		var acc = G("Accelerate", 0.9f, 0.12f, 70, 70);
 		var brk = G("Brake", 0.72f, 0.12f, 70, 70);

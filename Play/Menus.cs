@@ -65,10 +65,8 @@ public static class Menus
 
 		Obj("MusicPlayer").Add<MusicPlayingScript>(m => { m.bgMusic = Clip("MenuMusic"); m.blastEffect = Clip("Blast"); m.buttonEffect = Clip("ButtonClick"); });
 		Obj("LiveObject").Add<LiveScript>();
-		AudioRF();
-		var ad = Prefab("LocalAdManager");
-		ad.Add<LocalAdManager>();
-		Obj("AdLoader").Add<InstantiateAd>(a => a.Ad_Mob = ad.transform);
+		Prefabs.AudioRF();
+		Obj("AdLoader").Add<InstantiateAd>(a => a.Ad_Mob = Prefabs.AdManager());
 		var test = Obj("TestAds", ui, 480, 20).Add<TestAds>();
 		test.gameObject.Add<Button>().onClick.AddListener(test.ButtonDown);
 		Obj("TestAds1").Add<TestAds1>();
@@ -112,7 +110,7 @@ public static class Menus
 		});
 		BackButton();
 		Picture("BackRF", 0.92f, 0.08f, 100, 60).Add<Help_Back_ButtonRF>(b => b.textureGlow = Tex("BackRFGlow"));
-		AudioRF();
+		Prefabs.AudioRF();
 	}
 
 	static void BackButton() => Picture("Back", 0.08f, 0.08f, 100, 60).Add<HelpBack>(b => b.textureGlow = Tex("BackGlow"));
@@ -133,22 +131,4 @@ public static class Menus
 		return go.Add(set);
 	}
 
-	static void AudioRF()
-	{
-		var go = Obj("AudioController");
-		go.Add<AudioSource>(a => a.playOnAwake = false);
-		go.Add<AudioControllingScriptRF>(a =>
-		{
-			a.hit = Clip("Hit"); a.enemyFall = Clip("EnemyFall"); a.playerFall = Clip("PlayerFall");
-			a.buttonClick = Clip("ButtonClick"); a.bikeStart = Clip("BikeStart"); a.changeBike = Clip("ChangeBike");
-		});
-	}
-
-	/// <summary>A prefab: kept under an inactive holder so it never runs, only its copies do.</summary>
-	static GameObject Prefab(string name)
-	{
-		var holder = Obj("Prefabs");
-		holder.SetActive(false);
-		return Obj(name, holder.transform);
-	}
 }

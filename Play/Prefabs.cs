@@ -10,6 +10,29 @@ public static class Prefabs
 
 	static RawImage UiImage(string name, Transform parent) => Obj(name, parent).Add<RawImage>(r => r.texture = Tex(name));
 
+	/// <summary>The holder of a scene's prefabs: inactive, so only their copies run.</summary>
+	public static Transform Holder()
+	{
+		var holder = Obj("Prefabs");
+		holder.SetActive(false);
+		return holder.transform;
+	}
+
+	/// <summary>The LocalAdManager prefab that InstantiateAd / InstantiateAdRF copy once.</summary>
+	public static Transform AdManager() => Obj("LocalAdManager", Holder()).Add<LocalAdManager>().transform;
+
+	/// <summary>The fight mode's sound object.</summary>
+	public static void AudioRF(string name = "AudioController")
+	{
+		var go = Obj(name);
+		go.Add<AudioSource>(a => a.playOnAwake = false);
+		go.Add<AudioControllingScriptRF>(a =>
+		{
+			a.hit = Clip("Hit"); a.enemyFall = Clip("EnemyFall"); a.playerFall = Clip("PlayerFall");
+			a.buttonClick = Clip("ButtonClick"); a.bikeStart = Clip("BikeStart"); a.changeBike = Clip("ChangeBike");
+		});
+	}
+
 	public static Monitor Monitor()
 	{
 		var root = Obj("Monitor").Add<Canvas>().transform;

@@ -63,8 +63,8 @@ public static class Racing
 		});
 		var bar = Obj("PositionBar", ui, 30, 320).Add<RectTransform>(r => r.sizeDelta = new Vector2(10, 300));
 		bar.gameObject.Add<positiontracker1>(p => p.CarColor = new[] { "Marker1", "Marker2", "Marker3", "Marker4", "PlayerMarker" }.Select(k => (RectTransform)UiPic(k, bar, 0, -145)).ToArray());
-		var prefabs = Part("Prefabs", null, false);
-		ui.gameObject.Add<ChangePlayerColor>(c => { c.label_knockOut = UiText("KnockOutPopup", ui, 480, 380); c.timePopUpLabel = Obj("PopUpLabel", prefabs.transform).Add<GUIText>().transform; });
+		var prefabs = Prefabs.Holder();
+		ui.gameObject.Add<ChangePlayerColor>(c => { c.label_knockOut = UiText("KnockOutPopup", ui, 480, 380); c.timePopUpLabel = Obj("PopUpLabel", prefabs).Add<GUIText>().transform; });
 		var rear = Picture("RearView", 0.9f, 0.85f, 80, 60);
 		rear.Add<RearCamera>();
 		rear.Add<dummy>();
@@ -96,7 +96,7 @@ public static class Racing
 		Obj("SideWall", null, -R - 8).Add<BoxCollider>().tag = "SideWalls";
 		Tagged("WayPointWall", "WayPointWall", 40);
 		Tagged("EnemyJump", "EnemyJump", 120);
-		var prefabs = Part("Prefabs", null, false).transform;
+		var prefabs = Prefabs.Holder();
 		var explosion = Obj("Explosion", prefabs).Add<ParticleSystem>().transform;
 		var popup = Obj("TimePopUp", prefabs).Add<GUIText>().transform;
 		var start = On("StartGate", 0);
@@ -150,7 +150,7 @@ public static class Racing
 			foreach (var (name, z) in new[] { ("FrontWheel", 0.8f), ("RearWheel", -0.8f) })
 			{
 				var w = Obj(name, t, 0, 0.4f, z);
-				var wheel = w.Add<Wheel>(x => { x.car = cc; x.wheelModel = Obj(name + "Tyre", w.transform).transform; x.steers = z > 0; });
+				var wheel = w.Add<Wheel>(x => { x.car = cc; x.wheelModel = Obj(name + "Tyre", w.transform).transform; });
 				front ??= wheel;
 			}
 			Obj("Mudguard", t, 0, 0.8f, 0.8f).Add<Mudguard>(x => x.wheel = front);

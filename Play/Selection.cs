@@ -45,17 +45,8 @@ public static class Selection
 		var fight = Picture("FightButton", 0.85f, 0.1f, 160, 80);
 		fight.Add<LoadScene>(l => { l.ResumeButton = fight.guiTexture; l.loadingScreen = loading; l.loadingText = loadingText; });
 
-		var audio = Obj("AudioController");
-		audio.Add<AudioSource>(a => a.playOnAwake = false);
-		audio.Add<AudioControllingScriptRF>(a =>
-		{
-			a.hit = Clip("Hit"); a.enemyFall = Clip("EnemyFall"); a.playerFall = Clip("PlayerFall");
-			a.buttonClick = Clip("ButtonClick"); a.bikeStart = Clip("BikeStart"); a.changeBike = Clip("ChangeBike");
-		});
-		var prefabs = Obj("Prefabs");
-		prefabs.SetActive(false);
-		var ad = Obj("LocalAdManager", prefabs.transform).Add<LocalAdManager>();
-		Obj("AdLoaderRF").Add<InstantiateAdRF>(a => a.Ad_Mob = ad.transform);
+		Prefabs.AudioRF();
+		Obj("AdLoaderRF").Add<InstantiateAdRF>(a => a.Ad_Mob = Prefabs.AdManager());
 		var ball = Obj("Ball", null, 0, -2);
 		ball.Add<Rigidbody>(); ball.Add<Ball>(); ball.Add<BallUserControl>();
 		Obj("Spotlight", null, 0, 4, -6).Add<SmoothLookAt>(s => s.Target = ball.transform);

@@ -23,8 +23,6 @@ public class RewardVideoButton : MonoBehaviour
 
 	void OnMouseUpAsButton ()
 	{
-		if (Monitor.alertStatus != 0)
-			return;
 		requestButtonNumber = buttonNumber;
 		JCBridge.LaunchRewardVideoAd();
 	}

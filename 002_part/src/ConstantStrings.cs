@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -29,25 +28,17 @@ public static class ConstantStrings
 	public static string HelpText_5 = "Aim : Finish In The Top Three.";
 	public static string HelpText_6 = "Tilt Your Device To Steer Left And Right";
 
-	/// <summary>
-	/// Language numbers in the order of the language buttons and of ConstantStringsRF.
-	/// </summary>
-	static readonly SystemLanguage[] languages = { SystemLanguage.English, SystemLanguage.French, SystemLanguage.German, SystemLanguage.Danish, SystemLanguage.Dutch, SystemLanguage.Italian, SystemLanguage.Spanish, SystemLanguage.Portuguese };
-
 	public static void setLanguageStrings (int lang)
 	{
 		ConstantStringsRF.setLanguageStrings(lang);
 	}
 
 	/// <summary>
-	/// First launch: the device language picks the language when it is one of the eight, else it
-	/// stays as it is (English).
+	/// First launch: the language the fight strings pick from the system preference serves both modes.
 	/// </summary>
 	public static void setSystemLanguage ()
 	{
-		int lang = Array.IndexOf(languages, Application.systemLanguage);
-		if (lang >= 0)
-			Constant_Init.SelectLanguage = lang;
 		ConstantStringsRF.setSystemLanguage();
+		Constant_Init.SelectLanguage = Constant_InitRF.SelectLanguage;
 	}
 }

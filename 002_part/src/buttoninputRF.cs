@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Drives the in-race touch UI: nitro, pause, resume, restart, retry, next level, main menu, start
-/// countdown, and the win or lose screens. Requires a CarControllerRF on the same object.
+/// countdown, and the win or lose screens. Requires a CarController on the same object.
 /// </summary>
 [Serializable()]
 [RequireComponent(typeof(CarController))]

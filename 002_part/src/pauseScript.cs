@@ -20,7 +20,7 @@ public class pauseScript : MonoBehaviour
 
 	/// <summary>
 	/// Holds the time scale saved for pausing. resumeButtonMain converts it with Convert.ToSingle,
-	/// so it must hold a number. If it is null, that conversion gives 0.
+	/// so it must hold a number.
 	/// </summary>
 	[System.NonSerialized]
 	public static object TimeScaleBackUp ;

@@ -1,5 +1,4 @@
 // Stands in for the Ultimate Mobile services: billing (UM_InAppPurchaseManager, answers unpaid), sharing (UM_ShareUtility), leaderboards (UM_GameServiceManager).
-using System;
 using UnityEngine;
 
 public class UM_InAppPurchaseManager
@@ -7,7 +6,6 @@ public class UM_InAppPurchaseManager
 	public static UM_InAppPurchaseManager instance { get; } = new UM_InAppPurchaseManager();
 	// Only a test's own code sets this: the store then answers paid.
 	public static bool AnswerPaidForTest;
-	public event Action<string, bool> OnPurchaseFinished;
 
 	public void RestorePurchases() => Driver.Write("billing restore: nothing restored");
 
@@ -15,7 +13,6 @@ public class UM_InAppPurchaseManager
 	{
 		bool paid = AnswerPaidForTest;
 		Driver.Write("billing purchase " + productId + ": " + (paid ? "paid" : "unpaid"));
-		OnPurchaseFinished?.Invoke(productId, paid);
 		return paid;
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's Application and Debug (not the engine): scene loading through the Driver's builders, and the log.
 namespace UnityEngine {
 public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WP8Player = 20, WP = 20 }
-public enum SystemLanguage { English = 10, French = 14, German = 15, Danish = 6, Dutch = 7, Italian = 21, Spanish = 34, Portuguese = 28, Unknown = 42 }
 
 public static class Application {
 	internal static string pendingLevel; internal static bool pendingAdditive;
@@ -15,7 +14,6 @@ public static class Application {
 	public static bool isPlaying => true;
 	public static int targetFrameRate { get; set; } = -1;
 	public static bool runInBackground { get; set; }
-	public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 	public static string persistentDataPath => "/tmp";
 	public static void LoadLevel(string n) { pendingLevel = n; pendingAdditive = false; }
 	public static void LoadLevel(int i) => LoadLevel(Driver.SceneName(i));

@@ -22,7 +22,7 @@ public static class Driver {
 		Screen.w = 960; Screen.h = 640; Screen.orientation = ScreenOrientation.LandscapeLeft;
 		Application.platform = RuntimePlatform.Android; Application.pendingLevel = null; Application.loadedLevelName = ""; Application.loadedLevel = -1;
 		AudioListener.pause = false; AudioListener.volume = 1; Random.InitState(0);
-		Application.systemLanguage = SystemLanguage.English; GoogleMobileAd.Reset(); UM_InAppPurchaseManager.AnswerPaidForTest = false;
+		GoogleMobileAd.Reset(); UM_InAppPurchaseManager.AnswerPaidForTest = false;
 	}
 
 	public static void AddScene(string name, Action build) => scenes.Add((name, build));

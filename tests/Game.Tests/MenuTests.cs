@@ -27,13 +27,13 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData(SystemLanguage.German, -1, 2)]
-	[InlineData(SystemLanguage.Unknown, -1, 0)]
-	[InlineData(SystemLanguage.German, 5, 5)]
-	public void FirstLaunchTakesTheSystemLanguageUnlessOneIsSaved(SystemLanguage system, int saved, int lang)
+	[InlineData("de-de", -1, 2)]
+	[InlineData(null, -1, 0)]
+	[InlineData("de-de", 5, 5)]
+	public void FirstLaunchTakesTheSystemLanguageUnlessOneIsSaved(string system, int saved, int lang)
 	{
 		Script.Start("MainScreen");
-		Application.systemLanguage = system;
+		if (system != null) PlayerPrefs.SetString("language", system);
 		if (saved >= 0) PlayerPrefs.SetInt("SelectedLang", saved);
 		Script.Run("load FirstScreen");
 		Assert.Equal(lang, Constant_Init.SelectLanguage);

@@ -1,12 +1,12 @@
-// Small components of the levels: Racing.Level(n) and Fight.Level(n) end with Extras.RacingLevel(n) /
-// Extras.FightLevel(n), which add them to the level being built (the player is the vehicle VehicleSelection wakes).
+// Small components of the levels: Racing.Level(n) and Fight.Level(n) end with Extras.RacingLevel() /
+// Extras.FightLevel(), which add them to the level being built (the player is the vehicle VehicleSelection wakes).
 using UnityEngine;
 using static Build;
 
 public static class Extras
 {
 	/// <summary>A river, a pit, an orbit camera with its zone, a follow camera with its view button, the finish arrow, the ground check, tilt and sounds.</summary>
-	public static void RacingLevel(int n)
+	public static void RacingLevel()
 	{
 		var v = GameObject.Find("VehicleSelection").GetComponent<VehicleSelection>();
 		var player = (v.atvFlag ? v.atv : v.dirtbike).transform;
@@ -35,7 +35,7 @@ public static class Extras
 	}
 
 	/// <summary>The head trigger of the player's rider.</summary>
-	public static void FightLevel(int n)
+	public static void FightLevel()
 	{
 		var player = GameObject.Find("PlayerCar");
 		Trigger(player.transform.Find("Rider/RiderHead").gameObject).Add<HeadRF>(h => h.carControllerScript = player.GetComponent<CarController>());

@@ -203,6 +203,6 @@ public static class Fight
 		var resume = Paused("ResumeButton", 0.5f, 0.4f, 80, 80).gameObject;
 		resume.Add<ResumeButton>();
 		resume.Add<resumeButtonMain>(r => { r.pauseScreen = pauseScreen; r.RestartButton = retry; r.HomeButton = home; r.pauseScript = pulse; r.gamePaused = pauseText; r.GUITextureGlow = new[] { Tex("ResumeGlow"), Tex("ResumeButton") }; });
-		Extras.FightLevel(n);
+		Extras.FightLevel();
 	}
 }

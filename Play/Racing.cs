@@ -224,6 +224,6 @@ public static class Racing
 				for (int k = 1; k <= 2; k++) Tagged("Hurdle" + k, "JumpCollider", 120 * k);
 				break;
 		}
-		Extras.RacingLevel(n);
+		Extras.RacingLevel();
 	}
 }

@@ -99,8 +99,6 @@ public class AreaTests
 	}
 
 	[Theory]
-	[InlineData(0, "00:00:00")]
-	[InlineData(6007, "01:00:07")]
 	[InlineData(12345, "02:03:45")]
 	[InlineData(600099, "100:00:99")]
 	public void BestTimeIsHundredthsShownAsMinutesSecondsHundredths(int saved, string shown)

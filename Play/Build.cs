@@ -1,5 +1,6 @@
 // Small helpers for the scene builders: objects, components with their inspector fields, blank named art.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static class Build
@@ -20,6 +21,11 @@ public static class Build
 	}
 
 	public static Texture2D Tex(string name) => new Texture2D(4, 4) { name = name };
+
+	/// <summary>Pictures name1 .. nameN.</summary>
+	public static Texture2D[] Texs(string name, int n) => Enumerable.Range(1, n).Select(i => Tex(name + i)).ToArray();
+
+	public static UnityEngine.UI.Text UiText(string name, Transform parent, float x, float y, string text = "") => Obj(name, parent, x, y).Add<UnityEngine.UI.Text>(t => t.text = text);
 
 	public static AudioClip Clip(string name) => new AudioClip(name);
 

@@ -33,10 +33,6 @@ public static class Fight
 		return r;
 	}
 
-	static Text UiText(string name, Transform parent, float x, float y, string text = "") => Obj(name, parent, x, y).Add<Text>(t => t.text = text);
-
-	static Texture2D[] Texs(string name, int n) => Enumerable.Range(1, n).Select(i => Tex(name + i)).ToArray();
-
 	public static void Level(int n)
 	{
 		var circuit = Obj("Circuit").Add<WaypointCircuit>();

@@ -6,8 +6,6 @@ using static Build;
 
 public static class Prefabs
 {
-	static Text UiText(string name, Transform parent, float y) => Obj(name, parent, 0, y).Add<Text>();
-
 	static RawImage UiImage(string name, Transform parent) => Obj(name, parent).Add<RawImage>(r => r.texture = Tex(name));
 
 	/// <summary>The holder of a scene's prefabs: inactive, so only their copies run.</summary>
@@ -38,19 +36,19 @@ public static class Prefabs
 		var root = Obj("Monitor").Add<Canvas>().transform;
 		GameObject Hidden(string name) { var g = UiImage(name, root).gameObject; g.SetActive(false); return g; }
 		var m = root.gameObject.Add<Monitor>();
-		m.textLevelName = UiText("LevelName", root, 600);
-		m.textLevelNum = UiText("LevelNum", root, 580);
-		m.textDisKnockOut = UiText("KnockOutText", root, 540);
-		m.textDisTime = UiText("TimeText", root, 500);
-		m.textDisPosition = UiText("PositionText", root, 460);
-		m.tipText = UiText("TipText", root, 40);
+		m.textLevelName = UiText("LevelName", root, 0, 600);
+		m.textLevelNum = UiText("LevelNum", root, 0, 580);
+		m.textDisKnockOut = UiText("KnockOutText", root, 0, 540);
+		m.textDisTime = UiText("TimeText", root, 0, 500);
+		m.textDisPosition = UiText("PositionText", root, 0, 460);
+		m.tipText = UiText("TipText", root, 0, 40);
 		m.fadeOutText = new[] { m.textLevelName, m.textLevelNum, m.tipText };
 		m.fadeOutImages = new[] { UiImage("LevelBanner", root) };
 		m.jumpButton = Obj("JumpButton", root, 880, 80).transform;
 		m.loadingScreen = Hidden("Loading");
 		m.alertBox = Hidden("AlertBox");
-		m.alertHeading = UiText("AlertHeading", m.alertBox.transform, 40);
-		m.alertDescription = UiText("AlertDescription", m.alertBox.transform, 0);
+		m.alertHeading = UiText("AlertHeading", m.alertBox.transform, 0, 40);
+		m.alertDescription = UiText("AlertDescription", m.alertBox.transform, 0, 0);
 		m.door = Hidden("Door");
 		m.particleEffect = Obj("ParticleEffect").Add<ParticleSystem>().transform;
 		return m;

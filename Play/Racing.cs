@@ -41,8 +41,6 @@ public static class Racing
 		return go;
 	}
 
-	static Text UiText(string name, Transform parent, float x, float y, string text = "") => Obj(name, parent, x, y).Add<Text>(t => t.text = text);
-
 	static Transform UiPic(string name, Transform parent, float x, float y, float scale = 1)
 	{
 		var t = Obj(name, parent, x, y).Add<RawImage>(r => r.texture = Tex(name)).transform;

@@ -24,7 +24,7 @@ public static class Selection
 		Renderer Part(string name) => Obj(name, bike.transform).Add<MeshRenderer>();
 		Picture("ChangeColorButton", 0.85f, 0.85f, 80, 80).Add<ChangeColorRF>(c =>
 		{
-			c.PlayerCarColor_L = Textures("BikeColor"); c.CharacterColor = Textures("RiderColor");
+			c.PlayerCarColor_L = Texs("BikeColor", 5); c.CharacterColor = Texs("RiderColor", 5);
 			c.PlayerBikeRenderer = bike.Add<MeshRenderer>(); c.PlayerBikeRenderer_tyre1 = Part("FrontTyre"); c.PlayerBikeRenderer_tyre2 = Part("BackTyre");
 			c.characterRenderer1 = Part("RiderBody"); c.characterRenderer2 = Part("RiderHead");
 		});
@@ -61,5 +61,4 @@ public static class Selection
 		return go;
 	}
 
-	static Texture2D[] Textures(string name) => Enumerable.Range(1, 5).Select(i => Tex(name + i)).ToArray();
 }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Monitor : MonoBehaviour
 {
-	public enum GameType { racing, classic, RoadFight, DeadSerious }
+	public enum GameType { racing, classic = racing, RoadFight, DeadSerious }
 
 	public static Monitor delegateObject;
 	/// <summary>

@@ -22,6 +22,7 @@ public Texture2D textureGlow;
 		guiTexture.texture = textureNormal;
        loadingScreen.enabled = true;
 	   loadingText.text = ConstantStringsRF.Loading_Text;
+       Monitor.gameType = Monitor.GameType.RoadFight;
        Application.LoadLevel("Select_Mission");
 	}
 	void OnMouseDown()

@@ -51,15 +51,15 @@ public class AreaTests
 	}
 
 	[Fact]
-	public void FirstRunFromTheClassicButtonOpensFightModeWithLevelOneOfBothModes()
+	public void FirstRunFromTheClassicButtonAfterTheFightButtonOpensRacingModeWithLevelOneOfBothModes()
 	{
-		var log = Harness.Play("FirstScreen", "wait 0.1", "touch 0 began 300 300", "frames 1", "touch 0 ended 300 300", "frames 2");
-		Assert.Equal("Fight Mode", Driver.Find("SelectLevelLabel").GetComponent<Text>().text);
-		Assert.Equal(20, Driver.Find("LevelStrip").transform.childCount);
+		var log = Harness.Play("FirstScreen", "wait 0.1", "click FightButton", "load FirstScreen", "touch 0 began 300 300", "frames 1", "touch 0 ended 300 300", "frames 2");
+		Assert.Equal("Racing Mode", Driver.Find("SelectLevelLabel").GetComponent<Text>().text);
+		Assert.Equal(30, Driver.Find("LevelStrip").transform.childCount);
 		Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { "Mission-1", "RFMission-1", "Mission-2", "RFMission-2" }.Select(k => PlayerPrefs.GetInt(k)));
-		Assert.Equal(new[] { "Best Time: 00:00:00", "Locked." }, new[] { Label("RoadFight_1", 1), Label("RoadFight_2", 2) });
+		Assert.Equal(new[] { "Best Time: 00:00:00", "Locked." }, new[] { Label("level_1", 1), Label("level_2", 2) });
 		Script.Run(Tap(480));
-		Assert.Equal("scene RoadFight_1", log.Last(l => l.StartsWith("scene ")));
+		Assert.Equal("scene level_1", log.Last(l => l.StartsWith("scene ")));
 	}
 
 	[Fact]

@@ -65,7 +65,7 @@ public class FightCrashTests
 	[Fact]
 	public void EndingTheRunShowsAndSavesTheScores()
 	{
-		var log = Harness.Play("FirstScreen");
+		var log = Harness.Play("FirstScreen", "click FightButton");
 		PlayerPrefs.SetInt("totalScore", 49999);
 		Script.Run("load RoadFight_3", "wait 2");
 		Hit("PunchRight", 1);
@@ -81,5 +81,9 @@ public class FightCrashTests
 		Assert.Contains("leaderboard submit 2 50000", log);
 		Script.Run("wait 2");
 		Assert.Equal("scene AreaScene", log.Last(l => l.StartsWith("scene")));
+		Assert.Equal("Fight Mode", C<UnityEngine.UI.Text>("SelectLevelLabel").text);
+		// Two pages left to the open card 1, then a tap on it.
+		foreach (int x in new[] { 60, 60, 480 }) Script.Run("wait 0.5", $"mouse {x} 320 down", "frames 1", $"mouse {x} 320 up", "frames 2");
+		Assert.Equal("scene RoadFight_1", log.Last(l => l.StartsWith("scene")));
 	}
 }

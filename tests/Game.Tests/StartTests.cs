@@ -32,7 +32,7 @@ public class StartTests
 		var log = Harness.Play("FirstScreen", "wait 0.1");
 		Script.Run(button != null ? new[] { "click " + button } : Tap(x, y));
 		Assert.Equal("scene " + scene, log.Last(l => l.StartsWith("scene ")));
-		if (scene == "AreaScene") Assert.Equal(Monitor.GameType.classic, Monitor.gameType);
-		else if (button != null && scene != "Language") Assert.Contains("text LoadingText: L o a d i n g . . . ", log);
+		Assert.Equal(button == "FightButton" ? Monitor.GameType.RoadFight : Monitor.GameType.racing, Monitor.gameType);
+		if (button != null && scene != "Language") Assert.Contains("text LoadingText: L o a d i n g . . . ", log);
 	}
 }

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Racing texts. They exist in English only; the language choice also reaches the fight texts
-/// (ConstantStringsRF and its language classes).
+/// Racing texts, in English. The language choice hands on to the fight texts (ConstantStringsRF and
+/// its language classes), and the texts that ConstantStringsRF holds under the same names follow it;
+/// the project holds no translation of the others.
 /// </summary>
 public static class ConstantStrings
 {
@@ -31,6 +32,12 @@ public static class ConstantStrings
 	public static void setLanguageStrings (int lang)
 	{
 		ConstantStringsRF.setLanguageStrings(lang);
+		selectLanguage = ConstantStringsRF.selectLanguage;
+		TimeUp = ConstantStringsRF.TimeUp;
+		TimeBonus = ConstantStringsRF.TimeBonus;
+		GameOver = ConstantStringsRF.GameOver;
+		Pause_String = ConstantStringsRF.Pause_String;
+		HelpText_1 = ConstantStringsRF.HelpText_1;
 	}
 
 	/// <summary>

@@ -10,20 +10,21 @@ public class MenuTests
 	static string Text(string o) => Driver.Find(o).GetComponent<GUIText>()?.text ?? Driver.Find(o).GetComponent<Text>().text;
 
 	[Fact]
-	public void ChosenLanguageSwitchesTheFightTextsAndSurvivesARestart()
+	public void ChosenLanguageSwitchesTheTextsOfBothModesAndSurvivesARestart()
 	{
 		var save = Path.GetTempFileName();
 		File.Delete(save);
 		Script.Start("FirstScreen", save);
 		Script.Run("wait 0.1", "click LanguageButton", "wait 0.1", "click German");
 		Assert.Equal(Driver.Find("German").GetComponent<GUITexture>().pixelInset.position, Driver.Find("Glow").GetComponent<GUITexture>().pixelInset.position);
+		Assert.Equal("Wahlen  Sprache", Text("SelectLanguage"));
 		Script.Run("click Back", "wait 0.1", "click HelpButton", "wait 0.1");
 		Assert.Equal("H i l f e ", Text("HelpTitle"));
-		Assert.Equal("Press To Brake", Text("RacingBrake"));
+		Assert.Equal(("Drücken Sie zur Beschleunigung der Fahrrad", "Press To Brake"), (Text("RacingAccelerate"), Text("RacingBrake")));
 		Script.Start("FirstScreen", save);
 		File.Delete(save);
 		Assert.Contains("picture FlagButton: Flag_German", Driver.Log);
-		Assert.Equal("S p i e l   A n g e h a l t e n ", ConstantStringsRF.Pause_String);
+		Assert.Equal("S p i e l   A n g e h a l t e n ", ConstantStrings.Pause_String);
 	}
 
 	[Theory]

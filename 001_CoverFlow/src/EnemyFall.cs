@@ -18,6 +18,10 @@ public class EnemyFall : MonoBehaviour {
 			enemyHitScript.enemy_gotHit = true;
 			enemyHitScript.animControllerScript.animation.enabled = false;
 		}	
+		// The rival reaching End first in a one-on-one race: CarUserControl then stops the player.
+		if(hit.gameObject.tag == "End" && Monitor.oneOnOn_Flag == 0){
+			Monitor.oneOnOn_Flag = 1;
+		}
 	}
 	/// <summary>
 	/// Leaving any ground trigger clears the flag, even if another ground collider still overlaps.

@@ -33,16 +33,19 @@ public class RacingModeTests
 		Assert.True(Constant_Init.gameState == 23 && Text("Heading") == "You Lost");
 	}
 
-	[Fact]
-	public void OneOnOneEndsAtTheEndTrigger()
+	[Theory]
+	[InlineData(false, 1, "You Won")]
+	[InlineData(true, 2, "You Lost")]
+	public void OneOnOneEndsAtTheEndTriggerWonByWhoeverReachesItFirst(bool rivalFirst, int state, string heading)
 	{
 		Race(2);
 		Script.Run("wait 4");
+		if (rivalFirst) Send("OnTriggerStay", "End", "ComputerCar-1/FallCollider");
 		Send("OnTriggerStay", "End", Dirt + "/PlayerCollider");
 		Script.Run("wait 1");
-		Assert.True(Constant_Init.gameState == 1 && Get<CarController>(Dirt).CurrentSpeed <= 0 && Text("PositionText").EndsWith(" / 2"));
+		Assert.True(Constant_Init.gameState == state && Get<CarController>(Dirt).CurrentSpeed <= 0 && Text("PositionText").EndsWith(" / 2"));
 		Script.Run("wait 4");
-		Assert.Equal("You Won", Text("Heading"));
+		Assert.Equal((heading, !rivalFirst), (Text("Heading"), PlayerPrefs.HasKey("Mission-3")));
 	}
 
 	[Fact]

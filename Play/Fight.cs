@@ -192,7 +192,7 @@ public static class Fight
 		pauseText.enabled = false;
 		pauseText.gameObject.Add<PauseScreenText>();
 		var home = Paused("MainMenuButton", 0.35f, 0.4f, 80, 80);
-		home.gameObject.Add<MainMenuButton>(m => { m.changePos = true; m.loadingScreen = loading; m.loadingText = loadingText; });
+		home.gameObject.Add<MainMenuButton>(m => { m.loadingScreen = loading; m.loadingText = loadingText; });
 		var retry = Paused("PauseRestart", 0.65f, 0.4f, 80, 80);
 		retry.gameObject.Add<Button_RetryRF>(b => { b.LoadingScreen = loading; b.LoadingGUIText = loadingText; b.textureGlow = Tex("PauseRestartGlow"); });
 		Paused("Tutorial", 0.5f, 0.25f, 40, 40).gameObject.Add<Tutorial>(t => { t.check = Tex("Check"); t.uncheck = Tex("Uncheck"); });

@@ -41,7 +41,7 @@ public class HighScore : MonoBehaviour{
 				}
 				
 				guiText.enabled = true;
-				guiText.pixelOffset = new Vector2(300f*AnimationPlayingRF.wmult,160f*AnimationPlayingRF.hmult);
+				guiText.pixelOffset = new Vector2(300f*AdjustGUI.wmult,160f*AdjustGUI.hmult);
 				// onceFlag makes sure the run score is added to the total only once per scene
 				// load.
 				if(onceFlag)

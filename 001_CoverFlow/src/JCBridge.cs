@@ -52,11 +52,11 @@ public static class JCBridge
 	}
 
 	/// <summary>
-	/// Turns the game's sound off while a crash, pause or continue offer is up, and on again after.
+	/// Asks the phone for the music off while a crash, pause or continue offer is up, and on again after.
 	/// </summary>
 	public static void EnableMusic (bool enable)
 	{
-		AudioListener.pause = !enable;
+		Debug.Log("bridge music " + (enable ? "on" : "off"));
 	}
 
 	public static void GamePaused ()

@@ -19,7 +19,7 @@ public class MainMenuButton : MonoBehaviour {
 			guiTexture.enabled = true;
 			// If changePos is true, the inset set in the scene is kept.
 			if(!changePos){
-				guiTexture.pixelInset = new Rect(30*AnimationPlayingRF.wmult,-11*AnimationPlayingRF.hmult,80*AnimationPlayingRF.wmult,80*AnimationPlayingRF.hmult);
+				guiTexture.pixelInset = new Rect(30*AdjustGUI.wmult,-11*AdjustGUI.hmult,80*AdjustGUI.wmult,80*AdjustGUI.hmult);
 			}
 			
 		}

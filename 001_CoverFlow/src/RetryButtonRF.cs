@@ -37,7 +37,7 @@ public class RetryButtonRF : MonoBehaviour {
 		if(AnimationPlayingRF.displayEndScreen){
 			guiTexture.enabled = true;
 			// The inset scales with wmult and hmult, like the main menu button.
-			guiTexture.pixelInset = new Rect(380*AnimationPlayingRF.wmult,-11*AnimationPlayingRF.hmult,80*AnimationPlayingRF.wmult,80*AnimationPlayingRF.hmult);
+			guiTexture.pixelInset = new Rect(380*AdjustGUI.wmult,-11*AdjustGUI.hmult,80*AdjustGUI.wmult,80*AdjustGUI.hmult);
 
 		}
 	}

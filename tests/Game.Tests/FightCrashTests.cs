@@ -73,6 +73,8 @@ public class FightCrashTests
 		Script.Run("click EndButton", "frames 2");
 		Assert.Equal("High Score             1", C<GUIText>("HighScore").text);
 		Assert.True(new[] { "EndGameScreen", "MainMenuButton", "RetryButtonRF" }.All(o => C<GUITexture>(o).enabled));
+		// Sized by AdjustGUI's scale (2 on 960x640), which the main menu set.
+		Assert.Equal((new Rect(760, -22, 160, 160), new Rect(60, -22, 160, 160)), (C<GUITexture>("RetryButtonRF").pixelInset, C<GUITexture>("MainMenuButton").pixelInset));
 		Assert.Contains("ads interstitial shown", log);
 		Assert.Contains("leaderboard submit 1 1", log);
 		Script.Run("wait 1");
@@ -85,5 +87,6 @@ public class FightCrashTests
 		// Two pages left to the open card 1, then a tap on it.
 		foreach (int x in new[] { 60, 60, 480 }) Script.Run("wait 0.5", $"mouse {x} 320 down", "frames 1", $"mouse {x} 320 up", "frames 2");
 		Assert.Equal("scene RoadFight_1", log.Last(l => l.StartsWith("scene")));
+		Assert.DoesNotContain(log, l => l.EndsWith("(muted)"));
 	}
 }

@@ -40,8 +40,9 @@ public class FightTests
 		Assert.NotEqual(Vector3.zero, Driver.Find("Star3").transform.localScale);
 		Assert.False(Driver.Find("ComputerCar-1/Bike2").activeSelf);
 		Assert.True(Constant_InitRF.cPlayerDistanceCrossed[0] < Constant_InitRF.playerDistanceCrossed);
-		Script.Run("click NextLevel");
+		Script.Run("click NextLevel", "frames 1");
 		Assert.Equal("scene RoadFight_4", log.Last(l => l.StartsWith("scene")));
+		Assert.Equal("sound AudioController: BikeStart", log.Last(l => l.StartsWith("sound")));
 	}
 
 	[Fact]

@@ -58,7 +58,8 @@ public class SelectionTests
 			Script.Start("Select_Mission", prefs);
 			var log = Driver.Log;
 			Script.Run("click WatchVideo", "frames 1");
-			Assert.False(PlayerPrefs.HasKey("Weapon-1"));
+			// A video on a free card unlocks nothing, and its reward is not left for the fight's continue.
+			Assert.Equal((false, JCBridge.RewardVideoStatus.NO_DATA), (PlayerPrefs.HasKey("Weapon-1"), JCBridge.rewardVideoStatus));
 			Script.Run(FastPan);
 			Script.Run("wait 2");
 			GoogleMobileAd.SkipNextVideo = true;

@@ -66,13 +66,16 @@ namespace ca.NorsaVik.CoverFlow{
 					Selected();
 				}
 			}
-			// The reward of a video started by ButtonWatchVideo unlocks the card it was asked for.
-			if (JCBridge.rewardVideoStatus == JCBridge.RewardVideoStatus.REWARDED && itemToBeUnlocked > 0) {
-				PlayerPrefs.SetInt("Weapon-" + itemToBeUnlocked, 1);
-				print("Weapon-" + itemToBeUnlocked + " unlocked");
+			// The reward of a video started by ButtonWatchVideo is taken whether or not a card waits for
+			// it; it unlocks the card it was asked for.
+			if (JCBridge.rewardVideoStatus == JCBridge.RewardVideoStatus.REWARDED) {
+				if (itemToBeUnlocked > 0) {
+					PlayerPrefs.SetInt("Weapon-" + itemToBeUnlocked, 1);
+					print("Weapon-" + itemToBeUnlocked + " unlocked");
+					Selected();
+				}
 				JCBridge.rewardVideoStatus = JCBridge.RewardVideoStatus.NO_DATA;
 				itemToBeUnlocked = 0;
-				Selected();
 			} else if (JCBridge.rewardVideoStatus == JCBridge.RewardVideoStatus.SKIPPED) {
 				JCBridge.rewardVideoStatus = JCBridge.RewardVideoStatus.NO_DATA;
 				itemToBeUnlocked = 0;

@@ -1,6 +1,7 @@
 // Builder of the level select scene (AreaScene): the level carousel on a canvas, the Monitor (loading screen,
 // alert), the watch-video button prefab and the ad loader. AreaScene holds AkLevelScroll (racing and fight
-// mode); AkLevelScroll1 and AkLevelScroll22 answer the same taps on the same screen, so each is built alone.
+// mode); AkLevelScroll1 and AkLevelScroll22 answer the same taps on the same screen, so each is built alone, in
+// AreaScene1 and AreaScene22.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -1,6 +1,7 @@
 // The fight bike race HUD (buttoninputRF, positiontrackerRF, PlayerCar_ScriptRF, controlbuttonsRF, WheelAlignment_Script).
 // Not part of the fight level (its start, pause and end screens clash with the fight's own), so it has a scene
-// of its own: the player's bike and fight rider (PlayerCar_ScriptRF drives the rider's lean), four rivals, the HUD.
+// of its own: the player's bike and fight rider (PlayerCar_ScriptRF drives the rider's lean, the axes drive the bike),
+// four slower rivals ahead, each rider tracked along a loop road (positiontrackerRF reads the trackers), the HUD.
 using UnityEngine;
 using static Build;
 
@@ -17,6 +18,8 @@ public static class FightHud
 	public static void Scene()
 	{
 		Obj("Road", null, 0, -1).Add<BoxCollider>().tag = "Base";
+		var circuit = Obj("Circuit").Add<WaypointCircuit>();
+		foreach (var (x, z) in new[] { (0, 0), (0, 500), (40, 500), (40, 0) }) Obj("Waypoint", circuit.transform, x, 0, z);
 		Prefabs.AudioRF();
 		// Touch controls (authored in screen pixels; buttoninputRF shows and hides Accelerate and Brake as its race buttons).
 		var acc = G("Accelerate", 0.9f, 0.12f, 70, 70);
@@ -25,8 +28,10 @@ public static class FightHud
 		var right = G("RightArrow", 0.24f, 0.12f, 70, 70);
 		Obj("ControlButtons").Add<controlbuttonsRF>(c => { c.accelerate_button = acc; c.brake_button = brk; c.LeftArrowButton = left; c.RightArrowButton = right; c.accelerate_buttonglow = Tex("Accelerate_glow"); c.brake_buttonglow = Tex("Brake_glow"); c.leftSideButton_glow = Tex("LeftArrow_glow"); c.RightSideButton_glow = Tex("RightArrow_glow"); });
 		// The player's bike: wheels, the fight rider, nitro flames.
-		var bike = Obj("PlayerBike");
+		var bike = Obj("PlayerCar");
 		bike.Add<Rigidbody>();
+		bike.Add<CarUserControlRF>();
+		bike.Add<WaypointProgressTrackerRF>(t => t.circuit = circuit);
 		var rider = Obj("Rider", bike.transform, 0, 1);
 		var wheels = new WheelCollider[2];
 		for (int i = 0; i < 2; i++)
@@ -38,7 +43,10 @@ public static class FightHud
 		var rivals = new AnimationControllerRF[4];
 		for (int i = 0; i < 4; i++)
 		{
-			var r = Obj("Opponent" + (i + 1), null, i % 2 == 0 ? -3 : 3, 0, 5 + 5 * i);
+			var r = Obj("ComputerCar-" + (i + 1), null, i % 2 == 0 ? -3 : 3, 0, 5 + 5 * i);
+			r.Add<CarController>(c => c.maxSpeed = 12 + 2 * i);
+			r.Add<WaypointProgressTrackerRF>(t => t.circuit = circuit);
+			r.Add<CarAIControl>();
 			r.Add<Animation>();
 			rivals[i] = r.Add<AnimationControllerRF>(a => { a.oponentRenderer = a.vehicleRenderer = new Renderer[0]; a.opponentTextures = a.vehicleTextures = new Texture[0]; });
 		}
@@ -78,7 +86,6 @@ public static class FightHud
 			b.ExitToMainMenu = G("MainMenu", 0.5f, 0.3f, 120, 40); b.MAINMENU_TEXT = T("MainMenuText", 0.5f, 0.3f, "Main Menu");
 			b.ButtonClip = Clip("button");
 			b.PlayerCarController = bike.GetComponent<CarController>();
-			b.flag = false;
 		});
 	}
 }

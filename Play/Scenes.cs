@@ -15,6 +15,8 @@ public static class Scenes
 		Driver.AddScene("Language", Menus.Language);
 		Driver.AddScene("Help", Menus.Help);
 		Driver.AddScene("AreaScene", Areas.AreaScene);
+		Driver.AddScene("AreaScene1", () => Areas.AreaScene(typeof(AkLevelScroll1)));
+		Driver.AddScene("AreaScene22", () => Areas.AreaScene(typeof(AkLevelScroll22)));
 		Driver.AddScene("Select_Mission", Selection.SelectMission);
 		Driver.AddScene("GameEssential", Racing.GameEssential);
 		for (int n = 1; n <= RacingLevels; n++) { int k = n; Driver.AddScene("level_" + k, () => Racing.Level(k)); }

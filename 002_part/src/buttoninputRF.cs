@@ -71,8 +71,8 @@ public class buttoninputRF : MonoBehaviour
 	public float playerNitroMaxSpeed;
 	public float playerNitroMaxTorgue;
 	/// <summary>
-	/// When true, Start runs the countdown at once and disables the touch-to-start button; when
-	/// false, a touch on that button runs it.
+	/// When true, Start runs the countdown at once and disables the touch-to-start button; it is
+	/// cleared so the countdown can start only once.
 	/// </summary>
 	public bool flag;
 
@@ -315,7 +315,7 @@ public class buttoninputRF : MonoBehaviour
 					Application.LoadLevel (0);
 				} else if (LevelStartButton.HitTest (touch.position) && LevelStartButton.enabled) {
 					ButtonAudio.Play ();
-					if (!flag) {
+					if (flag) {
 						laplabel.enabled = true;
 						racebutton.enabled = true;
 						reversebutton.enabled = true;

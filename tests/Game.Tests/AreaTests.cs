@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,12 +12,7 @@ public class AreaTests
 	static string Picture(string card) => Driver.Find($"{card}/{card}").GetComponent<RawImage>().texture.name;
 	static string[] Saved(params string[] prefs) => prefs.Select(p => "pref " + p).Append("load AreaScene").ToArray();
 
-	static void Load(Type carousel, string from = "MainScreen", params string[] prefs)
-	{
-		Script.Start(from);
-		Driver.AddScene("Variant", () => Areas.AreaScene(carousel));
-		Script.Run(prefs.Select(p => "pref " + p).Append("load Variant").ToArray());
-	}
+	static void Load(string scene, string from = "MainScreen", params string[] prefs) => Harness.Play(from, prefs.Select(p => "pref " + p).Append("load " + scene).ToArray());
 
 	[Fact]
 	public void RacingCarouselShowsASavedGamePagesAndOpensALevel()
@@ -65,7 +59,7 @@ public class AreaTests
 	[Fact]
 	public void RacingCarouselWithVideoButtonsUnlocksACardByRewardVideo()
 	{
-		Load(typeof(AkLevelScroll1));
+		Load("AreaScene1");
 		Assert.False(Driver.Find("Level_1/WatchVideo(Clone)").activeSelf);
 		Assert.True(Driver.Find("Level_3/WatchVideo(Clone)").activeSelf);
 		Assert.Equal("Locked.", Label("Level_3", 3));
@@ -81,7 +75,7 @@ public class AreaTests
 	[Fact]
 	public void FightCarouselSnapsEveryThirtyFivePercentAndOpensRoadFight()
 	{
-		Load(typeof(AkLevelScroll22), "FirstScreen");
+		Load("AreaScene22", "FirstScreen");
 		Assert.Equal("Fight Mode", Driver.Find("SelectLevelLabel").GetComponent<Text>().text);
 		Assert.True(X > 400);
 		Script.Run("wait 1");
@@ -108,16 +102,16 @@ public class AreaTests
 	}
 
 	[Theory]
-	[InlineData(typeof(AkLevelScroll), 3, "Level Locked", "Complete the previous level to unlock this one.")]
-	[InlineData(typeof(AkLevelScroll), 4, "Stage Unrevealed", "Unlock the levels before it first.")]
-	[InlineData(typeof(AkLevelScroll1), 2, "", "")]
-	public void LockedCardAlertDependsOnItsDistanceFromTheLastOpenLevel(Type carousel, int level, string heading, string text)
+	[InlineData("AreaScene", 3, "Level Locked", "Complete the previous level to unlock this one.")]
+	[InlineData("AreaScene", 4, "Stage Unrevealed", "Unlock the levels before it first.")]
+	[InlineData("AreaScene1", 2, "", "")]
+	public void LockedCardAlertDependsOnItsDistanceFromTheLastOpenLevel(string scene, int level, string heading, string text)
 	{
-		Load(carousel, "MainScreen", "Mission-1 1", "SelectedLevel " + level, "lastLevelPlayedRacing " + level);
+		Load(scene, "MainScreen", "Mission-1 1", "SelectedLevel " + level, "lastLevelPlayedRacing " + level);
 		Assert.Equal(-480 * (level - 1), X);
 		Script.Run(Tap(480));
 		Assert.Equal(heading != "", Driver.Find("AlertBox").activeSelf);
 		Assert.Equal((heading, text), (Driver.Find("AlertHeading").GetComponent<Text>().text, Driver.Find("AlertDescription").GetComponent<Text>().text));
-		Assert.Equal("scene Variant", Driver.Log.Last(l => l.StartsWith("scene ")));
+		Assert.Equal("scene " + scene, Driver.Log.Last(l => l.StartsWith("scene ")));
 	}
 }

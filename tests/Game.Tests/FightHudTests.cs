@@ -1,11 +1,11 @@
-// J12 Fight bike race HUD: touch start, nitro, pause, end screens, touch pedals, place bar (scene FightRace_1).
+// J12 Fight bike race HUD: countdown at once, overtaking, nitro, pause, end screens, touch pedals, place bar (scene FightRace_1).
 using UnityEngine;
 using Xunit;
 
 public class FightHudTests
 {
 	// Screen 960x640: the HUD's centres in pixels.
-	const string Start = "480 320", Nitro = "864 256", Pause = "912 589", Upper = "480 384", Middle = "480 288", Lower = "480 192";
+	const string Nitro = "864 256", Pause = "912 589", Upper = "480 384", Middle = "480 288", Lower = "480 192";
 
 	static void Open(int controls = 0)
 	{
@@ -20,27 +20,28 @@ public class FightHudTests
 
 	static bool On(string name) => G(name).enabled;
 
-	static void Go() { Tap(Start); Script.Run("wait 5.1"); }
+	static void Go() => Script.Run("wait 5.1");
 
 	[Fact]
-	public void TouchRaceRunsStartNitroPauseResumeCrashAndRetry()
+	public void RaceCountsDownAtOnceOvertakesAndRunsNitroPauseResumeCrashAndRetry()
 	{
 		Open();
-		Assert.True(Driver.Find("TouchToStart").GetComponent<GUIText>().enabled);
-		Assert.False(On("Accelerate"));
-		Tap(Start);
+		Assert.False(On("LevelStartButton") || Driver.Find("TouchToStart").GetComponent<GUIText>().enabled);
 		Assert.Equal("One", G("OneTwoThreeGo").texture.name);
 		Script.Run("wait 4.8");
 		Assert.Equal("Three", G("OneTwoThreeGo").texture.name);
 		Assert.Equal(-1, Constant_InitRF.gameState);
 		Script.Run("wait 0.3");
 		Assert.Equal("Go", G("OneTwoThreeGo").texture.name);
-		Assert.Equal(0, Constant_InitRF.gameState);
+		Assert.Equal((0, 5), (Constant_InitRF.gameState, Constant_InitRF.playerPosition));
 		Assert.All(new[] { "Accelerate", "Brake", "NitroButton", "PauseButton", "PositionTrackBar" }, n => Assert.True(On(n)));
-		Script.Run("wait 1");
+		float y = G("MarkerPlayer").pixelInset.y;
+		Script.Run("axis Vertical 1", "wait 8");
 		Assert.False(On("OneTwoThreeGo"));
+		Assert.Equal(1, Constant_InitRF.playerPosition);
+		Assert.True(G("MarkerPlayer").pixelInset.y > y);
 
-		var car = Driver.Find("PlayerBike").GetComponent<CarController>();
+		var car = Driver.Find("PlayerCar").GetComponent<CarController>();
 		Tap(Nitro);
 		Assert.Equal((60f, 45f), (car.maxSpeed, car.maxTorque));
 		Assert.Equal("Nitro_fill1", G("NitroButton").texture.name);
@@ -69,7 +70,7 @@ public class FightHudTests
 		Tap(Middle);
 		Assert.Equal(loads + 1, Driver.Log.FindAll(l => l == "scene " + FightHud.Name).Count);
 		Assert.Equal((1f, -1), (Time.timeScale, Constant_InitRF.gameState));
-		Assert.True(On("LevelStartButton"));
+		Assert.Equal("One", G("OneTwoThreeGo").texture.name);
 	}
 
 	[Fact]
@@ -130,7 +131,7 @@ public class FightHudTests
 		Constant_InitRF.TotalTrackLength = 100;
 		Constant_InitRF.playerDistanceCrossed = 100;
 		Constant_InitRF.cPlayerDistanceCrossed = new float[] { 50, 300, 100, 10 };
-		Script.Run("frames 1");
+		Driver.Find("PositionTrackBar").GetComponent<positiontrackerRF>().Update();
 		// Two behind, one level (not passed): third of five.
 		Assert.Equal(3, Constant_InitRF.playerPosition);
 		// Bar 400 px less 1/25 = 384; 8 laps of 100: y = 384 * d / 800 + 7.

@@ -78,14 +78,18 @@ public static class Script
 				else if (w.Length > 3) arg = Driver.Find(w[3]) ?? GameObject.FindWithTag(w[3]);
 				Driver.Send(Obj(w[1]), w[2], arg); Driver.Step(); break;
 			case "pref":
-				if (int.TryParse(w[2], out var i)) PlayerPrefs.SetInt(w[1], i);
+				if (w[1] == "isAdsRemoved" || w[1] == "keysCount") Driver.Write("pref " + w[1] + " refused: only a purchase gives it");
+				else if (int.TryParse(w[2], out var i)) PlayerPrefs.SetInt(w[1], i);
 				else if (float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) PlayerPrefs.SetFloat(w[1], f);
 				else PlayerPrefs.SetString(w[1], string.Join(" ", w.Skip(2)));
 				break;
 			case "prefs": Driver.Write("prefs " + Driver.DumpPrefs()); break;
 			case "show": Driver.Write("show " + Show(Obj(w[1]))); break;
 			case "load": Driver.Load(w[1]); Driver.Step(); break;
-			case "ads": GoogleMobileAd.Offline = w[1] == "offline"; break;
+			case "ads":
+				if (w[1] == "skip") GoogleMobileAd.SkipNextVideo = true;
+				else GoogleMobileAd.Offline = w[1] == "offline";
+				break;
 			default: throw new ArgumentException("unknown command: " + line);
 		}
 	}
@@ -93,8 +97,8 @@ public static class Script
 	public static string Show(GameObject o)
 	{
 		var t = o.transform;
-		var s = $"{o.name} active={o.activeInHierarchy} pos=({t.position.x:0.##},{t.position.y:0.##},{t.position.z:0.##})";
-		if (o.GetComponent<GUITexture>() is GUITexture g) s += $" picture={(g.enabled ? g.texture?.name : "hidden")}";
+		var s = $"{o.name} active={o.activeInHierarchy} pos=({t.position.x:0.##},{t.position.y:0.##},{t.position.z:0.##}) rot=({t.eulerAngles.x:0.##},{t.eulerAngles.y:0.##},{t.eulerAngles.z:0.##})";
+		if (o.GetComponent<GUITexture>() is GUITexture g) s += $" picture={(g.enabled ? g.texture?.name : "hidden")} inset=({g.pixelInset.x:0.##},{g.pixelInset.y:0.##},{g.pixelInset.width:0.##},{g.pixelInset.height:0.##})";
 		if (o.GetComponent<GUIText>() is GUIText x) s += $" text=\"{(x.enabled ? x.text : "hidden")}\"";
 		if (o.GetComponent<UnityEngine.UI.Text>() is UnityEngine.UI.Text u) s += $" text=\"{u.text}\"";
 		if (o.GetComponent<Renderer>()?.sharedMaterial?.mainTexture is Texture m) s += $" texture={m.name}";

@@ -1,4 +1,5 @@
-// Stand-in for Unity's PlayerPrefs (not the engine): an in-memory store, saved to the Driver's PrefsFile when one is set.
+// Stand-in for Unity's PlayerPrefs (not the engine): an in-memory store, saved to the Driver's PrefsFile when one is set
+// (the file does not load isAdsRemoved, which only a purchase gives).
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -12,7 +13,7 @@ public static class PlayerPrefs {
 		store.Clear();
 		if (file == null || !File.Exists(file)) return;
 		foreach (var l in File.ReadAllLines(file)) {
-			var p = l.Split('\t'); if (p.Length < 3) continue;
+			var p = l.Split('\t'); if (p.Length < 3 || p[0] == "isAdsRemoved") continue;
 			var v = string.Join("\t", p.Skip(2));
 			store[p[0]] = p[1] == "i" ? int.Parse(v, C) : p[1] == "f" ? float.Parse(v, C) : (object)v;
 		}

@@ -1,5 +1,7 @@
-// Stand-in for Unity's uGUI (not the engine): Canvas, Graphic, Text, RawImage, Image, Button and vertex effects as data; text and texture changes are logged.
+// Stand-in for Unity's uGUI (not the engine): Canvas, Graphic, Text, RawImage, Image, Button and vertex effects as data; text and texture changes are logged,
+// and a new text's quad goes through the object's vertex effects, whose colours are logged.
 using System.Collections.Generic;
+using System.Linq;
 namespace UnityEngine.Events {
 public delegate void UnityAction();
 [System.Serializable] public class UnityEvent {
@@ -43,7 +45,15 @@ public class Text : MaskableGraphic {
 	public float lineSpacing = 1;
 	public bool supportRichText = true, resizeTextForBestFit;
 	public int resizeTextMinSize = 10, resizeTextMaxSize = 40;
-	public string text { get => txt; set { value = value ?? ""; if (txt != value) Driver.Write("text " + name + ": " + value); txt = value; } }
+	public string text { get => txt; set { value = value ?? ""; if (txt != value) { Driver.Write("text " + name + ": " + value); txt = value; Mesh(); } } }
+	// The text as one quad, fontSize high (bottom left, top left, top right, bottom right).
+	void Mesh() {
+		var effects = GetComponents<BaseVertexEffect>();
+		if (effects.Length == 0) return;
+		var v = new[] { (0, 0), (0, fontSize), (fontSize, fontSize), (fontSize, 0) }.Select(p => { var u = UIVertex.simpleVert; u.position = new Vector3(p.Item1, p.Item2, 0); return u; }).ToList();
+		foreach (var e in effects) e.ModifyVertices(v);
+		Driver.Write("colours " + name + ": " + string.Join(", ", v.Select(u => "y" + u.position.y + " " + u.color)));
+	}
 }
 public class RawImage : MaskableGraphic {
 	[SerializeField] Texture tex;

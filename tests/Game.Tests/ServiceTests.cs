@@ -54,11 +54,14 @@ public class ServiceTests
 	[Fact]
 	public void RemovedAdsShowNoBannerNorInterstitialButVideosEndRewardedOrSkipped()
 	{
-		var log = Harness.Play("MainScreen", "pref isAdsRemoved 1", "load FirstScreen", "load Select_Mission", "wait 0.1");
+		Script.Start("MainScreen");
+		PlayerPrefs.SetInt("isAdsRemoved", 1);
+		Script.Run("load FirstScreen", "load Select_Mission", "wait 0.1");
+		var log = Driver.Log;
 		Assert.Equal(new[] { "ads init", "ads video loaded", "ads test devices 4" }, Ads(log));
 		JCBridge.LaunchRewardVideoAd();
 		Assert.Equal(JCBridge.RewardVideoStatus.REWARDED, JCBridge.rewardVideoStatus);
-		GoogleMobileAd.SkipNextVideo = true;
+		Script.Run("ads skip");
 		JCBridge.LaunchRewardVideoAd();
 		Assert.Equal(JCBridge.RewardVideoStatus.SKIPPED, JCBridge.rewardVideoStatus);
 		Assert.DoesNotContain(log, l => l.StartsWith("ads banner") || l.StartsWith("ads interstitial"));

@@ -218,7 +218,6 @@ public static class Racing
 				for (int k = 1; k <= 2; k++) Tagged("SpeedBoost" + k, "Speed", 120 * k);
 				break;
 			case SelectLevelName.ObstacleJumpRace:
-				Obj("JumpLabel").Add<Text>(x => { x.text = "Tap Jump to clear the hurdles"; x.enabled = false; }).gameObject.Add<JumpGUI>();
 				for (int k = 1; k <= 2; k++) Tagged("Hurdle" + k, "JumpCollider", 120 * k);
 				break;
 		}

@@ -56,7 +56,7 @@ public class WaypointProgressTracker : MonoBehaviour
 		Constant_Init.TotalTrackLength = lapLength;
 		if (carIndex < 0)
 			Constant_Init.playerDistanceCrossed = progress;
-		else if (carIndex < Constant_Init.cPlayerDistanceCrossed.Length)
+		else
 			Constant_Init.cPlayerDistanceCrossed[carIndex] = progress;
 	}
 }

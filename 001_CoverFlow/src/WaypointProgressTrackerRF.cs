@@ -15,7 +15,7 @@ public class WaypointProgressTrackerRF : WaypointProgressTracker
 		Constant_InitRF.TotalTrackLength = lapLength;
 		if (carIndex < 0)
 			Constant_InitRF.playerDistanceCrossed = progress;
-		else if (carIndex < Constant_InitRF.cPlayerDistanceCrossed.Length)
+		else
 			Constant_InitRF.cPlayerDistanceCrossed[carIndex] = progress;
 	}
 }

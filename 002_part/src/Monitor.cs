@@ -34,7 +34,7 @@ public class Monitor : MonoBehaviour
 	public static Vector3 particlePosition, particlePosition_l, particlePosition_r;
 	public static Quaternion particleRotation, particleRotation_l, particleRotation_r;
 	/// <summary>
-	/// HUD slot heights 1 to 3, from the knock-out, time and position texts; 0 until a Monitor with a HUD wakes.
+	/// HUD slot heights 1 to 3, from the knock-out, time and position texts; 0 until a Monitor wakes.
 	/// </summary>
 	public static float[] arrangedPos = new float[4];
 
@@ -56,8 +56,7 @@ public class Monitor : MonoBehaviour
 		alertStatus = 0;
 		isEffectsOn = PlayerPrefs.GetInt("effects", 1);
 		lapCount = PlayerPrefs.GetInt("lapCount", 1);
-		if (textDisKnockOut != null)
-			arrangedPos = new float[] { 0, textDisKnockOut.rectTransform.position.y, textDisTime.rectTransform.position.y, textDisPosition.rectTransform.position.y };
+		arrangedPos = new float[] { 0, textDisKnockOut.rectTransform.position.y, textDisTime.rectTransform.position.y, textDisPosition.rectTransform.position.y };
 	}
 
 	void OnDestroy ()

@@ -33,6 +33,18 @@ public static class Fight
 		return r;
 	}
 
+	/// <summary>A bike's parts: the bike, its second look and the ragdoll root (both off), and the rider.</summary>
+	static (Renderer bike, Renderer bike2, Transform root, GameObject rider) BikeParts(Transform parent)
+	{
+		var bike = Part("Bike", parent);
+		var bike2 = Part("Bike2", parent, false);
+		var root = Obj("Root", parent);
+		root.SetActive(false);
+		var rider = Obj("Rider", parent, 0, 1);
+		rider.Add<Animation>();
+		return (bike, bike2, root.transform, rider);
+	}
+
 	public static void Level(int n)
 	{
 		var circuit = Obj("Circuit").Add<WaypointCircuit>();
@@ -48,19 +60,14 @@ public static class Fight
 		var car = player.Add<CarController>();
 		var control = player.Add<CarUserControlRF>();
 		var tracker = player.Add<WaypointProgressTrackerRF>(t => t.circuit = circuit);
-		var bike = Part("Bike", pt);
-		var bike2 = Part("Bike2", pt, false);
-		var root = Obj("Root", pt);
-		root.SetActive(false);
-		var rider = Obj("Rider", pt, 0, 1);
-		rider.Add<Animation>();
+		var (bike, bike2, root, rider) = BikeParts(pt);
 		var body = Part("RiderBody", rider.transform);
 		var head = Part("RiderHead", rider.transform);
 		var crash1 = Trigger("Crash1", rider.transform, 0, 0).Add<Crash1RF>();
 		Trigger("FrontCollider", pt, 0, 2, "FrontCollider");
 		Trigger("PlayerBase", pt, 0, 0, "PlayerBase");
 		player.Add<ChangePlayerColorRF>(c => { c.muscle_bike = bike; c.muscle_bike2 = bike2; c.muscle_char1 = body; c.muscle_char2 = head; c.bikeColor = Texs("PlayerBike", Scenes.FightLevels); c.CharacterColor = Texs("PlayerRider", Scenes.FightLevels); });
-		player.Add<HitWallsRF>(h => { h.bike = bike.transform; h.bike2 = bike2.transform; h.root = root.transform; h.crash1Script = crash1; });
+		player.Add<HitWallsRF>(h => { h.bike = bike.transform; h.bike2 = bike2.transform; h.root = root; h.crash1Script = crash1; });
 
 		// The hit buttons.
 		var hitButton = Picture("RightHitRF", 0.88f, 0.15f, 140, 140);
@@ -95,12 +102,7 @@ public static class Fight
 			var rc = rival.Add<CarController>();
 			rival.Add<WaypointProgressTrackerRF>(t => t.circuit = circuit);
 			rival.Add<CarAIControl>();
-			var rb = Part("Bike", r);
-			var rb2 = Part("Bike2", r, false);
-			var rroot = Obj("Root", r);
-			rroot.SetActive(false);
-			var rr = Obj("Rider", r, 0, 1);
-			rr.Add<Animation>();
+			var (rb, rb2, rroot, rr) = BikeParts(r);
 			var mark = Obj("TargetMark", rr.transform, 0, 2);
 			mark.SetActive(false);
 			rivals[i] = rr.Add<AnimationControllerRF>(a =>
@@ -119,11 +121,11 @@ public static class Fight
 			{
 				e.animationControllerScript = rivals[k]; e.crashScript = crash; e.carControllerScript = rc;
 				e.punchHitScriptLeft = punchLeft; e.punchHitScriptRight = punchRight; e.animationPlayingScript = fighter;
-				e.bike = rb.transform; e.bike2 = rb2.transform; e.root = rroot.transform;
+				e.bike = rb.transform; e.bike2 = rb2.transform; e.root = rroot;
 			});
 		}
 
-		player.Add<SpawnPlayerBikeRF>(s => { s.animationPlayingScript = fighter; s.trackProgressScript = tracker; s.playerAnim = rider.transform; s.bike = bike.transform; s.bike2 = bike2.transform; s.root = root.transform; });
+		player.Add<SpawnPlayerBikeRF>(s => { s.animationPlayingScript = fighter; s.trackProgressScript = tracker; s.playerAnim = rider.transform; s.bike = bike.transform; s.bike2 = bike2.transform; s.root = root; });
 
 		var cam = Obj("Main Camera", null, 0, 4, 10);
 		cam.tag = "MainCamera";

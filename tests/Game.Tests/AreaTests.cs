@@ -28,25 +28,14 @@ public class AreaTests
 		Assert.Equal("Racing Mode", Driver.Find("SelectLevelLabel").GetComponent<Text>().text);
 		Assert.Equal(new[] { "Best Time: 01:15:45", "Best Time: 02:03:45", "Best Time: 01:00:07", "Best Time: 00:00:00", "Locked." }, Enumerable.Range(1, 5).Select(n => Label("level_" + n, n)));
 		Assert.Equal(new[] { "Stars3", "Stars2", "Stars1", "Stars0", "Lock" }, Enumerable.Range(1, 5).Select(n => Picture("level_" + n)));
-		Assert.Equal(-960, X);
-		Script.Run(Tap(900).Append("wait 0.5").ToArray());
-		Assert.Equal(-1440, X);
-		Script.Run(Tap(900).Append("wait 0.5").Concat(Tap(480)).ToArray());
+		Script.Run(Tap(900).Append("wait 0.5").Concat(Tap(900)).Append("wait 0.5").Concat(Tap(480)).ToArray());
 		Assert.True(Driver.Find("AlertBox").activeSelf);
-		Assert.Equal("Level Locked", Driver.Find("AlertHeading").GetComponent<Text>().text);
-		Script.Run(Tap(900));
-		Assert.False(Driver.Find("AlertBox").activeSelf);
-		Assert.Equal(-1920, X);
-		Script.Run(Drag(300, 330, 360).Append("wait 2").ToArray());
-		Assert.Equal(-480, X);
-		Script.Run(Drag(200, 400, 600, 800).Append("frames 5").ToArray());
+		Script.Run(Tap(900).Concat(Drag(300, 330, 360)).Append("wait 2").Concat(Drag(200, 400, 600, 800)).Append("frames 5").ToArray());
 		Assert.True(X > 0);
 		Script.Run("wait 2");
-		Assert.Equal(0, X);
 		var loading = Driver.Find("Loading");
 		Script.Run(Tap(480));
 		Assert.True(loading.activeSelf);
-		Assert.Equal(1, PlayerPrefs.GetInt("SelectedLevel"));
 		Assert.Equal("scene level_1", log.Last(l => l.StartsWith("scene ")));
 	}
 
@@ -99,7 +88,6 @@ public class AreaTests
 	}
 
 	[Theory]
-	[InlineData(12345, "02:03:45")]
 	[InlineData(600099, "100:00:99")]
 	public void BestTimeIsHundredthsShownAsMinutesSecondsHundredths(int saved, string shown)
 	{

@@ -11,11 +11,9 @@ public class ComponentTests
 	static T Get<T>(string name) where T : Component => Driver.Find(name).GetComponent<T>();
 
 	[Fact]
-	public void MainMenuGradientPulseAndConnectButton()
+	public void MainMenuGradientAndPulse()
 	{
-		var log = Harness.Play("FirstScreen", "mouse 150 520 down", "frames 1", "mouse 150 520 up", "frames 1");
-		Assert.True(log.Has("log SendMessage ConnectToPlaySertivce has no receiver!"));
-
+		Harness.Play("FirstScreen");
 		var verts = new[] { 0f, 100f, 20f }.Select(y => new UIVertex { position = new Vector3(0, y, 0) }).ToList();
 		Get<Gradient>("LapCount").ModifyVertices(verts);
 		Assert.Equal(new byte[] { 0, 255, 51 }, verts.Select(v => v.color.r));

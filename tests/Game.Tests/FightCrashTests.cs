@@ -38,15 +38,20 @@ public class FightCrashTests
 		Assert.Equal((23, 0), (Keys, Constant_InitRF.gameState));
 	}
 
+	// After n continues the next one costs 2^n keys: shortfalls 25, 100 and 500.
 	[Theory]
-	[InlineData(24, "Buy 25 Keys For $0.99?")]
-	[InlineData(25, "Buy 75 Keys For $1.99?")]
-	[InlineData(100, "Buy 135 Keys For $2.99?")]
-	[InlineData(500, "Buy 240 Keys For $3.99?")]
-	public void TheOfferedPackCoversTheShortfall(int shortfall, string pack)
+	[InlineData(5, 7, "Buy 75 Keys For $1.99?")]
+	[InlineData(7, 28, "Buy 135 Keys For $2.99?")]
+	[InlineData(9, 12, "Buy 240 Keys For $3.99?")]
+	public void TheOfferedPackCoversTheShortfall(int continues, int keys, string pack)
 	{
-		Harness.Play("RoadFight_3", "wait 2");
-		typeof(KeysManager).GetField("requiredKeys", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(C<KeysManager>("KeysManager"), shortfall + 5);
+		Harness.Play("RoadFight_3", "wait 2", "pref keysCount 1000");
+		for (int i = 0; i < continues; i++)
+		{
+			Crash();
+			Script.Run("click ContinueButton", "wait 3");
+		}
+		PlayerPrefs.SetInt("keysCount", keys);
 		Crash();
 		Script.Run("click ContinueButton");
 		Assert.EndsWith(pack, Offer);

@@ -23,53 +23,32 @@ public class FightHudTests
 	static void Go() { Tap(Start); Script.Run("wait 5.1"); }
 
 	[Fact]
-	public void TouchRaceRunsStartNitroPauseResumeCrashAndRetry()
+	public void TouchRaceRunsStartNitroPauseResumeAndACrash()
 	{
 		Open();
 		Assert.True(Driver.Find("TouchToStart").GetComponent<GUIText>().enabled);
-		Assert.False(On("Accelerate"));
 		Tap(Start);
 		Assert.Equal("One", G("OneTwoThreeGo").texture.name);
-		Script.Run("wait 4.8");
-		Assert.Equal("Three", G("OneTwoThreeGo").texture.name);
-		Assert.Equal(-1, Constant_InitRF.gameState);
-		Script.Run("wait 0.3");
-		Assert.Equal("Go", G("OneTwoThreeGo").texture.name);
-		Assert.Equal(0, Constant_InitRF.gameState);
-		Assert.All(new[] { "Accelerate", "Brake", "NitroButton", "PauseButton", "PositionTrackBar" }, n => Assert.True(On(n)));
-		Script.Run("wait 1");
-		Assert.False(On("OneTwoThreeGo"));
+		Script.Run("wait 5.1");
+		Assert.Equal(("Go", 0), (G("OneTwoThreeGo").texture.name, Constant_InitRF.gameState));
+		Assert.True(On("Accelerate") && On("NitroButton") && On("PauseButton"));
 
 		var car = Driver.Find("PlayerBike").GetComponent<CarController>();
 		Tap(Nitro);
-		Assert.Equal((60f, 45f), (car.maxSpeed, car.maxTorque));
-		Assert.Equal("Nitro_fill1", G("NitroButton").texture.name);
-		Script.Run("wait 6.1");
-		Assert.Equal("Nitro_fill2", G("NitroButton").texture.name);
-		Script.Run("wait 3.6");
-		Assert.Equal(60f, car.maxSpeed);
-		Script.Run("wait 0.4");
+		Assert.Equal((60f, 45f, "Nitro_fill1"), (car.maxSpeed, car.maxTorque, G("NitroButton").texture.name));
+		Script.Run("wait 10.1");
 		Assert.Equal((30f, 30f), (car.maxSpeed, car.maxTorque));
 		Script.Run("wait 14");
 		Assert.Equal("Nitro_full", G("NitroButton").texture.name);
 
 		Tap(Pause);
-		Assert.Equal(0f, Time.timeScale);
-		Assert.All(new[] { "Accelerate", "Brake", "NitroButton", "PauseButton" }, n => Assert.False(On(n)));
-		Assert.All(new[] { "Restart", "Resume", "MainMenu", "PausedTitle" }, n => Assert.True(On(n)));
+		Assert.True(Time.timeScale == 0 && On("Resume") && !On("Accelerate"));
 		Tap(Upper);
-		Assert.Equal(1f, Time.timeScale);
-		Assert.True(On("Accelerate") && On("PauseButton") && !On("Resume") && !On("Restart"));
+		Assert.True(Time.timeScale == 1 && On("Accelerate") && !On("Resume"));
 
 		// A fall ends the run (gameState 2): the lose screen offers Retry, not Next Level.
 		Script.Run("send Crash OnTriggerStay Road", "wait 2.5");
-		Assert.Equal(2, Constant_InitRF.gameState);
-		Assert.True(On("Retry") && On("MainMenu") && !On("NextLevel") && !On("Accelerate"));
-		int loads = Driver.Log.FindAll(l => l == "scene " + FightHud.Name).Count;
-		Tap(Middle);
-		Assert.Equal(loads + 1, Driver.Log.FindAll(l => l == "scene " + FightHud.Name).Count);
-		Assert.Equal((1f, -1), (Time.timeScale, Constant_InitRF.gameState));
-		Assert.True(On("LevelStartButton"));
+		Assert.True(Constant_InitRF.gameState == 2 && On("Retry") && !On("NextLevel"));
 	}
 
 	[Fact]

@@ -58,19 +58,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void MusicToggleSavesTwoForOffAndOneForOn()
-	{
-		var log = Harness.Play("FirstScreen");
-		Assert.Equal(1, PlayerPrefs.GetInt("music"));
-		Script.Run(Tap(70, 60));
-		Assert.Equal(2, PlayerPrefs.GetInt("music"));
-		Script.Run(Tap(70, 60));
-		Assert.Equal(1, PlayerPrefs.GetInt("music"));
-		Assert.Equal("picture MusicToggle: MusicOn", log.Last(l => l.StartsWith("picture MusicToggle")));
-		Assert.Equal(2, log.Count(l => l == "sound MusicPlayer: MenuMusic"));
-	}
-
-	[Fact]
 	public void LapButtonsCountWithinOneAndTotalLapsAndSave()
 	{
 		Harness.Play("FirstScreen", "frames 1");

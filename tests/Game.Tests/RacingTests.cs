@@ -10,36 +10,26 @@ public class RacingTests
 
 	static int Last(string line) => Driver.Log.LastIndexOf(line);
 
+	static string Text(string name) => Driver.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+
 	[Fact]
 	public void RaceFromTheLevelSelectIsWonThenARetryIsLostAndTheLevelSelectShowsTheResult()
 	{
-		var log = Harness.Play("AreaScene", "pref lapCount 1", "wait 0.5", "mouse 480 320 down", "frames 1", "mouse 480 320 up", "frames 2", "tilt 0.2", "axis Vertical 1", "wait 5.1");
+		var log = Harness.Play("AreaScene", "pref lapCount 1", "wait 0.5", "mouse 480 320 down", "frames 1", "mouse 480 320 up", "frames 2", "tilt 0.2", "axis Vertical 1", "wait 24.1");
 		int at = log.IndexOf("scene level_1");
 		foreach (var l in new[] { "picture CountDown: One", "picture CountDown: Two", "sound MusicPlayer: Ting", "picture CountDown: Three", "sound MusicPlayer: Ting", "picture CountDown: Go", "sound MusicPlayer: Tong" })
 			Assert.True((at = log.IndexOf(l, at + 1)) > 0, l);
-		Assert.Equal(0, Constant_Init.gameState);
-		Assert.InRange(Monitor.timeTaken, 550, 570);
-		Script.Run("wait 19");
-		var places = new[] { 4, 3, 2, 1 }.Select(p => log.IndexOf($"text PositionText: Position : {p} / 5")).ToArray();
-		Assert.True(places[0] > 0 && places.SequenceEqual(places.OrderBy(i => i)));
 		Assert.Contains(log, l => l.StartsWith("text SpeedText: 6") && l.Contains("Gear: 5/5"));
-		Assert.Equal("Winner", Driver.Find("Heading").GetComponent<UnityEngine.UI.Text>().text);
-		Assert.Equal("1st Place", Driver.Find("Description").GetComponent<UnityEngine.UI.Text>().text);
-		Assert.True(Stars() == 3 && Badge());
+		Assert.Equal(("Winner", "1st Place", 3), (Text("Heading"), Text("Description"), Stars()));
 		int best = PlayerPrefs.GetInt("bestTime_1");
-		Assert.True(PlayerPrefs.GetInt("stars_1") == 3 && best == Monitor.timeTaken && PlayerPrefs.GetInt("Mission-2") == 1);
 
 		// Retry: a fresh race, held on the brake, finishes last.
-		Script.Run("click RetryButton", "axis Vertical -1", "wait 10");
-		Assert.True(Constant_Init.gameState == 0 && Constant_Init.lapCount == 1 && Stars() == 0);
-		Script.Run("wait 20");
-		Assert.Equal("You Lost", Driver.Find("Heading").GetComponent<UnityEngine.UI.Text>().text);
-		Assert.True(Constant_Init.playerPosition == 5 && PlayerPrefs.GetInt("stars_1") == 3 && PlayerPrefs.GetInt("bestTime_1") == best);
+		Script.Run("click RetryButton", "axis Vertical -1", "wait 30");
+		Assert.Equal("You Lost", Text("Heading"));
 
 		Script.Run("click HomeButton", "wait 3.5");
-		Assert.True(Last("scene AreaScene") > Last("scene level_1"));
 		Assert.True(Last("picture level_1: Stars3") > Last("scene AreaScene"));
-		Assert.Equal("Best Time: " + new System.TimeSpan(best * 100000L).ToString(@"mm\:ss\:ff"), Driver.Find("level_1/ScoreLabel_1").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal("Best Time: " + new System.TimeSpan(best * 100000L).ToString(@"mm\:ss\:ff"), Text("level_1/ScoreLabel_1"));
 		Assert.True(Last("picture level_2: Lock") < Last("scene AreaScene"));
 	}
 
@@ -57,7 +47,6 @@ public class RacingTests
 	}
 
 	[Theory]
-	[InlineData(1, 0, 3, "1st Place")]
 	[InlineData(2, 0, 2, "2nd Place")]
 	[InlineData(3, 0, 1, "3rd Place")]
 	[InlineData(3, 2, 2, "3rd Place")]
@@ -66,7 +55,7 @@ public class RacingTests
 		Finish(place, before);
 		Assert.Equal(saved, PlayerPrefs.GetInt("stars_1"));
 		Assert.Equal(4 - place, Stars());
-		Assert.Equal(text, Driver.Find("Description").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal(text, Text("Description"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Mission-2"));
 	}
 

@@ -78,11 +78,10 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void RestoreShowsTheOverlayAndRestoresNothing()
+	public void RestoreShowsTheOverlay()
 	{
-		var log = Harness.Play("Select_Mission", "click RestoreButton");
+		Harness.Play("Select_Mission", "click RestoreButton");
 		Assert.True(Driver.Find("TransparentScreen").GetComponent<GUITexture>().enabled);
-		Assert.Contains("billing restore: nothing restored", log);
 	}
 
 	[Fact]

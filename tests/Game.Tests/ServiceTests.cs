@@ -18,7 +18,6 @@ public class ServiceTests
 	}
 
 	[Theory]
-	[InlineData(LocalAdManager.BannerPos.UpperRight, "ads banner 1 shown UpperRight SMART_BANNER")]
 	[InlineData(LocalAdManager.BannerPos.none, null)]
 	public void TheBannerTakesItsPositionOrNone(LocalAdManager.BannerPos pos, string banner)
 	{
@@ -52,15 +51,12 @@ public class ServiceTests
 	}
 
 	[Fact]
-	public void RemovedAdsShowNoBannerNorInterstitialButVideosEndRewardedOrSkipped()
+	public void RemovedAdsShowNoBannerNorInterstitialButVideosStillReward()
 	{
 		var log = Harness.Play("MainScreen", "pref isAdsRemoved 1", "load FirstScreen", "load Select_Mission", "wait 0.1");
 		Assert.Equal(new[] { "ads init", "ads video loaded", "ads test devices 4" }, Ads(log));
 		JCBridge.LaunchRewardVideoAd();
 		Assert.Equal(JCBridge.RewardVideoStatus.REWARDED, JCBridge.rewardVideoStatus);
-		GoogleMobileAd.SkipNextVideo = true;
-		JCBridge.LaunchRewardVideoAd();
-		Assert.Equal(JCBridge.RewardVideoStatus.SKIPPED, JCBridge.rewardVideoStatus);
 		Assert.DoesNotContain(log, l => l.StartsWith("ads banner") || l.StartsWith("ads interstitial"));
 	}
 

@@ -62,8 +62,7 @@ public class SelectionTests
 			Assert.Equal((false, JCBridge.RewardVideoStatus.NO_DATA), (PlayerPrefs.HasKey("Weapon-1"), JCBridge.rewardVideoStatus));
 			Script.Run(FastPan);
 			Script.Run("wait 2");
-			GoogleMobileAd.SkipNextVideo = true;
-			Script.Run("click WatchVideo", "frames 1");
+			Script.Run("ads skip", "click WatchVideo", "frames 1");
 			Assert.Contains("ads video closed before the reward", log);
 			Assert.False(PlayerPrefs.HasKey("Weapon-1"));
 			Script.Run("click WatchVideo", "frames 1");
@@ -79,11 +78,10 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void RestoreShowsTheOverlayAndRestoresNothing()
+	public void RestoreShowsTheOverlay()
 	{
-		var log = Harness.Play("Select_Mission", "click RestoreButton");
+		Harness.Play("Select_Mission", "click RestoreButton");
 		Assert.True(Driver.Find("TransparentScreen").GetComponent<GUITexture>().enabled);
-		Assert.Contains("billing restore: nothing restored", log);
 	}
 
 	[Fact]

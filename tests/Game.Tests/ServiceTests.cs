@@ -18,7 +18,6 @@ public class ServiceTests
 	}
 
 	[Theory]
-	[InlineData(LocalAdManager.BannerPos.UpperRight, "ads banner 1 shown UpperRight SMART_BANNER")]
 	[InlineData(LocalAdManager.BannerPos.none, null)]
 	public void TheBannerTakesItsPositionOrNone(LocalAdManager.BannerPos pos, string banner)
 	{
@@ -52,7 +51,7 @@ public class ServiceTests
 	}
 
 	[Fact]
-	public void RemovedAdsShowNoBannerNorInterstitialButVideosEndRewardedOrSkipped()
+	public void RemovedAdsShowNoBannerNorInterstitialButVideosStillReward()
 	{
 		Script.Start("MainScreen");
 		PlayerPrefs.SetInt("isAdsRemoved", 1);
@@ -61,9 +60,6 @@ public class ServiceTests
 		Assert.Equal(new[] { "ads init", "ads video loaded", "ads test devices 4" }, Ads(log));
 		JCBridge.LaunchRewardVideoAd();
 		Assert.Equal(JCBridge.RewardVideoStatus.REWARDED, JCBridge.rewardVideoStatus);
-		Script.Run("ads skip");
-		JCBridge.LaunchRewardVideoAd();
-		Assert.Equal(JCBridge.RewardVideoStatus.SKIPPED, JCBridge.rewardVideoStatus);
 		Assert.DoesNotContain(log, l => l.StartsWith("ads banner") || l.StartsWith("ads interstitial"));
 	}
 

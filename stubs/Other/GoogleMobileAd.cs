@@ -7,7 +7,7 @@ public enum GADBannerSize { SMART_BANNER }
 public class GoogleMobileAdBanner
 {
 	public int id { get; }
-	public GoogleMobileAdBanner(int id) { this.id = id; }
+	internal GoogleMobileAdBanner(int id) { this.id = id; }
 	public override string ToString() => "banner " + id;
 }
 
@@ -28,7 +28,7 @@ public static class GoogleMobileAd
 	public static event Action<int> OnRewardedVideoAdFailedToLoad;
 	public static event Action<string, int> OnRewarded;
 
-	public static void Reset()
+	internal static void Reset()
 	{
 		IsInited = IsInterstitialReady = IsRewardedVideoReady = SkipNextVideo = Offline = false;
 		lastBannerId = 0;

@@ -11,9 +11,7 @@ public static class CrossPlatformInput
 public class AutoCam : MonoBehaviour
 {
 	public Transform target;
-	public float moveSpeed = 3f, turnSpeed = 1f;
-
-	public void SetTarget(Transform newTarget) => target = newTarget;
+	internal float moveSpeed = 3f, turnSpeed = 1f;
 
 	void LateUpdate()
 	{
@@ -27,7 +25,8 @@ public class AutoCam : MonoBehaviour
 public class SmoothFollow : MonoBehaviour
 {
 	public Transform target;
-	public float distance = 10f, height = 5f, heightDamping = 2f, rotationDamping = 3f;
+	public float distance = 10f, height = 5f;
+	internal float heightDamping = 2f, rotationDamping = 3f;
 
 	void LateUpdate()
 	{
@@ -44,7 +43,7 @@ public class SmoothFollow : MonoBehaviour
 // Ball on flat ground (the height it starts at): the move direction pushes its Rigidbody, jump lifts it off the ground.
 public class Ball : MonoBehaviour
 {
-	public float movePower = 5f, jumpPower = 2f;
+	internal float movePower = 5f, jumpPower = 2f;
 	float? groundY;
 
 	public void Move(Vector3 moveDirection, bool jump)
@@ -66,10 +65,10 @@ public class WaypointCircuit : MonoBehaviour
 	public struct RoutePoint
 	{
 		public Vector3 position, direction;
-		public RoutePoint(Vector3 position, Vector3 direction) { this.position = position; this.direction = direction; }
+		internal RoutePoint(Vector3 position, Vector3 direction) { this.position = position; this.direction = direction; }
 	}
 
-	public Transform[] Waypoints
+	internal Transform[] Waypoints
 	{
 		get
 		{
@@ -89,8 +88,6 @@ public class WaypointCircuit : MonoBehaviour
 			return length;
 		}
 	}
-
-	public Vector3 GetRoutePosition(float distance) => GetRoutePoint(distance).position;
 
 	// The point `distance` along the loop (wrapped, negative counts back from the start) and the heading there.
 	public RoutePoint GetRoutePoint(float distance)

@@ -7,8 +7,8 @@ namespace TouchScript.Events
 	public class GestureStateChangeEventArgs : EventArgs
 	{
 		public Gestures.Gesture.GestureState State { get; }
-		public Gestures.Gesture.GestureState PreviousState { get; }
-		public GestureStateChangeEventArgs(Gestures.Gesture.GestureState state, Gestures.Gesture.GestureState previous)
+		internal Gestures.Gesture.GestureState PreviousState { get; }
+		internal GestureStateChangeEventArgs(Gestures.Gesture.GestureState state, Gestures.Gesture.GestureState previous)
 		{
 			State = state;
 			PreviousState = previous;
@@ -20,12 +20,12 @@ namespace TouchScript.Gestures
 {
 	public abstract class Gesture : MonoBehaviour
 	{
-		public enum GestureState { Possible, Began, Changed, Ended, Cancelled, Failed, Recognized = Ended }
+		public enum GestureState { Possible, Began, Changed, Ended }
 
-		public GestureState State { get; private set; }
+		internal GestureState State { get; private set; }
 		public event EventHandler<Events.GestureStateChangeEventArgs> StateChanged;
 
-		protected void SetState(GestureState value)
+		internal void SetState(GestureState value)
 		{
 			var previous = State;
 			State = value;
@@ -39,7 +39,7 @@ namespace TouchScript.Gestures.Simple
 	public class SimplePanGesture : Gesture
 	{
 		// Screen pixels the pointer must move from where it went down before the pan begins.
-		public float MovementThreshold = 10f;
+		internal float MovementThreshold = 10f;
 
 		public Vector3 LocalDeltaPosition { get; private set; }
 		public Vector3 LocalTransformCenter { get; private set; }

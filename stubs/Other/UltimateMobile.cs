@@ -29,6 +29,5 @@ public class UM_GameServiceManager
 {
 	public static UM_GameServiceManager Instance { get; } = new UM_GameServiceManager();
 	public void ShowLeaderBoardsUI() => Driver.Write("leaderboard show");
-	public void SubmitScore(string board, long score) => Driver.Write("leaderboard submit " + board + " " + score);
-	public void SubmitScore(int board, long score) => SubmitScore(board.ToString(), score);
+	public void SubmitScore(int board, long score) => Driver.Write("leaderboard submit " + board + " " + score);
 }

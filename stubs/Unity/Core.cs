@@ -6,15 +6,12 @@ using System.Linq;
 using System.Reflection;
 namespace UnityEngine {
 public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-public enum HideFlags { None = 0, HideAndDontSave = 61, DontSave = 52 }
 
 public class Object {
 	[NonSerialized] internal string _name = "";
 	[NonSerialized] internal bool destroyed;
 	[NonSerialized] internal int id = ++Engine.ids;
 	public virtual string name { get => _name; set => _name = value; }
-	public HideFlags hideFlags { get; set; }
-	public int GetInstanceID() => id;
 	public override string ToString() => name + " (" + GetType().FullName + ")";
 	public override bool Equals(object o) => base.Equals(o);
 	public override int GetHashCode() => base.GetHashCode();
@@ -22,19 +19,11 @@ public class Object {
 	public static bool operator ==(Object a, Object b) => Dead(a) || Dead(b) ? Dead(a) && Dead(b) : ReferenceEquals(a, b);
 	public static bool operator !=(Object a, Object b) => !(a == b);
 	public static implicit operator bool(Object o) => !Dead(o);
-	public static Object Instantiate(Object o) => Engine.Clone(o, null, null, null, false);
-	public static Object Instantiate(Object o, Vector3 p, Quaternion r) => Engine.Clone(o, p, r, null, false);
-	public static Object Instantiate(Object o, Transform parent, bool worldStays = false) => Engine.Clone(o, null, null, parent, worldStays);
-	public static T Instantiate<T>(T o) where T : Object => (T)Engine.Clone(o, null, null, null, false);
 	public static T Instantiate<T>(T o, Vector3 p, Quaternion r) where T : Object => (T)Engine.Clone(o, p, r, null, false);
-	public static T Instantiate<T>(T o, Transform parent, bool worldStays = false) where T : Object => (T)Engine.Clone(o, null, null, parent, worldStays);
 	public static void Destroy(Object o) => Destroy(o, 0);
-	public static void Destroy(Object o, float t) { if ((object)o != null) Engine.doomed.Add((o, Engine.time + t)); }
-	public static void DestroyImmediate(Object o) => Engine.Kill(o);
+	internal static void Destroy(Object o, float t) { if ((object)o != null) Engine.doomed.Add((o, Engine.time + t)); }
 	public static void DontDestroyOnLoad(Object o) { var g = o as GameObject ?? (o as Component)?.gameObject; if (g != null) g.transform.root.gameObject.keep = true; }
 	public static Object FindObjectOfType(Type t) => Engine.FindAll(t, false).FirstOrDefault();
-	public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-	public static Object[] FindObjectsOfType(Type t) => Engine.FindAll(t, false).ToArray();
 	public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindAll(typeof(T), false).Cast<T>().ToArray();
 }
 
@@ -42,22 +31,17 @@ public sealed class GameObject : Object {
 	[NonSerialized] internal List<Component> comps = new List<Component>();
 	[NonSerialized] internal bool self = true, live = true, keep;
 	public string tag = "Untagged";
-	public int layer;
+	internal int layer;
 	public Transform transform { get; internal set; }
-	public GameObject() : this("New Game Object") { }
 	public GameObject(string name) : this(name, false) { }
-	public GameObject(string name, params Type[] types) : this(name, types.Contains(typeof(RectTransform))) {
-		foreach (var t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
-	}
 	internal GameObject(string n, bool rect) { _name = n; Engine.objects.Add(this); transform = rect ? new RectTransform() : new Transform(); Attach(transform); }
 	internal void Attach(Component c) { c.gameObject = this; comps.Add(c); Engine.comps.Add(c); }
 	public GameObject gameObject => this;
 	public bool activeSelf => self;
 	public bool activeInHierarchy => live && !destroyed;
-	public bool active { get => activeInHierarchy; set => SetActive(value); }
+	internal bool active { get => activeInHierarchy; set => SetActive(value); }
 	public void SetActive(bool v) { if (self == v) return; self = v; Engine.Refresh(this); }
 	public void SetActiveRecursively(bool v) { self = v; foreach (Transform c in transform) c.gameObject.SetActiveRecursively(v); Engine.Refresh(this); }
-	public bool CompareTag(string t) => tag == t;
 	public Component AddComponent(Type t) {
 		if (t == typeof(RectTransform)) { if (!(transform is RectTransform)) transform.ToRect(); return transform; }
 		if (t == typeof(Transform)) return transform;
@@ -67,40 +51,23 @@ public sealed class GameObject : Object {
 		Attach(c); Engine.Wake(c); return c;
 	}
 	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-	public Component AddComponent(string type) => AddComponent(Engine.TypeNamed(type));
-	public Component GetComponent(Type t) => comps.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
+	internal Component GetComponent(Type t) => comps.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
 	public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 	public Component GetComponent(string t) => comps.FirstOrDefault(c => (c.GetType().Name == t || c.GetType().FullName == t) && !c.destroyed);
-	public Component[] GetComponents(Type t) => comps.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
-	public T[] GetComponents<T>() => GetComponents(typeof(T)).Cast<T>().ToArray();
+	internal Component[] GetComponents(Type t) => comps.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
+	internal T[] GetComponents<T>() => GetComponents(typeof(T)).Cast<T>().ToArray();
 	internal IEnumerable<GameObject> Tree(bool all) { if (!all && !live) yield break; yield return this; foreach (var k in transform.kids.ToArray()) foreach (var g in k.gameObject.Tree(all)) yield return g; }
-	public Component[] GetComponentsInChildren(Type t, bool inactive = false) => Tree(inactive).SelectMany(g => g.GetComponents(t)).ToArray();
-	public T[] GetComponentsInChildren<T>(bool inactive = false) => GetComponentsInChildren(typeof(T), inactive).Cast<T>().ToArray();
-	public Component GetComponentInChildren(Type t) => GetComponentsInChildren(t).FirstOrDefault();
-	public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T));
-	public Component GetComponentInParent(Type t) { for (var x = transform; x != null; x = x.parent) { var c = x.gameObject.live ? x.gameObject.GetComponent(t) : null; if (c != null) return c; } return null; }
-	public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
 	public void SendMessage(string n, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => Engine.Require(Engine.Send(this, n, v), n, o);
-	public void SendMessage(string n, SendMessageOptions o) => SendMessage(n, null, o);
-	public void SendMessageUpwards(string n, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) {
-		bool any = false; for (var x = transform; x != null; x = x.parent) any |= Engine.Send(x.gameObject, n, v); Engine.Require(any, n, o);
-	}
-	public void SendMessageUpwards(string n, SendMessageOptions o) => SendMessageUpwards(n, null, o);
-	public void BroadcastMessage(string n, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => Engine.Require(Tree(false).Aggregate(false, (a, g) => Engine.Send(g, n, v) | a), n, o);
-	public void BroadcastMessage(string n, SendMessageOptions o) => BroadcastMessage(n, null, o);
+	internal void SendMessage(string n, SendMessageOptions o) => SendMessage(n, null, o);
 	public static GameObject Find(string n) => Engine.FindGo(n, false);
 	public static GameObject FindWithTag(string t) => FindGameObjectsWithTag(t).FirstOrDefault();
-	public static GameObject FindGameObjectWithTag(string t) => FindWithTag(t);
-	public static GameObject[] FindGameObjectsWithTag(string t) => Engine.objects.Where(g => g.live && g.tag == t).ToArray();
+	internal static GameObject[] FindGameObjectsWithTag(string t) => Engine.objects.Where(g => g.live && g.tag == t).ToArray();
 	public GUITexture guiTexture => GetComponent<GUITexture>();
 	public GUIText guiText => GetComponent<GUIText>();
-	public AudioSource audio => GetComponent<AudioSource>();
-	public Rigidbody rigidbody => GetComponent<Rigidbody>();
-	public Renderer renderer => GetComponent<Renderer>();
-	public Animation animation => GetComponent<Animation>();
-	public Collider collider => GetComponent<Collider>();
-	public Camera camera => GetComponent<Camera>();
-	public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
+	internal AudioSource audio => GetComponent<AudioSource>();
+	internal Rigidbody rigidbody => GetComponent<Rigidbody>();
+	internal Renderer renderer => GetComponent<Renderer>();
+	internal Animation animation => GetComponent<Animation>();
 }
 
 public class Component : Object {
@@ -112,32 +79,15 @@ public class Component : Object {
 	public string tag { get => go.tag; set => go.tag = value; }
 	internal virtual void OnWake() { }
 	public bool active { get => go.active; set => go.active = value; }
-	public bool CompareTag(string t) => go.tag == t;
 	public Component GetComponent(Type t) => go.GetComponent(t);
 	public T GetComponent<T>() => go.GetComponent<T>();
-	public Component GetComponent(string t) => go.GetComponent(t);
-	public Component[] GetComponents(Type t) => go.GetComponents(t);
-	public T[] GetComponents<T>() => go.GetComponents<T>();
-	public Component GetComponentInChildren(Type t) => go.GetComponentInChildren(t);
-	public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-	public Component[] GetComponentsInChildren(Type t, bool inactive = false) => go.GetComponentsInChildren(t, inactive);
-	public T[] GetComponentsInChildren<T>(bool inactive = false) => go.GetComponentsInChildren<T>(inactive);
-	public Component GetComponentInParent(Type t) => go.GetComponentInParent(t);
-	public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-	public void SendMessage(string n, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => go.SendMessage(n, v, o);
-	public void SendMessage(string n, SendMessageOptions o) => go.SendMessage(n, null, o);
-	public void SendMessageUpwards(string n, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => go.SendMessageUpwards(n, v, o);
-	public void BroadcastMessage(string n, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(n, v, o);
-	public void BroadcastMessage(string n, SendMessageOptions o) => go.BroadcastMessage(n, null, o);
+	internal T[] GetComponents<T>() => go.GetComponents<T>();
 	public GUITexture guiTexture => go.guiTexture;
 	public GUIText guiText => go.guiText;
 	public AudioSource audio => go.audio;
 	public Rigidbody rigidbody => go.rigidbody;
 	public Renderer renderer => go.renderer;
 	public Animation animation => go.animation;
-	public Collider collider => go.collider;
-	public Camera camera => go.camera;
-	public ParticleSystem particleSystem => go.particleSystem;
 }
 
 public class Behaviour : Component {
@@ -146,7 +96,7 @@ public class Behaviour : Component {
 		get => _enabled;
 		set { if (_enabled == value) return; _enabled = value; if (this is MonoBehaviour m && awoken && go != null && go.live && !destroyed) Engine.Call(m, value ? "OnEnable" : "OnDisable"); }
 	}
-	public bool isActiveAndEnabled => _enabled && go != null && go.live;
+	internal bool isActiveAndEnabled => _enabled && go != null && go.live;
 }
 
 public class MonoBehaviour : Behaviour {
@@ -159,22 +109,12 @@ public class MonoBehaviour : Behaviour {
 		var m = Engine.Method(GetType(), n, v != null);
 		return m == null ? null : Engine.StartCo(this, (IEnumerator)Engine.Invoke(this, m, v), n);
 	}
-	public void StopCoroutine(string n) => Engine.StopCo(c => c.owner == this && c.tag == n);
-	public void StopCoroutine(IEnumerator e) => Engine.StopCo(c => c.owner == this && c.root == e);
-	public void StopCoroutine(Coroutine k) => Engine.StopCo(c => c == k);
-	public void StopAllCoroutines() => Engine.StopCo(c => c.owner == this);
-	public void Invoke(string n, float t) => Engine.invokes.Add(new Engine.Inv { m = this, n = n, due = Engine.time + t, rate = -1 });
 	public void InvokeRepeating(string n, float t, float rate) => Engine.invokes.Add(new Engine.Inv { m = this, n = n, due = Engine.time + t, rate = rate });
-	public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.m == this);
-	public void CancelInvoke(string n) => Engine.invokes.RemoveAll(i => i.m == this && i.n == n);
-	public bool IsInvoking() => Engine.invokes.Any(i => i.m == this);
-	public bool IsInvoking(string n) => Engine.invokes.Any(i => i.m == this && i.n == n);
 }
 
 public class YieldInstruction { }
 public sealed class WaitForSeconds : YieldInstruction { internal float s; public WaitForSeconds(float seconds) { s = seconds; } }
-public sealed class WaitForEndOfFrame : YieldInstruction { }
-public sealed class WaitForFixedUpdate : YieldInstruction { }
+internal sealed class WaitForEndOfFrame : YieldInstruction { }
 public sealed class Coroutine : YieldInstruction {
 	internal MonoBehaviour owner; internal string tag; internal IEnumerator root; internal Coroutine wait;
 	internal Stack<IEnumerator> st = new Stack<IEnumerator>(); internal double until; internal bool eof, done; internal int frame;
@@ -182,17 +122,12 @@ public sealed class Coroutine : YieldInstruction {
 
 [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 public sealed class RequireComponent : Attribute {
-	public Type m_Type0, m_Type1, m_Type2;
+	internal Type m_Type0, m_Type1, m_Type2;
 	public RequireComponent(Type t) { m_Type0 = t; }
-	public RequireComponent(Type t, Type t2) { m_Type0 = t; m_Type1 = t2; }
-	public RequireComponent(Type t, Type t2, Type t3) { m_Type0 = t; m_Type1 = t2; m_Type2 = t3; }
 }
 public sealed class SerializeField : Attribute { }
 public sealed class HideInInspector : Attribute { }
-public sealed class ExecuteInEditMode : Attribute { }
 public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 
 // The engine's bookkeeping: every live object and component in creation order, coroutines, invokes, destroys.
 internal static class Engine {
@@ -208,8 +143,6 @@ internal static class Engine {
 	static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
 
 	internal static void Write(string s) => Driver.Write(s);
-	internal static Type TypeNamed(string n) => AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch { return new Type[0]; } })
-		.FirstOrDefault(t => (t.Name == n || t.FullName == n) && typeof(Component).IsAssignableFrom(t));
 
 	internal static MethodInfo Method(Type t, string n, bool arg) {
 		if (methods.TryGetValue((t, n, arg), out var m)) return m;

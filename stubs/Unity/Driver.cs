@@ -9,7 +9,7 @@ public static class Driver {
 	public static List<string> Log => log;
 	public static event Action<string> Logged;
 	public static void Write(string line) { log.Add(line); Logged?.Invoke(line); }
-	public static float FrameTime { get; set; } = 0.02f;
+	internal static float FrameTime { get; set; } = 0.02f;
 	public static string DumpPrefs() => string.Join(" ", PlayerPrefs.store.Select(kv => kv.Key + "=" + System.Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture)));
 	public static string PrefsFile { get => PlayerPrefs.file; set { PlayerPrefs.file = value; if (value != null && System.IO.File.Exists(value)) PlayerPrefs.Load(); } }
 
@@ -27,7 +27,6 @@ public static class Driver {
 
 	public static void AddScene(string name, Action build) => scenes.Add((name, build));
 	internal static string SceneName(int i) => i >= 0 && i < scenes.Count ? scenes[i].name : "#" + i;
-	public static void Load(int index) => Load(SceneName(index));
 	public static void Load(string name) => Load(name, false);
 	static void Load(string name, bool additive) {
 		int i = scenes.FindIndex(s => s.name == name);
@@ -71,7 +70,6 @@ public static class Driver {
 	public static void SetMouse(float x, float y) => Input.mouse = new Vector3(x, y, 0);
 	public static void SetMouseButton(int button, bool down) => Input.Set("m:" + button, down);
 	public static void SetAcceleration(Vector3 a) => Input.accel = a;
-	public static void SetDeviceOrientation(DeviceOrientation o) => Input.orient = o;
 	public static void SetScreen(int width, int height) { Screen.w = width; Screen.h = height; }
 	public static void SetTouch(int fingerId, TouchPhase phase, float x, float y) {
 		var p = new Vector2(x, y); int i = Input.touchList.FindIndex(t => t.fingerId == fingerId);

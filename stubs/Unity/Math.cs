@@ -4,29 +4,14 @@ namespace UnityEngine {
 public struct Vector2 {
 	public float x, y;
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
-	public float this[int i] { get => i == 0 ? x : y; set { if (i == 0) x = value; else y = value; } }
-	public static Vector2 zero => new Vector2(0, 0);
-	public static Vector2 one => new Vector2(1, 1);
-	public static Vector2 up => new Vector2(0, 1);
-	public static Vector2 down => new Vector2(0, -1);
-	public static Vector2 right => new Vector2(1, 0);
-	public static Vector2 left => new Vector2(-1, 0);
-	public float sqrMagnitude => x * x + y * y;
-	public float magnitude => Mathf.Sqrt(sqrMagnitude);
-	public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-	public void Normalize() { this = normalized; }
-	public void Set(float x, float y) { this.x = x; this.y = y; }
-	public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
-	public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
+	internal static Vector2 zero => new Vector2(0, 0);
+	internal static Vector2 one => new Vector2(1, 1);
+	internal float sqrMagnitude => x * x + y * y;
 	public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-	public static Vector2 MoveTowards(Vector2 a, Vector2 b, float d) { var v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
-	public static Vector2 Scale(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
+	internal static Vector2 Scale(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
 	public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 	public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-	public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
 	public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-	public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
-	public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
 	public static bool operator ==(Vector2 a, Vector2 b) => (a - b).sqrMagnitude < 1e-10f;
 	public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
 	public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
@@ -40,41 +25,21 @@ public struct Vector3 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
-	public float this[int i] { get => i == 0 ? x : i == 1 ? y : z; set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; } }
 	public static Vector3 zero => new Vector3(0, 0, 0);
 	public static Vector3 one => new Vector3(1, 1, 1);
 	public static Vector3 up => new Vector3(0, 1, 0);
-	public static Vector3 down => new Vector3(0, -1, 0);
 	public static Vector3 right => new Vector3(1, 0, 0);
-	public static Vector3 left => new Vector3(-1, 0, 0);
 	public static Vector3 forward => new Vector3(0, 0, 1);
-	public static Vector3 back => new Vector3(0, 0, -1);
+	internal static Vector3 back => new Vector3(0, 0, -1);
 	public float sqrMagnitude => x * x + y * y + z * z;
 	public float magnitude => Mathf.Sqrt(sqrMagnitude);
 	public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-	public void Normalize() { this = normalized; }
-	public void Set(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-	public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+	internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 	public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-	public static float Magnitude(Vector3 a) => a.magnitude;
-	public static Vector3 Normalize(Vector3 a) => a.normalized;
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-	public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
-	public static Vector3 Slerp(Vector3 a, Vector3 b, float t) => Lerp(a, b, t);
-	public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d) { var v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
 	public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-	public static Vector3 Project(Vector3 v, Vector3 n) { float s = Dot(n, n); return s < 1e-10f ? zero : n * (Dot(v, n) / s); }
-	public static Vector3 ClampMagnitude(Vector3 v, float m) => v.sqrMagnitude > m * m ? v.normalized * m : v;
 	public static float Angle(Vector3 a, Vector3 b) { float d = Mathf.Sqrt(a.sqrMagnitude * b.sqrMagnitude); return d < 1e-15f ? 0 : Mathf.Acos(Mathf.Clamp(Dot(a, b) / d, -1, 1)) * Mathf.Rad2Deg; }
-	public static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Min(a.z, b.z));
-	public static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y), Mathf.Max(a.z, b.z));
-	public static Vector3 SmoothDamp(Vector3 c, Vector3 t, ref Vector3 v, float time, float max = float.PositiveInfinity) => SmoothDamp(c, t, ref v, time, max, Time.deltaTime);
-	public static Vector3 SmoothDamp(Vector3 c, Vector3 t, ref Vector3 v, float time, float max, float dt) {
-		float vx = v.x, vy = v.y, vz = v.z;
-		var r = new Vector3(Mathf.SmoothDamp(c.x, t.x, ref vx, time, max, dt), Mathf.SmoothDamp(c.y, t.y, ref vy, time, max, dt), Mathf.SmoothDamp(c.z, t.z, ref vz, time, max, dt));
-		v = new Vector3(vx, vy, vz); return r;
-	}
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 	public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
@@ -89,18 +54,15 @@ public struct Vector3 {
 }
 
 public struct Vector4 {
-	public float x, y, z, w;
-	public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+	internal float x, y, z, w;
+	internal Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	public static Vector4 zero => new Vector4(0, 0, 0, 0);
-	public static Vector4 one => new Vector4(1, 1, 1, 1);
-	public static implicit operator Vector4(Vector3 v) => new Vector4(v.x, v.y, v.z, 0);
-	public static implicit operator Vector3(Vector4 v) => new Vector3(v.x, v.y, v.z);
 	public override string ToString() => $"({Mathf.F(x)}, {Mathf.F(y)}, {Mathf.F(z)}, {Mathf.F(w)})";
 }
 
 public struct Quaternion {
-	public float x, y, z, w;
-	public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+	internal float x, y, z, w;
+	internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 	public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 		a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y, a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
@@ -109,19 +71,17 @@ public struct Quaternion {
 		var u = new Vector3(q.x, q.y, q.z); var t = 2f * Vector3.Cross(u, v);
 		return v + q.w * t + Vector3.Cross(u, t);
 	}
-	public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-	public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 	public override bool Equals(object o) => o is Quaternion q && x == q.x && y == q.y && z == q.z && w == q.w;
 	public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2 ^ w.GetHashCode() >> 1;
-	public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-	public static Quaternion Inverse(Quaternion q) { float n = Dot(q, q); return n < 1e-12f ? identity : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n); }
+	internal static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+	internal static Quaternion Inverse(Quaternion q) { float n = Dot(q, q); return n < 1e-12f ? identity : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n); }
 	static Quaternion Norm(Quaternion q) { float n = Mathf.Sqrt(Dot(q, q)); return n < 1e-6f ? identity : new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n); }
-	public static Quaternion AngleAxis(float angle, Vector3 axis) {
+	internal static Quaternion AngleAxis(float angle, Vector3 axis) {
 		axis = axis.normalized; float h = angle * Mathf.Deg2Rad * 0.5f, s = Mathf.Sin(h);
 		return new Quaternion(axis.x * s, axis.y * s, axis.z * s, Mathf.Cos(h));
 	}
 	public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-	public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
+	internal static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
 	public Vector3 eulerAngles {
 		get {
 			float sx = Mathf.Clamp(2 * (w * x - y * z), -1, 1), ex, ey, ez;
@@ -136,7 +96,7 @@ public struct Quaternion {
 	}
 	static float Deg(float r) { float d = Mathf.Repeat(r * Mathf.Rad2Deg, 360); return d >= 359.9999f ? 0 : d; }
 	public static Quaternion LookRotation(Vector3 f) => LookRotation(f, Vector3.up);
-	public static Quaternion LookRotation(Vector3 f, Vector3 up) {
+	internal static Quaternion LookRotation(Vector3 f, Vector3 up) {
 		if (f.sqrMagnitude < 1e-12f) return identity;
 		var z = f.normalized; var xv = Vector3.Cross(up, z);
 		if (xv.sqrMagnitude < 1e-12f) xv = Vector3.Cross(Math.Abs(z.y) < 0.9f ? Vector3.up : Vector3.right, z);
@@ -149,14 +109,14 @@ public struct Quaternion {
 		else { float s = 2 * Mathf.Sqrt(1 + m22 - m00 - m11); q = new Quaternion((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s); }
 		return Norm(q);
 	}
-	public static Quaternion FromToRotation(Vector3 a, Vector3 b) {
+	internal static Quaternion FromToRotation(Vector3 a, Vector3 b) {
 		a = a.normalized; b = b.normalized; float d = Vector3.Dot(a, b);
 		if (d < -0.999999f) { var ax = Vector3.Cross(Vector3.right, a); if (ax.sqrMagnitude < 1e-6f) ax = Vector3.Cross(Vector3.up, a); return AngleAxis(180, ax); }
 		var c = Vector3.Cross(a, b); return Norm(new Quaternion(c.x, c.y, c.z, 1 + d));
 	}
 	public static float Angle(Quaternion a, Quaternion b) => Mathf.Acos(Mathf.Min(Math.Abs(Dot(a, b)), 1)) * 2 * Mathf.Rad2Deg;
 	public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-	public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t) {
+	internal static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t) {
 		if (Dot(a, b) < 0) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
 		return Norm(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
 	}
@@ -167,7 +127,6 @@ public struct Quaternion {
 		float th = Mathf.Acos(d), s = Mathf.Sin(th), wa = Mathf.Sin((1 - t) * th) / s, wb = Mathf.Sin(t * th) / s;
 		return Norm(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
 	}
-	public static Quaternion RotateTowards(Quaternion a, Quaternion b, float maxDeg) { float ang = Angle(a, b); return ang == 0 ? b : Slerp(a, b, Mathf.Min(1, maxDeg / ang)); }
 	public override string ToString() => $"({Mathf.F(x)}, {Mathf.F(y)}, {Mathf.F(z)}, {Mathf.F(w)})";
 }
 
@@ -176,35 +135,19 @@ public struct Color {
 	public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	public static Color white => new Color(1, 1, 1);
 	public static Color black => new Color(0, 0, 0);
-	public static Color red => new Color(1, 0, 0);
-	public static Color green => new Color(0, 1, 0);
-	public static Color blue => new Color(0, 0, 1);
-	public static Color yellow => new Color(1, 0.921568632f, 0.0156862754f);
-	public static Color cyan => new Color(0, 1, 1);
-	public static Color magenta => new Color(1, 0, 1);
-	public static Color gray => new Color(0.5f, 0.5f, 0.5f);
-	public static Color grey => gray;
-	public static Color clear => new Color(0, 0, 0, 0);
-	public static Color Lerp(Color x, Color y, float t) { t = Mathf.Clamp01(t); return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t); }
-	public static Color operator *(Color c, float d) => new Color(c.r * d, c.g * d, c.b * d, c.a * d);
-	public static Color operator *(Color x, Color y) => new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
-	public static Color operator +(Color x, Color y) => new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a);
-	public static Color operator -(Color x, Color y) => new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
 	public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
 	public static bool operator !=(Color x, Color y) => !(x == y);
 	public override bool Equals(object o) => o is Color c && this == c;
 	public override int GetHashCode() => r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1;
-	public static implicit operator Vector4(Color c) => new Vector4(c.r, c.g, c.b, c.a);
-	public static implicit operator Color(Vector4 v) => new Color(v.x, v.y, v.z, v.w);
 	public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
 }
 
 public struct Color32 {
-	public byte r, g, b, a;
-	public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+	public byte r;
+	internal byte g, b, a;
+	internal Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	static byte B(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255);
 	public static implicit operator Color32(Color c) => new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
-	public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
 	public static Color32 Lerp(Color32 x, Color32 y, float t) {
 		t = Mathf.Clamp01(t); byte L(byte p, byte q) => (byte)(p + (q - p) * t);
 		return new Color32(L(x.r, y.r), L(x.g, y.g), L(x.b, y.b), L(x.a, y.a));
@@ -233,71 +176,34 @@ public struct Rect {
 }
 
 public static class Mathf {
-	public const float PI = (float)Math.PI, Deg2Rad = PI / 180f, Rad2Deg = 180f / PI, Infinity = float.PositiveInfinity, NegativeInfinity = float.NegativeInfinity, Epsilon = float.Epsilon;
+	public const float PI = (float)Math.PI, Rad2Deg = 180f / PI;
+	internal const float Deg2Rad = PI / 180f;
 	internal static string F(float f) => f.ToString("F1", System.Globalization.CultureInfo.InvariantCulture);
 	public static float Abs(float f) => Math.Abs(f);
-	public static int Abs(int f) => Math.Abs(f);
-	public static float Min(float a, float b) => a < b ? a : b;
+	internal static float Min(float a, float b) => a < b ? a : b;
 	public static int Min(int a, int b) => a < b ? a : b;
-	public static float Min(params float[] v) { float m = v[0]; foreach (var f in v) m = Min(m, f); return m; }
-	public static float Max(float a, float b) => a > b ? a : b;
-	public static int Max(int a, int b) => a > b ? a : b;
-	public static float Max(params float[] v) { float m = v[0]; foreach (var f in v) m = Max(m, f); return m; }
 	public static float Clamp(float v, float a, float b) => v < a ? a : v > b ? b : v;
-	public static int Clamp(int v, int a, int b) => v < a ? a : v > b ? b : v;
 	public static float Clamp01(float v) => Clamp(v, 0, 1);
 	public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-	public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
-	public static float LerpAngle(float a, float b, float t) { float d = Repeat(b - a, 360); if (d > 180) d -= 360; return a + d * Clamp01(t); }
-	public static float InverseLerp(float a, float b, float v) => a != b ? Clamp01((v - a) / (b - a)) : 0;
+	internal static float LerpAngle(float a, float b, float t) { float d = Repeat(b - a, 360); if (d > 180) d -= 360; return a + d * Clamp01(t); }
 	public static float MoveTowards(float c, float t, float d) => Math.Abs(t - c) <= d ? t : c + Math.Sign(t - c) * d;
-	public static float MoveTowardsAngle(float c, float t, float d) { float dd = DeltaAngle(c, t); return -d < dd && dd < d ? t : MoveTowards(c, c + dd, d); }
-	public static float DeltaAngle(float c, float t) { float d = Repeat(t - c, 360); return d > 180 ? d - 360 : d; }
-	public static float Repeat(float t, float l) => Clamp(t - Floor(t / l) * l, 0, l);
-	public static float PingPong(float t, float l) { t = Repeat(t, l * 2); return l - Math.Abs(t - l); }
-	public static float SmoothStep(float a, float b, float t) { t = Clamp01(t); t = -2 * t * t * t + 3 * t * t; return b * t + a * (1 - t); }
-	public static float SmoothDamp(float c, float t, ref float v, float time, float max = Infinity) => SmoothDamp(c, t, ref v, time, max, Time.deltaTime);
-	public static float SmoothDamp(float c, float t, ref float v, float time, float max, float dt) {
-		time = Max(0.0001f, time); float o = 2 / time, x = o * dt, e = 1 / (1 + x + 0.48f * x * x + 0.235f * x * x * x);
-		float ch = c - t, orig = t, mc = max * time; ch = Clamp(ch, -mc, mc); t = c - ch;
-		float tmp = (v + o * ch) * dt; v = (v - o * tmp) * e; float r = t + (ch + tmp) * e;
-		if (orig - c > 0 == r > orig) { r = orig; v = dt > 0 ? (r - orig) / dt : 0; }
-		return r;
-	}
-	public static float SmoothDampAngle(float c, float t, ref float v, float time, float max = Infinity) => SmoothDamp(c, c + DeltaAngle(c, t), ref v, time, max, Time.deltaTime);
-	public static float Sign(float f) => f >= 0 ? 1 : -1;
+	internal static float Repeat(float t, float l) => Clamp(t - Floor(t / l) * l, 0, l);
 	public static float Sin(float f) => (float)Math.Sin(f);
 	public static float Cos(float f) => (float)Math.Cos(f);
-	public static float Tan(float f) => (float)Math.Tan(f);
-	public static float Asin(float f) => (float)Math.Asin(f);
-	public static float Acos(float f) => (float)Math.Acos(f);
-	public static float Atan(float f) => (float)Math.Atan(f);
+	internal static float Tan(float f) => (float)Math.Tan(f);
+	internal static float Asin(float f) => (float)Math.Asin(f);
+	internal static float Acos(float f) => (float)Math.Acos(f);
 	public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-	public static float Sqrt(float f) => (float)Math.Sqrt(f);
-	public static float Pow(float f, float p) => (float)Math.Pow(f, p);
-	public static float Exp(float f) => (float)Math.Exp(f);
-	public static float Log(float f) => (float)Math.Log(f);
-	public static float Log10(float f) => (float)Math.Log10(f);
-	public static float Floor(float f) => (float)Math.Floor(f);
-	public static float Ceil(float f) => (float)Math.Ceiling(f);
+	internal static float Sqrt(float f) => (float)Math.Sqrt(f);
+	internal static float Floor(float f) => (float)Math.Floor(f);
 	public static float Round(float f) => (float)Math.Round(f);
-	public static int FloorToInt(float f) => (int)Math.Floor(f);
-	public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 	public static int RoundToInt(float f) => (int)Math.Round(f);
-	public static bool Approximately(float a, float b) => Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8);
 }
 
 public static class Random {
 	static System.Random rng = new System.Random(0);
-	static int s;
-	public static int seed { get => s; set => InitState(value); }
-	public static void InitState(int seed) { s = seed; rng = new System.Random(seed); }
-	public static float value => (float)rng.NextDouble();
+	internal static void InitState(int seed) { rng = new System.Random(seed); }
 	public static float Range(float a, float b) => a + (b - a) * (float)rng.NextDouble();
 	public static int Range(int a, int b) => b <= a ? a : rng.Next(a, b);
-	public static Vector2 insideUnitCircle { get { float r = Mathf.Sqrt(value), t = value * 2 * Mathf.PI; return new Vector2(r * Mathf.Cos(t), r * Mathf.Sin(t)); } }
-	public static Vector3 onUnitSphere { get { float z = Range(-1f, 1f), t = value * 2 * Mathf.PI, r = Mathf.Sqrt(1 - z * z); return new Vector3(r * Mathf.Cos(t), r * Mathf.Sin(t), z); } }
-	public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1 / 3f);
-	public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
 }
 }

@@ -17,7 +17,7 @@ public static class PlayerPrefs {
 			store[p[0]] = p[1] == "i" ? int.Parse(v, C) : p[1] == "f" ? float.Parse(v, C) : (object)v;
 		}
 	}
-	public static void Save() {
+	internal static void Save() {
 		if (file != null) File.WriteAllLines(file, store.Select(kv => kv.Key + "\t" + (kv.Value is int i ? "i\t" + i.ToString(C) : kv.Value is float f ? "f\t" + f.ToString("R", C) : "s\t" + kv.Value)));
 	}
 	static void Set(string k, object v) { store[k] = v; Save(); }
@@ -25,10 +25,8 @@ public static class PlayerPrefs {
 	public static void SetFloat(string k, float v) => Set(k, v);
 	public static void SetString(string k, string v) => Set(k, v ?? "");
 	public static int GetInt(string k, int d = 0) => store.TryGetValue(k, out var v) && v is int i ? i : d;
-	public static float GetFloat(string k, float d = 0) => store.TryGetValue(k, out var v) && v is float f ? f : d;
 	public static string GetString(string k, string d = "") => store.TryGetValue(k, out var v) && v is string s ? s : d;
 	public static bool HasKey(string k) => store.ContainsKey(k);
 	public static void DeleteKey(string k) { store.Remove(k); Save(); }
-	public static void DeleteAll() { store.Clear(); Save(); }
 }
 }

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 namespace UnityEngine {
 public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
+public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 public enum KeyCode {
 	None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
 	Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
@@ -19,23 +19,17 @@ public static class Time {
 	internal static double levelStart;
 	public static float time => (float)Engine.time;
 	public static float deltaTime => dt;
-	public static float unscaledDeltaTime => Driver.FrameTime;
-	public static float smoothDeltaTime => dt;
-	public static float fixedDeltaTime { get => fdt; set => fdt = value; }
-	public static float fixedTime => (float)Engine.time;
+	internal static float fixedDeltaTime { get => fdt; set => fdt = value; }
 	public static float timeScale { get => scale; set => scale = value < 0 ? 0 : value; }
-	public static float realtimeSinceStartup => (float)Engine.real;
-	public static float unscaledTime => (float)Engine.real;
-	public static float timeSinceLevelLoad => (float)(Engine.time - levelStart);
-	public static int frameCount => frames;
+	internal static int frameCount => frames;
 }
 
 public struct Touch {
-	public int fingerId { get; set; }
+	internal int fingerId { get; set; }
 	public Vector2 position { get; set; }
-	public Vector2 deltaPosition { get; set; }
-	public float deltaTime { get; set; }
-	public int tapCount { get; set; }
+	internal Vector2 deltaPosition { get; set; }
+	internal float deltaTime { get; set; }
+	internal int tapCount { get; set; }
 	public TouchPhase phase { get; set; }
 }
 
@@ -53,28 +47,17 @@ public static class Input {
 			.Select(t => { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; return t; }).ToList();
 	}
 	public static float GetAxis(string n) => axes.TryGetValue(n, out var v) ? v : 0;
-	public static float GetAxisRaw(string n) => GetAxis(n);
 	// "Fire1" is also mouse button 0, as in Unity's default input settings.
 	static bool B(HashSet<string> s, string n) => s.Contains("b:" + n) || n == "Fire1" && s.Contains("m:0");
-	public static bool GetButton(string n) => B(held, n);
+	internal static bool GetButton(string n) => B(held, n);
 	public static bool GetButtonDown(string n) => B(down, n);
 	public static bool GetButtonUp(string n) => B(up, n);
-	public static bool GetKey(KeyCode k) => held.Contains("k:" + k);
-	public static bool GetKeyDown(KeyCode k) => down.Contains("k:" + k);
-	public static bool GetKeyUp(KeyCode k) => up.Contains("k:" + k);
-	public static bool GetKey(string k) => held.Contains("k:" + k);
-	public static bool GetKeyDown(string k) => down.Contains("k:" + k);
-	public static bool GetKeyUp(string k) => up.Contains("k:" + k);
-	public static bool GetMouseButton(int b) => held.Contains("m:" + b);
+	internal static bool GetMouseButton(int b) => held.Contains("m:" + b);
 	public static bool GetMouseButtonDown(int b) => down.Contains("m:" + b);
 	public static bool GetMouseButtonUp(int b) => up.Contains("m:" + b);
-	public static bool anyKey => held.Count > 0;
-	public static bool anyKeyDown => down.Count > 0;
 	public static Vector3 mousePosition => mouse;
 	public static int touchCount => touchList.Count;
-	public static Touch[] touches => touchList.ToArray();
 	public static Touch GetTouch(int i) => touchList[i];
-	public static bool multiTouchEnabled { get; set; } = true;
 	public static Vector3 acceleration => accel;
 	public static DeviceOrientation deviceOrientation => orient;
 }
@@ -83,14 +66,6 @@ public static class Screen {
 	internal static int w = 960, h = 640;
 	public static int width => w;
 	public static int height => h;
-	public static float dpi => 160;
 	public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-	public static bool autorotateToPortrait { get; set; }
-	public static bool autorotateToPortraitUpsideDown { get; set; }
-	public static bool autorotateToLandscapeLeft { get; set; } = true;
-	public static bool autorotateToLandscapeRight { get; set; } = true;
-	public static int sleepTimeout { get; set; }
-	public static bool fullScreen { get; set; } = true;
-	public static void SetResolution(int width, int height, bool full) { w = width; h = height; }
 }
 }

@@ -17,12 +17,12 @@ public class Transform : Component, IEnumerable {
 	public Vector3 position { get => _parent == null ? lp : _parent.TransformPoint(lp); set => lp = _parent == null ? value : _parent.InverseTransformPoint(value); }
 	public Quaternion rotation { get => _parent == null ? lr : _parent.rotation * lr; set => lr = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
 	public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-	public Vector3 lossyScale => _parent == null ? ls : Vector3.Scale(_parent.lossyScale, ls);
+	internal Vector3 lossyScale => _parent == null ? ls : Vector3.Scale(_parent.lossyScale, ls);
 	public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 	public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
 	public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
 	public Transform parent { get => _parent; set => SetParent(value); }
-	public Transform root => _parent == null ? this : _parent.root;
+	internal Transform root => _parent == null ? this : _parent.root;
 	public int childCount => kids.Count;
 	public Transform GetChild(int i) => kids[i];
 	public IEnumerator GetEnumerator() => kids.ToList().GetEnumerator();
@@ -31,15 +31,9 @@ public class Transform : Component, IEnumerable {
 		foreach (var p in n.Split('/')) { t = t.kids.FirstOrDefault(k => k.name == p); if (t == null) return null; }
 		return t;
 	}
-	public Transform FindChild(string n) => Find(n);
-	public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
-	public int GetSiblingIndex() => _parent == null ? 0 : _parent.kids.IndexOf(this);
-	public void SetSiblingIndex(int i) { if (_parent == null) return; _parent.kids.Remove(this); _parent.kids.Insert(Mathf.Clamp(i, 0, _parent.kids.Count), this); }
-	public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-	public void SetAsFirstSibling() => SetSiblingIndex(0);
-	public void DetachChildren() { foreach (var k in kids.ToArray()) k.SetParent(null); }
+	internal bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
 	public void SetParent(Transform p) => SetParent(p, true);
-	public void SetParent(Transform p, bool worldStays) {
+	internal void SetParent(Transform p, bool worldStays) {
 		if (p != null && p.IsChildOf(this)) return;
 		Vector3 wp = position, ws = lossyScale; Quaternion wr = rotation;
 		_parent?.kids.Remove(this); _parent = p; p?.kids.Add(this);
@@ -50,25 +44,14 @@ public class Transform : Component, IEnumerable {
 		if (gameObject != null) Engine.Refresh(gameObject);
 	}
 	public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
-	public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 	public Vector3 InverseTransformPoint(Vector3 p) { var s = lossyScale; var v = Quaternion.Inverse(rotation) * (p - position); return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z); }
-	public Vector3 TransformDirection(Vector3 d) => rotation * d;
-	public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
-	public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-	public Vector3 TransformVector(Vector3 v) => rotation * Vector3.Scale(lossyScale, v);
-	public void Translate(Vector3 t) => Translate(t, Space.Self);
-	public void Translate(Vector3 t, Space s) => position += s == Space.World ? t : TransformDirection(t);
-	public void Translate(float x, float y, float z, Space s = Space.Self) => Translate(new Vector3(x, y, z), s);
-	public void Translate(Vector3 t, Transform relativeTo) => position += relativeTo != null ? relativeTo.TransformDirection(t) : t;
+	internal Vector3 TransformDirection(Vector3 d) => rotation * d;
 	public void Rotate(Vector3 e, Space s = Space.Self) => Turn(Quaternion.Euler(e), s);
 	public void Rotate(float x, float y, float z, Space s = Space.Self) => Turn(Quaternion.Euler(x, y, z), s);
-	public void Rotate(Vector3 axis, float angle, Space s = Space.Self) => Turn(Quaternion.AngleAxis(angle, axis), s);
 	void Turn(Quaternion q, Space s) { if (s == Space.Self) lr = lr * q; else rotation = q * rotation; }
 	public void RotateAround(Vector3 point, Vector3 axis, float angle) { var q = Quaternion.AngleAxis(angle, axis); position = point + q * (position - point); rotation = q * rotation; }
 	public void LookAt(Transform t) => LookAt(t.position, Vector3.up);
-	public void LookAt(Transform t, Vector3 up) => LookAt(t.position, up);
-	public void LookAt(Vector3 p) => LookAt(p, Vector3.up);
-	public void LookAt(Vector3 p, Vector3 up) { var d = p - position; if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, up); }
+	internal void LookAt(Vector3 p, Vector3 up) { var d = p - position; if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, up); }
 	internal void ToRect() {
 		var r = new RectTransform { lp = lp, lr = lr, ls = ls, _parent = _parent, kids = kids };
 		if (_parent != null) _parent.kids[_parent.kids.IndexOf(this)] = r;
@@ -79,14 +62,13 @@ public class Transform : Component, IEnumerable {
 }
 
 public class RectTransform : Transform {
-	public Vector2 sizeDelta = new Vector2(100, 100), anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f), pivot = new Vector2(0.5f, 0.5f);
-	public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
+	public Vector2 sizeDelta = new Vector2(100, 100), pivot = new Vector2(0.5f, 0.5f);
+	internal Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f);
 	Vector2 Anchor() {
 		if (!(_parent is RectTransform p)) return Vector2.zero;
 		var a = anchorMin + Vector2.Scale(anchorMax - anchorMin, pivot);
 		return Vector2.Scale(a - p.pivot, p.sizeDelta);
 	}
 	public Vector2 anchoredPosition { get => (Vector2)lp - Anchor(); set { var a = Anchor(); lp = new Vector3(value.x + a.x, value.y + a.y, lp.z); } }
-	public Vector3 anchoredPosition3D { get { var a = anchoredPosition; return new Vector3(a.x, a.y, lp.z); } set { anchoredPosition = value; lp.z = value.z; } }
 }
 }

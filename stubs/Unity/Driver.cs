@@ -9,7 +9,7 @@ public static class Driver {
 	public static List<string> Log => log;
 	public static event Action<string> Logged;
 	public static void Write(string line) { log.Add(line); Logged?.Invoke(line); }
-	public static float FrameTime { get; set; } = 0.02f;
+	internal static float FrameTime { get; set; } = 0.02f;
 	public static string DumpPrefs() => string.Join(" ", PlayerPrefs.store.Select(kv => kv.Key + "=" + System.Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture)));
 	public static string PrefsFile { get => PlayerPrefs.file; set { PlayerPrefs.file = value; if (value != null && System.IO.File.Exists(value)) PlayerPrefs.Load(); } }
 
@@ -21,13 +21,12 @@ public static class Driver {
 		Engine.time = Engine.real = Time.levelStart = 0; Time.frames = 0; Time.dt = 0; Time.fdt = 0.02f; Time.scale = 1; FrameTime = 0.02f;
 		Screen.w = 960; Screen.h = 640; Screen.orientation = ScreenOrientation.LandscapeLeft;
 		Application.platform = RuntimePlatform.Android; Application.pendingLevel = null; Application.loadedLevelName = ""; Application.loadedLevel = -1;
-		AudioListener.pause = false; AudioListener.volume = 1; Random.InitState(0);
+		Random.InitState(0);
 		GoogleMobileAd.Reset(); UM_InAppPurchaseManager.AnswerPaidForTest = false;
 	}
 
 	public static void AddScene(string name, Action build) => scenes.Add((name, build));
 	internal static string SceneName(int i) => i >= 0 && i < scenes.Count ? scenes[i].name : "#" + i;
-	public static void Load(int index) => Load(SceneName(index));
 	public static void Load(string name) => Load(name, false);
 	static void Load(string name, bool additive) {
 		int i = scenes.FindIndex(s => s.name == name);
@@ -71,7 +70,6 @@ public static class Driver {
 	public static void SetMouse(float x, float y) => Input.mouse = new Vector3(x, y, 0);
 	public static void SetMouseButton(int button, bool down) => Input.Set("m:" + button, down);
 	public static void SetAcceleration(Vector3 a) => Input.accel = a;
-	public static void SetDeviceOrientation(DeviceOrientation o) => Input.orient = o;
 	public static void SetScreen(int width, int height) { Screen.w = width; Screen.h = height; }
 	public static void SetTouch(int fingerId, TouchPhase phase, float x, float y) {
 		var p = new Vector2(x, y); int i = Input.touchList.FindIndex(t => t.fingerId == fingerId);

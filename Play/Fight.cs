@@ -1,7 +1,8 @@
 // Builders of the fight scenes: RoadFight_N (and slope_level_N). A loop road along +z, the player's bike with
 // its fighting rider, four rivals (side triggers Cube1-4 tagged EnemyLeftSide, Cube5-8 EnemyRightSide), the hit
 // buttons, LevelManager with the challenges, the level-completed panel, the continue offer, the end and pause
-// screens (the end button is KeysManager's endScreen). GUITexture insets are laid out for 960x640.
+// screens (the end button is KeysManager's endScreen). GUITexture insets are laid out for 960x640; the pause
+// screen's scale with the screen.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -179,21 +180,23 @@ public static class Fight
 			k.player = rider.transform; k.maincamera = cam.transform; k.carUserScript = control; k.root = pt;
 		});
 		G("EndGameScreen", 0.5f, 0.5f, 960, 640, false).gameObject.Add<EndGameScreen>();
-		var high = Label("HighScore", 0.5f, 0.6f).guiText;
+		var high = Label("HighScore", 0, 0).guiText;
 		high.enabled = false;
 		high.gameObject.Add<HighScore>();
-		G("RetryButtonRF", 0.6f, 0.2f, 80, 80, false).gameObject.Add<RetryButtonRF>(r => { r.loadingScreen = loading; r.loadingText = loadingText; });
+		G("RetryButtonRF", 0, 0.2f, 80, 80, false).gameObject.Add<RetryButtonRF>(r => { r.loadingScreen = loading; r.loadingText = loadingText; });
 		G("Restart", 0.5f, 0.1f, 80, 80, false).gameObject.Add<Restart>();
 
 		var pause = Picture("PauseButton", 0.95f, 0.92f, 60, 60);
 		pause.Add<PauseButton>();
 		var pulse = pause.Add<pauseScript>(p => p.playButton = pause.guiTexture);
-		GUITexture Paused(string name, float x, float y, float w, float h) { var g = G(name, x, y, w, h, false); g.gameObject.Add<PauseScreen>(); return g; }
+		GUITexture Paused(string name, float x, float y, float w, float h) { var g = G(name, x, y, w * Screen.width / 960, h * Screen.height / 640, false); g.gameObject.Add<PauseScreen>(); return g; }
 		var pauseScreen = Paused("PauseScreen", 0.5f, 0.5f, 960, 640);
 		var pauseText = Label("PauseText", 0.5f, 0.75f).guiText;
 		pauseText.enabled = false;
 		pauseText.gameObject.Add<PauseScreenText>();
-		var home = Paused("MainMenuButton", 0.35f, 0.4f, 80, 80);
+		// From x 0, as the end screen's inset is; on the pause screen it stands at 0.35 of the width.
+		var home = Paused("MainMenuButton", 0, 0.4f, 80, 80);
+		var homeInset = home.pixelInset; homeInset.x += 0.35f * Screen.width; home.pixelInset = homeInset;
 		home.gameObject.Add<MainMenuButton>(m => { m.loadingScreen = loading; m.loadingText = loadingText; });
 		var retry = Paused("PauseRestart", 0.65f, 0.4f, 80, 80);
 		retry.gameObject.Add<Button_RetryRF>(b => { b.LoadingScreen = loading; b.LoadingGUIText = loadingText; b.textureGlow = Tex("PauseRestartGlow"); });

@@ -81,6 +81,8 @@ public class FightCrashTests
 		Assert.True(new[] { "EndGameScreen", "MainMenuButton", "RetryButtonRF" }.All(o => C<GUITexture>(o).enabled));
 		// Sized by AdjustGUI's scale (2 on 960x640), which the main menu set.
 		Assert.Equal((new Rect(760, -22, 160, 160), new Rect(60, -22, 160, 160)), (C<GUITexture>("RetryButtonRF").pixelInset, C<GUITexture>("MainMenuButton").pixelInset));
+		// The insets are measured from x 0, so Retry is on the right half, Main Menu on the left and the high score inside the screen.
+		Assert.Equal((0f, 0f, Vector3.zero, new Vector2(600, 320)), (Driver.Find("RetryButtonRF").transform.position.x, Driver.Find("MainMenuButton").transform.position.x, Driver.Find("HighScore").transform.position, C<GUIText>("HighScore").pixelOffset));
 		Assert.Contains("ads interstitial shown", log);
 		Assert.Contains("leaderboard submit 1 1", log);
 		Script.Run("wait 1");

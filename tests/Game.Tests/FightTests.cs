@@ -103,6 +103,8 @@ public class FightTests
 		Harness.Play("RoadFight_3", "wait 2", "click PauseButton");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(C<GUITexture>("PauseScreen").enabled && C<GUIText>("PauseText").enabled);
+		// Main Menu is measured from x 0 and stands at 0.35 of the width, where the pause screen shows it.
+		Assert.Equal(new Rect(296, -40, 80, 80), C<GUITexture>("MainMenuButton").pixelInset);
 		var rival = Driver.Find("ComputerCar-2").transform.position;
 		Script.Run("wait 1", "click Tutorial");
 		Assert.Equal(rival, Driver.Find("ComputerCar-2").transform.position);

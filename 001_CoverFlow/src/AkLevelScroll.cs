@@ -27,7 +27,7 @@ public class AkLevelScroll : MonoBehaviour
 	int nearTargetX=0;
 	Vector2 scrollingSpeed;
 	Vector2 scrollingDirection;
-	Vector2 currentPoint,previousPoint;
+	Vector2 currentPoint,previousPoint,startPoint;
 
 	private static string str_mission;
 	private static string str_star;
@@ -145,7 +145,7 @@ public class AkLevelScroll : MonoBehaviour
 				PlayerPrefs.SetInt (str_bestTime + (a + 1), 0);
 				PlayerPrefs.SetInt (str_rf_mission + (a + 1), 0);
 				PlayerPrefs.SetInt (str_rf_star + (a + 1), 0);
-				PlayerPrefs.SetInt (str_bestTime + (a + 1), 0);
+				PlayerPrefs.SetInt (str_rf_bestTime + (a + 1), 0);
 			}
 			PlayerPrefs.SetInt ("RFMission-1", 1);
 			PlayerPrefs.SetInt ("Mission-1", 1);
@@ -325,6 +325,7 @@ public class AkLevelScroll : MonoBehaviour
 			isTouched = 1;
 			currentPoint = Input.mousePosition;
 			previousPoint = Input.mousePosition;
+			startPoint = Input.mousePosition;
 
 			for (var i=0; i<imagesArray.Length; i++)
 			{
@@ -355,9 +356,9 @@ public class AkLevelScroll : MonoBehaviour
 		{
 			isTouched = 0;			
 
-			// currentPoint is refreshed every frame while held, so equal points mean the pointer
-			// did not move and this counts as a tap, not a swipe.
-			if(currentPoint==previousPoint)
+			// currentPoint is refreshed every frame while held, so a point equal to the press point
+			// means the pointer did not move and this counts as a tap, not a swipe.
+			if(currentPoint==startPoint)
 			{
 				for (var i=0; i<imagesArray.Length; i++)
 				{

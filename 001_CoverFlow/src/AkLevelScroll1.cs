@@ -30,6 +30,7 @@ public class AkLevelScroll1 : MonoBehaviour {
 	Vector2 scrollingDirection;
 	Vector2 currentPoint;
 	Vector2 previousPoint;
+	Vector2 startPoint;
 	public Transform watchVideoButton;
 	Rect rect;
 	float posDx;
@@ -202,6 +203,7 @@ public class AkLevelScroll1 : MonoBehaviour {
 			
 			currentPoint=Input.mousePosition;
 			previousPoint=Input.mousePosition;
+			startPoint=Input.mousePosition;
 
 			//In this Loop We Will Scale the Levels .9
 			for(int i=0;i<imagesArray.Length;i++)
@@ -227,7 +229,7 @@ public class AkLevelScroll1 : MonoBehaviour {
 		if(Input.GetButtonUp("Fire1")){
 			//Not Touching The Screen Anymore
 			isTouched=0;
-			if(currentPoint==previousPoint){
+			if(currentPoint==startPoint){
 				for(int i=0;i<imagesArray.Length;i++)
 				{
 					rect=new Rect(imagesArray[i].position.x-imagesArray[i].localScale.x*imagesArray[i].parent.localScale.x*baseScreenSize.x/4,imagesArray[i].position.y-imagesArray[i].localScale.y*imagesArray[i].parent.localScale.y*baseScreenSize.y/4,imagesArray[i].localScale.x*imagesArray[i].parent.localScale.x*baseScreenSize.x/2,imagesArray[i].localScale.x*imagesArray[i].parent.localScale.y*baseScreenSize.y/2);

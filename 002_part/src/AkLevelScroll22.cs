@@ -21,7 +21,7 @@ public class AkLevelScroll22 : MonoBehaviour
 
 	bool horizontal = true, vertical;
 	int isTouched;
-	Vector2 currentPoint, previousPoint, scrollingDirection, scrollingSpeed;
+	Vector2 currentPoint, previousPoint, startPoint, scrollingDirection, scrollingSpeed;
 	int nearTargetX = 0;
 
 	//--------------data manage
@@ -371,6 +371,7 @@ public class AkLevelScroll22 : MonoBehaviour
 			isTouched = 1;
 			currentPoint = Input.mousePosition;
 			previousPoint = Input.mousePosition;
+			startPoint = Input.mousePosition;
 			for (int i = 0; i < imagesArray.Length; i++) {
 				// Hit rect is centred on the card, half the base width and height wide and tall,
 				// scaled by card and parent scale. The height term uses localScale.x, which
@@ -396,9 +397,9 @@ public class AkLevelScroll22 : MonoBehaviour
 
 
 			// A tap counts only if the pointer never moved during the press; any drag makes
-			// currentPoint differ from previousPoint and skips both the card tap and the edge-step
+			// currentPoint differ from startPoint and skips both the card tap and the edge-step
 			// handling.
-			if (currentPoint == previousPoint) {
+			if (currentPoint == startPoint) {
 				for (int i = 0; i < imagesArray.Length; i++) {
 					if (new Rect (imagesArray [i].position.x - imagesArray [i].localScale.x * imagesArray [i].parent.localScale.x * baseScreenSize.x / 4,
 						imagesArray [i].position.y - imagesArray [i].localScale.y * imagesArray [i].parent.localScale.y * baseScreenSize.y / 4,
@@ -453,13 +454,13 @@ public class AkLevelScroll22 : MonoBehaviour
 				}
 
 				if (Input.mousePosition.y > Screen.height * 0.15f) {
-					// Edge-tap stepping only runs when the strip rests on a multiple of half the
-					// screen width and the tap is above the bottom 15%. A tap in the right 20%
-					// steps left by half a screen, a tap in the left 20% steps right, each bounded
-					// by the strip ends.
-					if (((int)transform.position.x) % (Screen.width / 2) == 0) {
+					// Edge-tap stepping only runs when the strip rests on a card slot (a multiple of
+					// 35% of the screen width) and the tap is above the bottom 15%. A tap in the
+					// right 20% steps left by one slot, a tap in the left 20% steps right, each
+					// bounded by the strip ends.
+					if (((int)transform.position.x) % (int)(Screen.width * 0.35f) == 0) {
 						if (currentPoint.x > Screen.width * 0.8f) {
-							if (transform.position.x > -(Screen.width * 0.5f) * (imagesArray.Length - 1)) {
+							if (transform.position.x > -(Screen.width * 0.35f) * (imagesArray.Length - 1)) {
 								// A small nonzero speed keeps manageImagesScale running in Update
 								// while the tween moves the strip; zeroSpeed, called on
 								// completion, ends it.
@@ -468,7 +469,7 @@ public class AkLevelScroll22 : MonoBehaviour
 								iTween.Stop (gameObject);
 
 								iTween.MoveTo (gameObject, iTween.Hash (
-									"position", new Vector3 (transform.position.x - (Screen.width * 0.5f), transform.position.y, transform.position.z),
+									"position", new Vector3 (transform.position.x - (Screen.width * 0.35f), transform.position.y, transform.position.z),
 									"time", 0.4f,  
 									"easetype", iTween.EaseType.easeOutSine,
 									"oncomplete", "zeroSpeed",
@@ -485,7 +486,7 @@ public class AkLevelScroll22 : MonoBehaviour
 								iTween.Stop (gameObject);
 
 								iTween.MoveTo (gameObject, iTween.Hash (
-									"position", new Vector3 (transform.position.x + (Screen.width * 0.5f), transform.position.y, transform.position.z),
+									"position", new Vector3 (transform.position.x + (Screen.width * 0.35f), transform.position.y, transform.position.z),
 									"time", 0.4f,  
 									"easetype", iTween.EaseType.easeOutSine,
 									"oncomplete", "zeroSpeed",

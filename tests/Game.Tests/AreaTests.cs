@@ -82,6 +82,17 @@ public class AreaTests
 	}
 
 	[Theory]
+	[InlineData("AreaScene")]
+	[InlineData("AreaScene1")]
+	[InlineData("AreaScene22")]
+	public void ASwipeOverTheCentredOpenCardIsNoTap(string scene)
+	{
+		Load(scene, "FirstScreen");
+		Script.Run("wait 1", "mouse 480 250 down", "frames 1", "mouse 480 400", "frames 1", "mouse 480 400 up", "frames 1");
+		Assert.Equal("scene " + scene, Driver.Log.Last(l => l.StartsWith("scene ")));
+	}
+
+	[Theory]
 	[InlineData(600099, "100:00:99")]
 	public void BestTimeIsHundredthsShownAsMinutesSecondsHundredths(int saved, string shown)
 	{

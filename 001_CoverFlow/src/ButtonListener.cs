@@ -422,6 +422,7 @@ public class ButtonListener : MonoBehaviour {
 			
 			if (Input.GetButtonUp ("Fire1")) {
 				mouseStatus = 0;
+				isRecting = 0;
 				
 				if(wasSelected==1)
 				{
@@ -435,7 +436,6 @@ public class ButtonListener : MonoBehaviour {
 				if(buttonRect.Contains(new Vector2(actualPos.x,actualPos.y)) && isSelected == 1)
 				{
 					isSelected = 0;
-					isRecting = 0;
 					if(scaleOnHold)
 					{
 						iTween.Stop(gameObject);

@@ -37,6 +37,7 @@ public class CarUserControl : MonoBehaviour
 	private float saveMaxSpeed;
 	public bool speedPower = false;
 	public bool booster = false;
+	private int boosts;
 	public bool gameEnd =false;
 	public static bool breakFlag = false;
 	public static bool mobileInputFlag=false;
@@ -343,16 +344,18 @@ public class CarUserControl : MonoBehaviour
 	}
 
 	IEnumerator boostOn(){
-		// +5 is applied only when no boost is active, so repeated boosts don't stack. After 8 s
-		// maxSpeed returns to the value saved in Awake.
+		// +5 is applied only when no boost is active, so repeated boosts don't stack. 8 s after the
+		// latest boost maxSpeed returns to the value saved in Awake.
 		if(!speedPower){
 			car.maxSpeed = car.maxSpeed + 5;
 		}
 		speedPower = true;
+		boosts++;
 		effect2.gameObject.SetActive(true);
 		exhaust2.gameObject.SetActive(false);
 		exhaust3.gameObject.SetActive(true);
 		yield return new WaitForSeconds(8);
+		if(--boosts > 0) yield break;
 		exhaust3.gameObject.SetActive(false);
 		effect2.gameObject.SetActive(false);
 		speedPower = false;

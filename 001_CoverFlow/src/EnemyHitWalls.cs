@@ -23,12 +23,13 @@ public class EnemyHitWalls : MonoBehaviour
 	}//private void OnTriggerEnter (Collider hit)
 
 	/// <summary>
-	/// enemy_gotHit is not checked here, so each new wall contact repeats these steps.
+	/// A rider already down from a wall hit (got_hit, cleared when SpawnEnemyBike respawns it) is
+	/// not crashed or counted again by further wall contacts.
 	/// </summary>
 	void OnCollisionEnter (Collision hit)
 	{
 		// Wall hits count only while racing (gameState 0).
-		if (hit.gameObject.tag == "SideWalls" && Constant_Init.gameState == 0) {
+		if (!carControllerScript.got_hit && hit.gameObject.tag == "SideWalls" && Constant_Init.gameState == 0) {
 
 			root.gameObject.SetActive (true);
 

@@ -40,7 +40,7 @@ public class Gradient : BaseVertexEffect
             }
         }
 
-        // If every vertex shares one y, this is zero and the lerp factor divides by zero.
+        // If every vertex shares one y, this is zero and every vertex takes bottomColor.
         float uiElementHeight = topY - bottomY;
     
         for (int i = 0; i < count; i++)
@@ -48,7 +48,7 @@ public class Gradient : BaseVertexEffect
             UIVertex uiVertex = vertexList[i];
             // Worked example: bottomY 0 and topY 100 put a vertex at y 25 a quarter of the way
             // from bottomColor to topColor.
-            uiVertex.color = Color32.Lerp(bottomColor, topColor, (uiVertex.position.y - bottomY) / uiElementHeight);
+            uiVertex.color = Color32.Lerp(bottomColor, topColor, uiElementHeight > 0 ? (uiVertex.position.y - bottomY) / uiElementHeight : 0);
             vertexList[i] = uiVertex;
         }
 

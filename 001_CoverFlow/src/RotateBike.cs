@@ -22,8 +22,8 @@ public class RotateBike : MonoBehaviour
     {
 
 
-        // The color change triggers the dip.
-        if (ChangeColorRF.changeBikeColor) {
+        // The color change triggers the dip, once: the flag stays set until that dip has ended.
+        if (ChangeColorRF.changeBikeColor && !goDown && !goUp) {
 
 
             diffCar = true;

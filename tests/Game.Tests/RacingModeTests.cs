@@ -119,9 +119,11 @@ public class RacingModeTests
 	public void ARiderCrashingIntoAWallFallsAndRespawnsOnceOffScreen()
 	{
 		Race(1);
-		Send("OnCollisionEnter", "SideWall", "ComputerCar-2");
+		Send("OnCollisionEnter", "SideWall", "ComputerCar-2", "ComputerCar-2");
 		var car = Get<CarController>("ComputerCar-2");
 		Assert.True(car.got_hit && Driver.Find("ComputerCar-2/Ragdoll").activeSelf);
+		// The fallen rider bouncing into the wall again is one crash.
+		Assert.Equal(1, Monitor.currentEnemiesCrashCount);
 		Script.Run("wait 1");
 		Get<Renderer>("ComputerCar-2/Body").isVisible = false;
 		Script.Run("frames 1");

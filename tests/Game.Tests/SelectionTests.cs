@@ -34,7 +34,10 @@ public class SelectionTests
 	[Fact]
 	public void ColourChangeCyclesFiveSetsWithItsSoundOncePer1point1Seconds()
 	{
-		var log = Harness.Play("Select_Mission", "click ChangeColorButton", "wait 0.6");
+		var log = Harness.Play("Select_Mission", "click ChangeColorButton", "frames 5");
+		// The bike dips 0.2 once for the change, however many frames the change is pending.
+		Assert.Equal(2.8f, Driver.Find("Bike").transform.position.y, 3);
+		Script.Run("wait 0.6");
 		Assert.Equal(2, log.FindAll(l => l == "sound AudioController: ChangeBike").Count);
 		Assert.Equal(new[] { "BikeColor1", "BikeColor1", "RiderColor1" }, new[] { Tex("Bike"), Tex("BackTyre"), Tex("RiderHead") });
 		Script.Run("click ChangeColorButton", "wait 0.6");

@@ -36,11 +36,12 @@ public class MusicPlayingScript : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("effects", 1);
 		}
-		// If an instance already exists, this copy destroys itself. @delegate and isCreated are
-		// still reassigned to it afterwards.
+		// If an instance already exists, this copy destroys itself and leaves @delegate on the
+		// live one.
 		if (isCreated == temp)
 		{
 			GameObject.Destroy(transform.gameObject);
+			return;
 		}
 		@delegate = this;
 		isCreated = true;

@@ -107,6 +107,11 @@ public class PlayerCar_ScriptRF : MonoBehaviour {
         		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * Constant_InitRF.HorizontalKey;
 				FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * Constant_InitRF.HorizontalKey;
 			}	
+			// Once stopAfterSomeTime has begun, its torque (-1 reverse, then 0 coast) replaces the input.
+			if (inputTorque != null) {
+				FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * (int)inputTorque;
+				FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * (int)inputTorque;
+			}
 		}
 		else {
 			FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * 0;

@@ -4,6 +4,7 @@ public class WobbleEffect : MonoBehaviour {
 	
 	public float  dur;
     public float  wobbleAmount;    
+	Vector3 size;
     
 	// Use this for initialization
 	void Awake () {
@@ -13,6 +14,7 @@ public class WobbleEffect : MonoBehaviour {
 	}
 	
 	void Start () {
+       size = transform.localScale;
        scaleOut();
     } 
        
@@ -21,14 +23,14 @@ public class WobbleEffect : MonoBehaviour {
 	/// </summary>
 	public void scaleIn() {
 		iTween.ScaleTo(gameObject,    
-          iTween.Hash("scale", new Vector3(wobbleAmount, -wobbleAmount, wobbleAmount),  
+          iTween.Hash("scale", size + new Vector3(wobbleAmount, -wobbleAmount, wobbleAmount),  
           "time", dur, "easetype",  iTween.EaseType.easeInOutSine, "oncomplete", "scaleOut", "oncompletetarget", gameObject));
 	}
 	
 	public void scaleOut() {
-		// iTween.ScaleTo takes these as target scales, not as offsets.
+		// iTween.ScaleTo takes target scales, so the offsets are added to the size at Start.
 		iTween.ScaleTo(gameObject,    
-          iTween.Hash("scale", new Vector3(-wobbleAmount, wobbleAmount, -wobbleAmount),  
+          iTween.Hash("scale", size + new Vector3(-wobbleAmount, wobbleAmount, -wobbleAmount),  
           "time", dur, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "scaleIn", "oncompletetarget", gameObject));
 	}
 }

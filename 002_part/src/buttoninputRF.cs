@@ -245,9 +245,8 @@ public class buttoninputRF : MonoBehaviour
 					continue;
 				}
 
-				// allowNitro is not checked here; only NitroButton.enabled gates the boost. Each
-				// press starts a new 10 second stop timer and a new refill cycle.
-				if (NitroButton.HitTest (touch.position) && NitroButton.enabled) {
+				// A press boosts only once the last boost's refill cycle has finished (allowNitro).
+				if (NitroButton.HitTest (touch.position) && NitroButton.enabled && allowNitro) {
 					ButtonAudio.Play ();
 					PlayerCarController.maxSpeed = playerNitroMaxSpeed;
 					PlayerCarController.maxTorque = playerNitroMaxTorgue;

@@ -66,15 +66,23 @@ public class controlbuttonsRF : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Runs after every frame with no touches. HorizontalKey is cleared only if no press set
-	/// changeToZero back to false during the 0.05 s wait.
+	/// Runs after every frame with no touches. HorizontalKey and SteerValue are cleared and the
+	/// buttons shown normal only if no press set changeToZero back to false during the 0.05 s
+	/// wait, so a finger lifted off a button's area releases it too.
 	/// </summary>
 	IEnumerator waitBeforeChangingToZero()
 	{
 		yield return new WaitForSeconds(0.05f);
 		
 		if(changeToZero==true)
-				Constant_InitRF.HorizontalKey = 0;
+		{
+			Constant_InitRF.HorizontalKey = 0;
+			Constant_InitRF.SteerValue = 0;
+			brake_button.texture = brake_buttonnormal;
+			accelerate_button.texture = accelerate_buttonnormal;
+			RightArrowButton.texture = RightSideButton_normal;
+			LeftArrowButton.texture = LeftSideButton_normal;
+		}
 	}
 	
 	bool allowToChangeY = true;
@@ -241,7 +249,7 @@ public class controlbuttonsRF : MonoBehaviour
 		{
 			
 			// A new coroutine starts on every frame with no touches, and each one checks
-			// changeToZero when it finishes. SteerValue is not reset here.
+			// changeToZero when it finishes.
 			changeToZero = true ;
 			StartCoroutine(waitBeforeChangingToZero());
 		}

@@ -59,7 +59,7 @@ public class positiontracker1 : MonoBehaviour
 	
 	public virtual void updatePositionTraker(object carNumber, int checkpointCrossed)
 	{
-		if (Constant_Init.TotalTrackLength == 0 || !(checkpointCrossed <= Constant_Init.TotalTrackLength))
+		if (Constant_Init.TotalTrackLength == 0 || !(checkpointCrossed <= Constant_Init.noOfLaps * Constant_Init.TotalTrackLength))
 		{
 			return;
 		}

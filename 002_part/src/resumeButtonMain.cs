@@ -60,7 +60,7 @@ public class resumeButtonMain : MonoBehaviour
 		pauseScript.guiTexture.enabled = true;
 		
 		//时间流逝开始.
-		//Start time flow
-		Time.timeScale = 1;
+		//Start time flow at the time scale saved before pausing
+		Time.timeScale = System.Convert.ToSingle(pauseScript.TimeScaleBackUp);
 	}
 }

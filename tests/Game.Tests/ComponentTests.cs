@@ -11,7 +11,7 @@ public class ComponentTests
 	static T Get<T>(string name) where T : Component => Driver.Find(name).GetComponent<T>();
 
 	[Fact]
-	public void MainMenuGradientAndPulse()
+	public void MainMenuGradientPulseAndWobble()
 	{
 		Harness.Play("FirstScreen");
 		var verts = new[] { 0f, 100f, 20f }.Select(y => new UIVertex { position = new Vector3(0, y, 0) }).ToList();
@@ -27,6 +27,10 @@ public class ComponentTests
 		// One step a frame from 25 units (the last step, 40, and the restore fall in one frame).
 		Assert.Equal(Enumerable.Range(25, 15).Select(i => i * AdjustGUI.wmult), widths.Take(15));
 		Assert.Equal(new Rect(-25, -25, 50, 50), pulse.pixelInset);
+
+		// The logo wobbles by 0.01 around its size.
+		Script.Run("wait 0.7");
+		Assert.InRange(Get<Transform>("Logo").localScale.x, 0.98f, 1.02f);
 	}
 
 	[Fact]

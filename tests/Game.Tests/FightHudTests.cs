@@ -39,6 +39,8 @@ public class FightHudTests
 		Tap(Nitro);
 		Assert.Equal((60f, 45f, "Nitro_fill1"), (car.maxSpeed, car.maxTorque, G("NitroButton").texture.name));
 		Script.Run("wait 10.1");
+		// A tap while the button refills boosts nothing.
+		Tap(Nitro);
 		Assert.Equal((30f, 30f), (car.maxSpeed, car.maxTorque));
 		Script.Run("wait 14");
 		Assert.Equal("Nitro_full", G("NitroButton").texture.name);
@@ -93,6 +95,9 @@ public class FightHudTests
 		Assert.Equal((0f, 0f, 0f, 0f), (Constant_InitRF.HorizontalKey, Constant_InitRF.SteerValue, l.motorTorque, l.steerAngle));
 		Script.Run("touch 1 began 691 77", "touch 2 began 77 77", "frames 2");
 		Assert.Equal((-40f, -50f), (l.motorTorque, l.steerAngle));
+		// A finger slid off the arrow and lifted there releases it too.
+		Script.Run("touch 2 moved 480 320", "touch 1 ended 691 77", "frames 1", "touch 2 ended 480 320", "wait 0.2");
+		Assert.Equal((0f, 0f, "LeftArrow"), (Constant_InitRF.SteerValue, l.steerAngle, G("LeftArrow").texture.name));
 
 		// Controls 0 (the default): no arrows, and the axes drive.
 		Open();

@@ -78,6 +78,8 @@ public class RacingTests
 		Assert.True(Constant_Init.playerDistanceCrossed > Constant_Init.TotalTrackLength && Constant_Init.lapCount == 2 && Constant_Init.gameState == 0);
 		Script.Run("wait 11");
 		Assert.True(Constant_Init.playerDistanceCrossed >= 2 * Constant_Init.TotalTrackLength - 18 && Constant_Init.gameState == 1);
+		// The player's marker climbs past the first lap's half of the 300 px bar to near its top.
+		Assert.True(((RectTransform)Driver.Find("PlayerMarker").transform).anchoredPosition.y > 100);
 	}
 
 	[Fact]

@@ -17,6 +17,8 @@ public class StartTests
 		Script.Run("click HelpButton", "wait 0.1", "click Back", "wait 0.1");
 		Assert.Equal(new[] { "MainScreen", "FirstScreen", "Help", "FirstScreen" }, log.Where(l => l.StartsWith("scene ")).Select(l => l[6..]));
 		Assert.Single(Object.FindObjectsOfType<MusicPlayingScript>());
+		// The menu's second music object destroys itself and leaves the live one as the delegate.
+		Assert.Same(Object.FindObjectOfType(typeof(MusicPlayingScript)), MusicPlayingScript.@delegate);
 		Assert.Single(Object.FindObjectsOfType<LiveScript>());
 		Assert.Single(log, "sound MusicPlayer: MenuMusic");
 	}

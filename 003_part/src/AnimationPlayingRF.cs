@@ -322,7 +322,7 @@ public class AnimationPlayingRF : MonoBehaviour
         {
             float hitAccleration = Input.acceleration.x;
             // A dead zone of ±0.05 ignores small tilt. A tilt of 0.4 targets an x of 0.7. The pose
-            // eases in at rate 10 and returns to centre twice as fast.
+            // eases in at rate 10 and returns to centre twice as fast. The steering input adds to it.
             if (hitAccleration <= -0.05f || hitAccleration >= 0.05f)
             {
             
@@ -334,8 +334,8 @@ public class AnimationPlayingRF : MonoBehaviour
             }
             leanRight.normalizedTime = tempPos.x;
             leanLeft.normalizedTime = -tempPos.x;
-            leanRight.normalizedTime = inputSteer;
-            leanLeft.normalizedTime = -inputSteer;
+            leanRight.normalizedTime += inputSteer;
+            leanLeft.normalizedTime -= inputSteer;
         }
         else
         {

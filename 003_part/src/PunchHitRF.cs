@@ -11,24 +11,26 @@ public class PunchHitRF : MonoBehaviour{
 	public static int timeScaleFlag;
 	
 	/// <summary>
-	/// Runs every physics step while a rival is alongside. It halves time and restarts the flash
-	/// each step.
+	/// Runs every physics step while a rival is alongside. It halves time, and starts the flash on
+	/// the first step of the contact.
 	/// </summary>
 	public virtual  void OnTriggerStay (Collider hit){
 		if (hit.gameObject.tag == "EnemyLeftSide"){
 			print ("incoming");
 			Time.timeScale = 0.5f;
+			rightHitScript.endFlash = false;
+			if (!hit_enemyLeft)
+				StartCoroutine(rightHitScript.Flashing());
 			hit_enemyLeft = true;
 			enemy_Name = hit.gameObject.name;
-			StartCoroutine(rightHitScript.Flashing());
-			rightHitScript.endFlash = false;
 		}else
 			if (hit.gameObject.tag == "EnemyRightSide"){
 				Time.timeScale = 0.5f;
+				rightHitScript.endFlash = false;
+				if (!hit_enemyRight)
+					StartCoroutine(rightHitScript.Flashing());
 				hit_enemyRight = true;
 				enemy_Name = hit.gameObject.name;
-				StartCoroutine(rightHitScript.Flashing());
-				rightHitScript.endFlash = false;
 			}
 	}
 	

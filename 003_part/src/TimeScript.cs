@@ -25,7 +25,7 @@ public class TimeScript : MonoBehaviour
 
 	public int timeLabelFalg;
 
-	public int addedTime = 59;
+	public int addedTime = 60;
 
 	public int monosec1;
 
@@ -130,15 +130,16 @@ public class TimeScript : MonoBehaviour
 		if (monosec <= 0)
 		{
 			sec--;
-			// Seconds past addedTime roll into a minute; sec 61 becomes min + 1, sec 2.
+			// Seconds past addedTime roll into a minute; sec 61 becomes min + 1, sec 1.
 			if (sec >= addedTime)
 			{
 				min++;
 				sec -= addedTime;
 				level_wise_minute_Flag = true;
 			}
-			// The first underflow borrows a minute and reloads reintiliazetheValueofSec, then
-			// clears level_wise_minute_Flag. The next underflow ends the game with state 2.
+			// An underflow borrows a minute and reloads reintiliazetheValueofSec while
+			// level_wise_minute_Flag is set; the flag stays set while minutes remain. An underflow
+			// with no minute to borrow ends the game with state 2.
 			if (sec < 0)
 			{
 				if (level_wise_minute_Flag)
@@ -149,12 +150,13 @@ public class TimeScript : MonoBehaviour
 						sec = 0;
 						monosec = 0;
 						min = 0;
+						level_wise_minute_Flag = false;
 					}
 					else
 					{
 						sec = reintiliazetheValueofSec;
 						monosec = 100;
-						level_wise_minute_Flag = false;
+						level_wise_minute_Flag = min > 0;
 					}
 				}
 				else

@@ -38,6 +38,20 @@ public class FightCrashTests
 		Assert.Equal((23, 0), (Keys, Constant_InitRF.gameState));
 	}
 
+	static string[] OnGround(int frames) => Enumerable.Repeat("send PlayerCar/Rider/Crash1 OnTriggerStay Ground", frames).ToArray();
+
+	[Fact]
+	public void OnlyASecondOfUnbrokenGroundContactCrashesAndOnlyOnce()
+	{
+		var log = Harness.Play("RoadFight_3", "wait 2");
+		// Two touches of 0.6 s, one right after the other.
+		Script.Run(OnGround(30).Append("send PlayerCar/Rider/Crash1 OnTriggerExit Ground").Concat(OnGround(30)).ToArray());
+		Script.Run("send PlayerCar/Rider/Crash1 OnTriggerExit Ground", "wait 1");
+		Assert.DoesNotContain("sound AudioController: PlayerFall", log);
+		Script.Run(OnGround(75));
+		Assert.Equal(1, log.Count(l => l == "sound AudioController: PlayerFall"));
+	}
+
 	// After n continues the next one costs 2^n keys: shortfalls 25, 100 and 500.
 	[Theory]
 	[InlineData(5, 7, "Buy 75 Keys For $1.99?")]

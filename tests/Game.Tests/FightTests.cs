@@ -21,11 +21,17 @@ public class FightTests
 		Assert.Equal("Level 3", C<Text>("LevelName").text);
 		Script.Run("wait 1");
 		Assert.Equal(0, Constant_InitRF.gameState);
+		// Tilting the device leans the rider.
+		Script.Run("tilt 0.4", "wait 0.5", "tilt 0");
+		Assert.True(C<Animation>("PlayerCar/Rider")["RIGHT"].normalizedTime > 0.6f);
 		Assert.Equal("PlayerRider3", C<Renderer>("PlayerCar/Rider/RiderBody").material.mainTexture.name);
 		Assert.Equal(4, Rivals.Select(r => r.oponentRenderer[0].material.mainTexture.name).Distinct().Count());
 		Script.Run("send PunchRight OnTriggerStay Cube1", "frames 5");
 		Assert.Equal(0.5f, Time.timeScale);
 		Assert.True(C<GUITexture>("RightHitRF").pixelInset.width < 140);
+		// A rival staying alongside keeps one flash going: the button pulses by a tenth at most.
+		Script.Run(Enumerable.Repeat("send PunchRight OnTriggerStay Cube1", 20).ToArray());
+		Assert.True(C<GUITexture>("RightHitRF").pixelInset.width > 126);
 		Script.Run("click RightHitRF", "wait 1", "send PunchRight OnTriggerExit Cube1");
 		Assert.Equal(1, AnimationPlayingRF.countDeadEnemy);
 		Assert.True(Driver.Find("ComputerCar-1/Bike2").activeSelf);

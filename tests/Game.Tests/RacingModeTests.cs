@@ -70,6 +70,15 @@ public class RacingModeTests
 	}
 
 	[Fact]
+	public void AClockStartingWithNoWholeMinuteRunsOut()
+	{
+		var log = Race(5, 0);
+		Get<TimeScript>("TimeLabel").min = 0;
+		Script.Run("wait 4");
+		Assert.Contains("log TimeUp", log);
+	}
+
+	[Fact]
 	public void ASpeedPickupRaisesTheTopSpeedForEightSeconds()
 	{
 		Race(4);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class btn_GameBuy : MonoBehaviour {
+public class btn_GameBuy : MonoBehaviour {
 
 	void OnMouseUpAsButton()
 	{

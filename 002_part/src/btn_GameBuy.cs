@@ -1,5 +1,0 @@
-using UnityEngine;
-
-public partial class btn_GameBuy : MonoBehaviour {
-	
-}

@@ -4,7 +4,7 @@ public class MainMenuButton : MonoBehaviour {
 
 	public bool changePos;
     private void OnMouseDown () {
-		AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+		AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 		// timeScale is global and carries over to the next scene, so the 0 set by pause is undone
 		// before loading.
 		Time.timeScale = 1f;

@@ -7,7 +7,7 @@ public class PauseButton : MonoBehaviour {
 		// Pausing works only during play (gameState 0) and never while the crash alert is up.
 		if(Constant_InitRF.gameState == 0 && !HitWallsRF.isAlertActived){
 			JCBridge.LaunchAdInterstitial();
-	        AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+	        AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 			JCBridge.EnableMusic(false);
 			JCBridge.GamePaused();
 	

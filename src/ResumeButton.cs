@@ -7,7 +7,7 @@ public class ResumeButton : MonoBehaviour {
 	    // is set.
 	    AnimationPlayingRF.pause = false;
 	    Time.timeScale = 1f;
-	    AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+	    AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 		JCBridge.EnableMusic(true);
     }
 	

@@ -9,7 +9,7 @@ public class RetryButtonRF : MonoBehaviour {
 	int x = 370;
 	int y = -5;
     private void OnMouseDown () {
-        AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+        AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 		// The loading overlay is enabled before LoadLevel, which replaces the scene.
 		loadingScreen.enabled = true;
 		loadingText.enabled = true;

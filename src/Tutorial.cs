@@ -7,7 +7,7 @@ public class Tutorial : MonoBehaviour {
 	
 	
     private void OnMouseDown () {
-        AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+        AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 		// Each click flips showThisAgain, and Update swaps the check texture to match.
 		if(AnimationPlayingRF.showThisAgain)
 		{

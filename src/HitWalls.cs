@@ -20,7 +20,7 @@ public class HitWalls : MonoBehaviour
 	
 	private bool flag = true;
 	
-	private int flagNum = 3;
+	private int jumpDelay = 3;
 	
 	public bool removeWheel;
 	
@@ -121,14 +121,14 @@ public class HitWalls : MonoBehaviour
 		}//if (!got_hit)
 	}//private void OnCollisionEnter (Collision hit)
 
-	private IEnumerator spawnnn ()
+	private IEnumerator respawn ()
 	{
 		
 		yield return new WaitForSeconds (2.0f);
 		
 		respawnPlayerScript.respawn = true;
 
-	}//private IEnumerator spawnnn ()
+	}//private IEnumerator respawn ()
 
 	private void Update ()
 	{
@@ -213,12 +213,12 @@ public class HitWalls : MonoBehaviour
 
 
 	/// <summary>
-	/// Waits flagNum seconds (3), then raises jumpFlag for 0.5 s.
+	/// Waits jumpDelay seconds (3), then raises jumpFlag for 0.5 s.
 	/// </summary>
 	private IEnumerator jump ()
 	{
 
-		yield return new WaitForSeconds (flagNum);
+		yield return new WaitForSeconds (jumpDelay);
 		
 		animPlayingScript.jumpFlag = true;
 		

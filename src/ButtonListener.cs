@@ -19,8 +19,7 @@ public class ButtonListener : MonoBehaviour {
 	Vector3 PositionBackUp;
 	Vector3 ActualScale;
 	RectTransform rectTransform;
-	RawImage imageComponent;
-	protected RawImage rawImageComponent { get { return imageComponent; } }
+	protected RawImage imageComponent;
 	protected bool isEnabled = true;
 
 	int heldStatus;

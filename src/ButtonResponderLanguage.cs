@@ -44,8 +44,8 @@ public class ButtonResponderLanguage : ButtonListener
 			ConstantStrings.setLanguageStrings(Constant_Init.SelectLanguage);
 			// SelectLanguage indexes textures directly, so the array needs an entry for every
 			// language number that can be stored.
-			rawImageComponent.texture = textures[Constant_Init.SelectLanguage];
-			buttonUp = rawImageComponent.texture;
+			imageComponent.texture = textures[Constant_Init.SelectLanguage];
+			buttonUp = imageComponent.texture;
 			// All button states share the flag texture so pressing or leaving the button never
 			// swaps the picture.
 			buttonClicked = buttonUp;

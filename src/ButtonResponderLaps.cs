@@ -58,12 +58,12 @@ public class ButtonResponderLaps : ButtonListener
 			{
 				isEnabled = false;
 				// At the lower limit the button is disabled and faded to alpha 50/255 (about 20%).
-				rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 50f / 255f);
+				imageComponent.color = new Color(imageComponent.color.r, imageComponent.color.g, imageComponent.color.b, 50f / 255f);
 			}
 			else
 			{
 				isEnabled = true;
-				rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 1f);
+				imageComponent.color = new Color(imageComponent.color.r, imageComponent.color.g, imageComponent.color.b, 1f);
 			}
 		}
 		int number2 = buttonNumber;
@@ -78,12 +78,12 @@ public class ButtonResponderLaps : ButtonListener
 		if (Monitor.lapCount == totalLaps)
 		{
 			isEnabled = false;
-			rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 50f / 255f);
+			imageComponent.color = new Color(imageComponent.color.r, imageComponent.color.g, imageComponent.color.b, 50f / 255f);
 		}
 		else
 		{
 			isEnabled = true;
-			rawImageComponent.color = new Color(rawImageComponent.color.r, rawImageComponent.color.g, rawImageComponent.color.b, 1f);
+			imageComponent.color = new Color(imageComponent.color.r, imageComponent.color.g, imageComponent.color.b, 1f);
 		}
 	}
 }

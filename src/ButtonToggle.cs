@@ -45,8 +45,8 @@ public class ButtonToggle : ButtonListener
 		{
 			// heldTexture holds the opposite state's picture; swapping keeps exactly one of each
 			// between the two fields.
-			tempTexture = rawImageComponent.texture;
-			rawImageComponent.texture = heldTexture;
+			tempTexture = imageComponent.texture;
+			imageComponent.texture = heldTexture;
 			heldTexture = tempTexture;
 		}
 	}
@@ -60,8 +60,8 @@ public class ButtonToggle : ButtonListener
 	{
 		bool flag = true;
 		// The textures swap on every click, so picture and isOn must always flip together.
-		tempTexture = rawImageComponent.texture;
-		rawImageComponent.texture = heldTexture;
+		tempTexture = imageComponent.texture;
+		imageComponent.texture = heldTexture;
 		heldTexture = tempTexture;
 		isOn = !isOn;
 		int num = buttonNumber;

@@ -277,7 +277,7 @@ public class KeysManager : MonoBehaviour {
 			photo = FacebookInterface.photos[0];
 			
 			for(int i = 0;i < FacebookInterface.scores.Length;i ++){
-				if(FacebookInterface.names[i] != FacebookInterface.playerName && FacebookInterface.scores[i] > Convert.ToInt32(AnimationPlayingRF.score)){
+				if(FacebookInterface.names[i] != FacebookInterface.playerName && FacebookInterface.scores[i] > AnimationPlayingRF.score){
 					name = FacebookInterface.names[i];
 					score = FacebookInterface.scores[i];
 					photo = FacebookInterface.photos[i];
@@ -287,16 +287,16 @@ public class KeysManager : MonoBehaviour {
 			
 			// Message order: already beating the rival, then near your own best, then the points
 			// needed to beat the rival.
-			if(score <= Convert.ToInt32(AnimationPlayingRF.score)){
+			if(score <= AnimationPlayingRF.score){
 				alertLabel.setString("Dont Let Others To Beat Your Score.\nUse Life Keys To Continue?");
 				photo = FacebookInterface.playerPhoto;
 				
 			}else if(AnimationPlayingRF.score < PlayerPrefs.GetInt("playerScore")){
-				alertLabel.setString("You Are Just "+(PlayerPrefs.GetInt("playerScore") - Convert.ToInt32(AnimationPlayingRF.score))+" Points Away To Beat Your Best Score.\nUse Life Keys To Continue?");
+				alertLabel.setString("You Are Just "+(PlayerPrefs.GetInt("playerScore") - AnimationPlayingRF.score)+" Points Away To Beat Your Best Score.\nUse Life Keys To Continue?");
 				photo = FacebookInterface.playerPhoto;
 				
 			}else{
-				alertLabel.setString("You Are Just "+(score - Convert.ToInt32(AnimationPlayingRF.score))+" Points Away To Beat "+ name +"'s Score.\nUse Life Keys To Continue?");
+				alertLabel.setString("You Are Just "+(score - AnimationPlayingRF.score)+" Points Away To Beat "+ name +"'s Score.\nUse Life Keys To Continue?");
 			}
 			
 																														
@@ -346,7 +346,7 @@ public class KeysManager : MonoBehaviour {
 		
 		
 		// Removing RewindUnit goes with scriptFlag = 1, so the next hit can add a new one.
-		UnityEngine.Object.Destroy(root.gameObject.GetComponent<RewindUnit>() as RewindUnit);
+		UnityEngine.Object.Destroy(root.gameObject.GetComponent<RewindUnit>());
 		maincamera.localEulerAngles = new Vector3(0,0,0);
 		
 		JCBridge.isTimeOver = false;

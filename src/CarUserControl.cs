@@ -377,7 +377,7 @@ public class CarUserControl : MonoBehaviour
 		if(hit.gameObject.tag == "opponents" && hit.contacts.Length > 0){
 			ContactPoint contact = hit.contacts[0];
 			Vector3 pos = contact.point;
-			UnityEngine.Object explode = Instantiate(explosionPrefab, pos, Quaternion.identity);
+			Instantiate(explosionPrefab, pos, Quaternion.identity);
 		}
 		if (hit.gameObject.tag == "Ground") {
 			animationPlayingScript.onGround = true;

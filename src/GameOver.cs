@@ -1,9 +1,7 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 /// <summary>
 /// Result panel: types the heading, blinks the description, pops in stars by finishing place and a
@@ -47,30 +45,22 @@ public class GameOver : MonoBehaviour
 	public virtual void Start()
 	{
 		notExecuted = true;
-		actualScale = base.transform.localScale;
+		actualScale = transform.localScale;
 	}
 
 	public virtual void resetAll()
 	{
-		string empty = string.Empty;
-		headingLabel.text = empty;
-		string empty2 = string.Empty;
-		descriptionLabel.text = empty2;
-		string empty3 = string.Empty;
-		headingStr = empty3;
-		string empty4 = string.Empty;
-		descriptionStr = empty4;
+		headingLabel.text = string.Empty;
+		descriptionLabel.text = string.Empty;
+		headingStr = string.Empty;
+		descriptionStr = string.Empty;
 		descriptionLabel.active = false;
 		if (star_1 != null)
 		{
-			Vector3 zero = Vector3.zero;
-			star_1.localScale = zero;
-			Vector3 zero2 = Vector3.zero;
-			star_2.localScale = zero2;
-			Vector3 zero3 = Vector3.zero;
-			star_3.localScale = zero3;
-			Vector3 zero4 = Vector3.zero;
-			bestTimeBadge.localScale = zero4;
+			star_1.localScale = Vector3.zero;
+			star_2.localScale = Vector3.zero;
+			star_3.localScale = Vector3.zero;
+			bestTimeBadge.localScale = Vector3.zero;
 		}
 		// Copies the status as it is before Update advances it (21 or 23).
 		Constant_Init.gameState = Monitor.gameStatus;
@@ -87,10 +77,9 @@ public class GameOver : MonoBehaviour
 		if (Monitor.gameStatus == 21)
 		{
 			resetAll();
-			bool display_Position = NewFeatures.delegateObj.display_Position;
 			// Placing text is shown only in race levels that display positions; every other win
 			// gets the plain heading.
-			if (display_Position && (NewFeatures.delegateObj.selectLevelName == SelectLevelName.fivePlayerRace || NewFeatures.delegateObj.selectLevelName == SelectLevelName.ObstacleJumpRace || NewFeatures.delegateObj.selectLevelName == SelectLevelName.NitroBoost))
+			if (NewFeatures.delegateObj.display_Position && (NewFeatures.delegateObj.selectLevelName == SelectLevelName.fivePlayerRace || NewFeatures.delegateObj.selectLevelName == SelectLevelName.ObstacleJumpRace || NewFeatures.delegateObj.selectLevelName == SelectLevelName.NitroBoost))
 			{
 				headingStr = Constant_Strings.WINNER;
 				if (Constant_Init.playerPosition == 1)
@@ -110,7 +99,7 @@ public class GameOver : MonoBehaviour
 			{
 				headingStr = Constant_Strings.YOUWON;
 			}
-			StartCoroutine_Auto(typeTheText());
+			StartCoroutine(typeTheText());
 			setTimes();
 			Monitor.gameStatus = 22;
 		}
@@ -121,7 +110,7 @@ public class GameOver : MonoBehaviour
 			descriptionStr = Constant_Strings.TRY_NEXT_TIME;
 			// This fixed text replaces the localized string set on the line above.
 			descriptionStr = "Try Again later \n  You can do it.";
-			StartCoroutine_Auto(typeTheText());
+			StartCoroutine(typeTheText());
 			Monitor.gameStatus = 24;
 		}
 	}
@@ -130,46 +119,46 @@ public class GameOver : MonoBehaviour
 	{
 		// timeTaken is in hundredths of a second, shown as minutes:seconds:hundredths; 12345
 		// becomes 02:03:45.
-		int num = Monitor.timeTaken;
-		int num2 = num / 100;
-		string text = string.Empty + (num2 / 60);
-		string text2 = string.Empty + (num2 % 60);
-		string text3 = string.Empty + (num % 100);
+		int timeTakenInt = Monitor.timeTaken;
+		int totalSecs = timeTakenInt / 100;
+		string mins = string.Empty + (totalSecs / 60);
+		string secs = string.Empty + (totalSecs % 60);
+		string monoSecs = string.Empty + (timeTakenInt % 100);
 		// Each part under 10 gets a leading zero to keep two digits; minutes of 100 or more show
 		// as three.
-		if (UnityBuiltins.parseInt(text) < 10)
+		if (int.Parse(mins) < 10)
 		{
-			text = RuntimeServices.op_Addition("0", text);
+			mins = "0" + mins;
 		}
-		if (UnityBuiltins.parseInt(text2) < 10)
+		if (int.Parse(secs) < 10)
 		{
-			text2 = RuntimeServices.op_Addition("0", text2);
+			secs = "0" + secs;
 		}
-		if (UnityBuiltins.parseInt(text3) < 10)
+		if (int.Parse(monoSecs) < 10)
 		{
-			text3 = RuntimeServices.op_Addition("0", text3);
+			monoSecs = "0" + monoSecs;
 		}
-		timeTaken.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, ConstantStrings.TIME_TAKEN), "\n"), text), ":"), text2), ":"), text3);
+		timeTaken.text = string.Empty + ConstantStrings.TIME_TAKEN + "\n" + mins + ":" + secs + ":" + monoSecs;
 		// A level with no saved best reads 0 and shows 00:00:00.
-		int num3 = PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestTime_", Constant_Init.LevelSelection));
-		num2 = num3 / 100;
-		text = string.Empty + (num2 / 60);
-		text2 = string.Empty + (num2 % 60);
-		text3 = string.Empty + (num3 % 100);
-		if (UnityBuiltins.parseInt(text) < 10)
+		int timeTakenBest = PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection);
+		totalSecs = timeTakenBest / 100;
+		mins = string.Empty + (totalSecs / 60);
+		secs = string.Empty + (totalSecs % 60);
+		monoSecs = string.Empty + (timeTakenBest % 100);
+		if (int.Parse(mins) < 10)
 		{
-			text = RuntimeServices.op_Addition("0", text);
+			mins = "0" + mins;
 		}
-		if (UnityBuiltins.parseInt(text2) < 10)
+		if (int.Parse(secs) < 10)
 		{
-			text2 = RuntimeServices.op_Addition("0", text2);
+			secs = "0" + secs;
 		}
-		if (UnityBuiltins.parseInt(text3) < 10)
+		if (int.Parse(monoSecs) < 10)
 		{
-			text3 = RuntimeServices.op_Addition("0", text3);
+			monoSecs = "0" + monoSecs;
 		}
-		timeBest.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, ConstantStrings.BEST_TIME), "\n"), text), ":"), text2), ":"), text3);
-		MonoBehaviour.print(RuntimeServices.op_Addition("prevTimeTaken: ", Monitor.prevTimeTaken));
+		timeBest.text = string.Empty + ConstantStrings.BEST_TIME + "\n" + mins + ":" + secs + ":" + monoSecs;
+		print("prevTimeTaken: " + Monitor.prevTimeTaken);
 	}
 
 	public virtual IEnumerator typeTheText()
@@ -208,7 +197,7 @@ public class GameOver : MonoBehaviour
 		}
 		// Matching the saved best shows the badge, which assumes the best was already updated with
 		// this run's time.
-		if (Monitor.timeTaken == PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestTime_", Constant_Init.LevelSelection)))
+		if (Monitor.timeTaken == PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection))
 		{
 			yield return new WaitForSeconds(0.7f);
 			popIn(bestTimeBadge);
@@ -220,21 +209,19 @@ public class GameOver : MonoBehaviour
 		// Starts at five times size and shrinks to 1.1 by 1, then the panel shakes with a hit
 		// sound.
 		target.localScale = new Vector3(5f, 5f, 5f);
-		iTween.ScaleTo(target.gameObject, iTween.Hash("scale", new Vector3(1.1f, 1f), "time", 0.25f, "easetype", iTween.EaseType.easeInSine, "oncomplete", "vibrateSelf", "oncompletetarget", base.gameObject));
+		iTween.ScaleTo(target.gameObject, iTween.Hash("scale", new Vector3(1.1f, 1f), "time", 0.25f, "easetype", iTween.EaseType.easeInSine, "oncomplete", "vibrateSelf", "oncompletetarget", gameObject));
 	}
 
 	public virtual void vibrateSelf()
 	{
 		MusicPlayingScript.source.PlayOneShot(hitSound);
-		iTween.ShakePosition(base.transform.gameObject, iTween.Hash("x", 5, "y", -5, "time", 0.1f));
+		iTween.ShakePosition(transform.gameObject, iTween.Hash("x", 5, "y", -5, "time", 0.1f));
 	}
 
 	public virtual void blinkDescriptionLabel()
 	{
-		bool flag = true;
-		string text = descriptionStr;
-		descriptionLabel.text = text;
-		if (descriptionLabel.active == flag)
+		descriptionLabel.text = descriptionStr;
+		if (descriptionLabel.active)
 		{
 			descriptionLabel.active = false;
 		}
@@ -244,7 +231,6 @@ public class GameOver : MonoBehaviour
 		}
 		// The label toggles visible and hidden each time; scaling the panel to its own size only
 		// serves as a 0.55-second timer that calls this again, so the blink never stops.
-		Hashtable args = iTween.Hash("scale", actualScale, "time", 0.55f, "oncomplete", "blinkDescriptionLabel", "oncompletetarget", base.gameObject);
-		iTween.ScaleTo(base.gameObject, args);
+		iTween.ScaleTo(gameObject, iTween.Hash("scale", actualScale, "time", 0.55f, "oncomplete", "blinkDescriptionLabel", "oncompletetarget", gameObject));
 	}
 }

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 /// <summary>
 /// One entry per level; level N reads challengesData[N-1].
@@ -61,7 +60,7 @@ public class LevelManager : MonoBehaviour
 
 		// All digits in the scene name are joined, e.g. "RoadFight_12" gives 12.
 		string levelNo = Regex.Replace(levelName, "[^0-9]", string.Empty);
-		levelNumber = UnityBuiltins.parseInt(levelNo);
+		levelNumber = int.Parse(levelNo);
 
 		PlayerPrefs.SetInt(JCBridge.strLastLevelPlayedRoadFight, levelNumber);
 
@@ -185,7 +184,7 @@ public class LevelManager : MonoBehaviour
 	{
 		HitWallsRF.isAlertActived=true;
 		// Times are in hundredths of a second; sec below divides by 100.
-		Monitor.timeTaken=(int)(UnityBuiltins.parseInt(Time.time*100)-AnimationPlayingRF.timeTaken);
+		Monitor.timeTaken=(int)((int)(Time.time*100)-AnimationPlayingRF.timeTaken);
 
 		int currStars = PlayerPrefs.GetInt("RFstars_" + levelNumber);
 

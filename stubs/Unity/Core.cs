@@ -104,7 +104,6 @@ public class MonoBehaviour : Behaviour {
 	public bool useGUILayout { get; set; } = true;
 	public static void print(object m) => Debug.Log(m);
 	public Coroutine StartCoroutine(IEnumerator e) => Engine.StartCo(this, e, null);
-	public Coroutine StartCoroutine_Auto(IEnumerator e) => StartCoroutine(e);
 	public Coroutine StartCoroutine(string n, object v = null) {
 		var m = Engine.Method(GetType(), n, v != null);
 		return m == null ? null : Engine.StartCo(this, (IEnumerator)Engine.Invoke(this, m, v), n);

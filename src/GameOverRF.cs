@@ -79,9 +79,9 @@ public class GameOverRF : MonoBehaviour
 	{
 		Time.timeScale = 1f;
 		int timeTakenInt = Monitor.timeTaken;
-		int temp = timeTakenInt / 100;
-		string mins = string.Empty + (temp / 60);
-		string secs = string.Empty + (temp % 60);
+		int totalSecs = timeTakenInt / 100;
+		string mins = string.Empty + (totalSecs / 60);
+		string secs = string.Empty + (totalSecs % 60);
 		string monoSecs = string.Empty + (timeTakenInt % 100);
 		if (int.Parse(mins) < 10)
 		{
@@ -99,9 +99,9 @@ public class GameOverRF : MonoBehaviour
 		// This reads the "RFbestTime_" key, while buttoninput1 writes "bestTime_" keys, so the two
 		// only agree if something else writes this key.
 		int timeTakenBest = PlayerPrefs.GetInt("RFbestTime_" + Constant_Init.LevelSelection);
-		temp = timeTakenBest / 100;
-		mins = string.Empty + (temp / 60);
-		secs = string.Empty + (temp % 60);
+		totalSecs = timeTakenBest / 100;
+		mins = string.Empty + (totalSecs / 60);
+		secs = string.Empty + (totalSecs % 60);
 		monoSecs = string.Empty + (timeTakenBest % 100);
 		if (int.Parse(mins) < 10)
 		{
@@ -121,9 +121,9 @@ public class GameOverRF : MonoBehaviour
 		if (Monitor.prevTimeTaken != 0)
 		{
 			timeTakenInt = Monitor.prevTimeTaken;
-			temp = timeTakenInt / 100;
-			mins = string.Empty + (temp / 60);
-			secs = string.Empty + (temp % 60);
+			totalSecs = timeTakenInt / 100;
+			mins = string.Empty + (totalSecs / 60);
+			secs = string.Empty + (totalSecs % 60);
 			monoSecs = string.Empty + (timeTakenInt % 100);
 			if (int.Parse(mins) < 10)
 			{
@@ -211,13 +211,12 @@ public class GameOverRF : MonoBehaviour
 	/// </summary>
 	public virtual void blinkDescriptionLabel()
 	{
-		bool temp = true;
 		descriptionLabel.text = descriptionStr;
-		if (descriptionLabel.active == temp)
+		if (descriptionLabel.active)
 		{
 			descriptionLabel.active = false;
 		}
-		else if (descriptionLabel.active != temp)
+		else if (!descriptionLabel.active)
 		{
 			descriptionLabel.active = true;
 		}

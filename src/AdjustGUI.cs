@@ -24,56 +24,47 @@ public class AdjustGUI : MonoBehaviour
         // copy and must be reassigned.
         for (var index = 0; index < TextureArray.Length; index++)
         {
-            var num = TextureArray[index].pixelInset.x * wmult;
             Rect rect = TextureArray[index].pixelInset;
-            rect.x = num;
+            rect.x *= wmult;
             TextureArray[index].pixelInset = rect;
-            var num2 = TextureArray[index].pixelInset.y * hmult;
             rect = TextureArray[index].pixelInset;
-            rect.y = num2;
+            rect.y *= hmult;
             TextureArray[index].pixelInset = rect;
-            var num3 = TextureArray[index].pixelInset.width * wmult;
             rect = TextureArray[index].pixelInset;
-            rect.width = num3;
+            rect.width *= wmult;
             TextureArray[index].pixelInset = rect;
-            var num4 = TextureArray[index].pixelInset.height * hmult;
             rect = TextureArray[index].pixelInset;
-            rect.height = num4;
+            rect.height *= hmult;
             TextureArray[index].pixelInset = rect;
         }
         // Integer division: widths below 460 give size 0, and 920 gives 28, so font size rises in
         // steps of 14.
-        var num5 = 14 * (Screen.width / 460);
-        var num6 = 14 * (Screen.width / 460);
+        var fontSize = 14 * (Screen.width / 460);
         // Arrays are dropped after use, so scaling runs only once; running it again would throw on
         // the null arrays.
         TextureArray = null;
         for (var index = 0; index < NumberTextArray1.Length; index++)
         {
-            var num7 = NumberTextArray1[index].pixelOffset.x * wmult;
-            Vector2 vector = NumberTextArray1[index].pixelOffset;
-            vector.x = num7;
-            NumberTextArray1[index].pixelOffset = vector;
-            var num8 = NumberTextArray1[index].pixelOffset.y * hmult;
-            vector = NumberTextArray1[index].pixelOffset;
-            vector.y = num8;
-            NumberTextArray1[index].pixelOffset = vector;
+            Vector2 offset = NumberTextArray1[index].pixelOffset;
+            offset.x *= wmult;
+            NumberTextArray1[index].pixelOffset = offset;
+            offset = NumberTextArray1[index].pixelOffset;
+            offset.y *= hmult;
+            NumberTextArray1[index].pixelOffset = offset;
             NumberTextArray1[index].font = numberFont1;
-            NumberTextArray1[index].fontSize = (int)num5;
+            NumberTextArray1[index].fontSize = fontSize;
         }
         NumberTextArray1 = null;
         for (var index = 0; index < StringTextArray2.Length; index++)
         {
-            var num9 = StringTextArray2[index].pixelOffset.x * wmult;
-            Vector2 vector2 = StringTextArray2[index].pixelOffset;
-            vector2.x = num9;
-            StringTextArray2[index].pixelOffset = vector2;
-            var num10 = StringTextArray2[index].pixelOffset.y * hmult;
-            vector2 = StringTextArray2[index].pixelOffset;
-            vector2.y = num10;
-            StringTextArray2[index].pixelOffset = vector2;
+            Vector2 offset = StringTextArray2[index].pixelOffset;
+            offset.x *= wmult;
+            StringTextArray2[index].pixelOffset = offset;
+            offset = StringTextArray2[index].pixelOffset;
+            offset.y *= hmult;
+            StringTextArray2[index].pixelOffset = offset;
             StringTextArray2[index].font = stringFont1;
-            StringTextArray2[index].fontSize = (int)num6;
+            StringTextArray2[index].fontSize = fontSize;
         }
         StringTextArray2 = null;
     }

@@ -24,11 +24,10 @@ public class ButtonResponderLanguage : ButtonListener
 		int savedLanguage = PlayerPrefs.GetInt("SelectedLang");
 		if (savedLanguage == buttonNumber)
 		{
-			GlowButton.position = base.transform.position;
+			GlowButton.position = transform.position;
 			textComponent.text = ConstantStrings.selectLanguage;
 		}
-		int number = buttonNumber;
-		if (number == 100)
+		if (buttonNumber == 100)
 		{
 			// The -1 default tells "never chosen" apart from language 0, so only a fresh install
 			// falls back to the system language.
@@ -74,10 +73,9 @@ public class ButtonResponderLanguage : ButtonListener
 
 	public override void respondToButtonClick()
 	{
-		int number = buttonNumber;
-		if (number != 100)
+		if (buttonNumber != 100)
 		{
-			GlowButton.position = base.transform.position;
+			GlowButton.position = transform.position;
 			Constant_Init.SelectLanguage = buttonNumber;
 			ConstantStrings.setLanguageStrings(Constant_Init.SelectLanguage);
 			// Saved right after applying, so the next launch restores this choice through button
@@ -85,8 +83,7 @@ public class ButtonResponderLanguage : ButtonListener
 			PlayerPrefs.SetInt("SelectedLang", Constant_Init.SelectLanguage);
 			textComponent.text = ConstantStrings.selectLanguage;
 		}
-		int number2 = buttonNumber;
-		if (number2 == 100)
+		if (buttonNumber == 100)
 		{
 			Application.LoadLevel("Language");
 		}

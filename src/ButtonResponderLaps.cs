@@ -17,11 +17,7 @@ public class ButtonResponderLaps : ButtonListener
 
 	public override void OnStart()
 	{
-		string text = string.Empty;
-		int num = Monitor.lapCount;
-		string text2 = text + ConstantStrings.LAP_COUNT + ": ";
-		object obj = num;
-		lapCountText.text = text2 + obj;
+		lapCountText.text = ConstantStrings.LAP_COUNT + ": " + Monitor.lapCount;
 	}
 
 	public override void OnButtonClicked()
@@ -31,28 +27,22 @@ public class ButtonResponderLaps : ButtonListener
 
 	public override void respondToButtonClick()
 	{
-		int num = buttonNumber;
-		if (num == 1)
+		if (buttonNumber == 1)
 		{
 			Monitor.lapCount++;
 		}
-		int num2 = buttonNumber;
-		if (num2 == -1)
+		if (buttonNumber == -1)
 		{
 			Monitor.lapCount--;
 		}
 		// Saved on every press so the lap count survives a restart.
 		PlayerPrefs.SetInt("lapCount", Monitor.lapCount);
-		int num3 = Monitor.lapCount;
-		string text = string.Empty + ConstantStrings.LAP_COUNT + ": ";
-		object obj = num3;
-		lapCountText.text = text + obj;
+		lapCountText.text = ConstantStrings.LAP_COUNT + ": " + Monitor.lapCount;
 	}
 
 	public override void OnUpdate()
 	{
-		int number = buttonNumber;
-		if (number == -1)
+		if (buttonNumber == -1)
 		{
 			if (Monitor.lapCount == 1)
 			{
@@ -66,10 +56,9 @@ public class ButtonResponderLaps : ButtonListener
 				imageComponent.color = new Color(imageComponent.color.r, imageComponent.color.g, imageComponent.color.b, 1f);
 			}
 		}
-		int number2 = buttonNumber;
 		// Only the plus button (1) is checked against totalLaps; other numbers leave the state as
 		// is.
-		if (number2 != 1)
+		if (buttonNumber != 1)
 		{
 			return;
 		}

@@ -23,23 +23,15 @@ public class ButtonToggle : ButtonListener
 		buttonClicked = null;
 		buttonUp = null;
 		buttonExit = null;
-		int number = buttonNumber;
-		bool flag;
-		if (number == 1)
+		if (buttonNumber == 1)
 		{
 			// Any stored value other than 1, including the 0 of a missing key, starts the switch
 			// off.
-			flag = PlayerPrefs.GetInt("music") == 1;
-			isOn = flag;
+			isOn = PlayerPrefs.GetInt("music") == 1;
 		}
-		else
+		else if (buttonNumber == 2)
 		{
-			int number2 = buttonNumber;
-			if (number2 == 2)
-			{
-				flag = PlayerPrefs.GetInt("effects") == 1;
-				isOn = flag;
-			}
+			isOn = PlayerPrefs.GetInt("effects") == 1;
 		}
 		if (!isOn)
 		{
@@ -58,16 +50,14 @@ public class ButtonToggle : ButtonListener
 
 	public override void respondToButtonClick()
 	{
-		bool flag = true;
 		// The textures swap on every click, so picture and isOn must always flip together.
 		tempTexture = imageComponent.texture;
 		imageComponent.texture = heldTexture;
 		heldTexture = tempTexture;
 		isOn = !isOn;
-		int num = buttonNumber;
-		if (num == 1)
+		if (buttonNumber == 1)
 		{
-			if (isOn == flag)
+			if (isOn)
 			{
 				PlayerPrefs.SetInt("music", 1);
 				Monitor.isMusicOn = 1;
@@ -78,10 +68,9 @@ public class ButtonToggle : ButtonListener
 				Monitor.isMusicOn = 2;
 			}
 		}
-		int num2 = buttonNumber;
-		if (num2 == 2)
+		if (buttonNumber == 2)
 		{
-			if (isOn == flag)
+			if (isOn)
 			{
 				PlayerPrefs.SetInt("effects", 1);
 				Monitor.isEffectsOn = 1;

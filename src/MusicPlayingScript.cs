@@ -25,7 +25,6 @@ public class MusicPlayingScript : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		bool temp = true;
 		GameObject.DontDestroyOnLoad(transform.gameObject);
 		targetMusicFlag = "menu";
 		if (PlayerPrefs.GetInt("music") == 0)
@@ -38,7 +37,7 @@ public class MusicPlayingScript : MonoBehaviour
 		}
 		// If an instance already exists, this copy destroys itself and leaves @delegate on the
 		// live one.
-		if (isCreated == temp)
+		if (isCreated)
 		{
 			GameObject.Destroy(transform.gameObject);
 			return;
@@ -65,7 +64,6 @@ public class MusicPlayingScript : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool temp = true;
 		// The music only changes when the target flag differs from the current one, so Play is not
 		// restarted every frame.
 		if (Monitor.isMusicOn == 1 && currentMusicFlag != targetMusicFlag)
@@ -80,7 +78,7 @@ public class MusicPlayingScript : MonoBehaviour
 			}
 			currentMusicFlag = targetMusicFlag;
 		}
-		if (Monitor.isMusicOn == 2 && backgroungMusic.isPlaying == temp)
+		if (Monitor.isMusicOn == 2 && backgroungMusic.isPlaying)
 		{
 			backgroungMusic.Stop();
 			// Clearing the current flag makes menu music start again once music is switched back

@@ -31,9 +31,9 @@ public class NewFeatures : MonoBehaviour
         string levelName = Application.loadedLevelName;
         // Keeps only the digits of the scene name, so "Level12" gives "12"; all digits are joined,
         // so "Track2Level5" gives "25".
-        string num = System.Text.RegularExpressions.Regex.Replace(levelName, "[^0-9]", "");
+        string levelDigits = System.Text.RegularExpressions.Regex.Replace(levelName, "[^0-9]", "");
         // Throws if the scene name has no digits, since int.Parse of an empty string fails.
-        var levelNumber = int.Parse(num);
+        var levelNumber = int.Parse(levelDigits);
         Constant_Init.LevelSelection = levelNumber;
         print(JCBridge.strLastLevelPlayed);
         // Saved under the racing key, while the line above prints a different key's value.
@@ -143,10 +143,9 @@ public class NewFeatures : MonoBehaviour
         {
             for (var i = 0; i < Monitor.delegateObject.fadeOutImages.Length; i++)
             {
-                var a = 1;
-                var b = Monitor.delegateObject.fadeOutImages[i].color;
-                b.a = a;
-                Monitor.delegateObject.fadeOutImages[i].color = b;
+                var color = Monitor.delegateObject.fadeOutImages[i].color;
+                color.a = 1;
+                Monitor.delegateObject.fadeOutImages[i].color = color;
             }
         }
         var tips = "\nTip:  Use breaks to Control Speed \n Tilt Device to Steer Left Right";
@@ -170,20 +169,18 @@ public class NewFeatures : MonoBehaviour
                 {
                     // 0.0015 per pass over 0.8 of alpha is about 534 passes; the 0.001 s wait
                     // yields at least one frame, so the fade runs at roughly one step per frame.
-                    var a = Monitor.delegateObject.fadeOutImages[i].color.a - 0.0015f;
-                    var b = Monitor.delegateObject.fadeOutImages[i].color;
-                    b.a = a;
-                    Monitor.delegateObject.fadeOutImages[i].color = b;
+                    var color = Monitor.delegateObject.fadeOutImages[i].color;
+                    color.a -= 0.0015f;
+                    Monitor.delegateObject.fadeOutImages[i].color = color;
                 }
                 yield return new WaitForSeconds(0.001f);
             }
             // The loop can stop just below 0.2, so every image is set to exactly 0.2.
             for (var i = 0; i < Monitor.delegateObject.fadeOutImages.Length; i++)
             {
-                var a = 0.2f;
-                var b = Monitor.delegateObject.fadeOutImages[i].color;
-                b.a = a;
-                Monitor.delegateObject.fadeOutImages[i].color = b;
+                var color = Monitor.delegateObject.fadeOutImages[i].color;
+                color.a = 0.2f;
+                Monitor.delegateObject.fadeOutImages[i].color = color;
             }
         }
     }

@@ -29,8 +29,7 @@ public class RotateAroundAnObject : MonoBehaviour
         {
             // While paused and executeOnce is set, the camera snaps above and beside the target
             // each frame.
-            if (System.Convert.ToBoolean(executeOnce)
-                   && System.Convert.ToBoolean(Constant_Init.gamePaused))
+            if (executeOnce && Constant_Init.gamePaused)
             {
                 // A new coroutine starts every frame of this window; the first to finish clears
                 // executeOnce after 3 s.

@@ -97,8 +97,6 @@ public class controlbuttonsRF : MonoBehaviour
 	void Update () 
 	{
 		
-		var GUIEnable = true;
-		
 
 		var nbTouches = Input.touchCount;
 
@@ -119,7 +117,7 @@ public class controlbuttonsRF : MonoBehaviour
 			
 				// Brake writes -1 and accelerate writes 1 to the same HorizontalKey, so the last
 				// touch handled in a frame decides the value.
-				if(brake_button.HitTest(touch.position) && brake_button.enabled == GUIEnable )
+				if(brake_button.HitTest(touch.position) && brake_button.enabled)
 				{
 					// Moved repeats Began, so a finger sliding onto the button from elsewhere
 					// still presses it.
@@ -152,7 +150,7 @@ public class controlbuttonsRF : MonoBehaviour
 				}
 				
 				/////Accelerate Button/////
-				else if(accelerate_button.HitTest(touch.position) && accelerate_button.enabled  == GUIEnable)
+				else if(accelerate_button.HitTest(touch.position) && accelerate_button.enabled)
 				{
 					if(touch.phase==TouchPhase.Began)
 					{
@@ -182,7 +180,7 @@ public class controlbuttonsRF : MonoBehaviour
 				
 				}
 				
-				else if(RightArrowButton.HitTest(touch.position) && RightArrowButton.enabled  == GUIEnable)
+				else if(RightArrowButton.HitTest(touch.position) && RightArrowButton.enabled)
 				{
 					if(touch.phase==TouchPhase.Began)
 					{
@@ -212,7 +210,7 @@ public class controlbuttonsRF : MonoBehaviour
 				
 				}
 				
-				else if(LeftArrowButton.HitTest(touch.position) && LeftArrowButton.enabled  == GUIEnable)
+				else if(LeftArrowButton.HitTest(touch.position) && LeftArrowButton.enabled)
 				{
 					if(touch.phase==TouchPhase.Began)
 					{

@@ -44,7 +44,7 @@ public class Button_Help_loadRF : MonoBehaviour
 	{
 		//toggle glow texture
 		guiTexture.texture = textureGlow;
-		// Plays sound 4 on press.
-		AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+		// Plays the button click on press.
+		AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 	}
 }

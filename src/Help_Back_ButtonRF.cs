@@ -35,7 +35,7 @@ public class Help_Back_ButtonRF : MonoBehaviour
 	void OnMouseDown ()
 	{
 		guiTexture.texture = textureGlow;
-		// Plays the same press sound, 4, as the help button.
-		AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+		// Plays the same button click as the help button.
+		AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 	}
 }

@@ -47,7 +47,7 @@ public class LoadScene : UnityEngine.MonoBehaviour {
 
 	public virtual void OnMouseDown()
 	{
-        AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+        AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 		rand = UnityEngine.Random.Range(1, 1);
 		this.loadingScreen.enabled = true;
 		// The flag is raised before LoadLevel so other scripts see the load is in progress.

@@ -28,7 +28,7 @@ public Texture2D textureGlow;
 	void OnMouseDown()
 	{
 		guiTexture.texture = textureGlow;
-		AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+		AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 	}
 
 void Main (){

@@ -44,7 +44,7 @@ public class buttoninput1 : MonoBehaviour
 	{
 		// gameStatus 1 starts a race exactly once, because it is moved to 2 straight away so the
 		// countdown is not started again.
-		if (Monitor.gameStatus == 1)
+		if (Monitor.gameStatus == GameStatus.CountDown)
 		{
 			notExecuted = true;
 			Monitor.currentOvertakesCount = 0;
@@ -54,7 +54,7 @@ public class buttoninput1 : MonoBehaviour
 			Monitor.currentCrashCount = 0;
 			// The value 100 stops overtake tracking until the countdown stores a real position.
 			prevPlayerPosition = 100;
-			StartCoroutine(doSomeStuff());
+			StartCoroutine(countDown());
 			Monitor.gameStatus = 2;
 		}
 		if (Constant_Init.playerPosition <= Constant_Init.noOfCars)
@@ -171,7 +171,7 @@ public class buttoninput1 : MonoBehaviour
 		Monitor.gameStatus = 23;
 	}
 	
-	public virtual IEnumerator doSomeStuff()
+	public virtual IEnumerator countDown()
 	{
 		OneTwoThreeGo.enabled = true;
 		OneTwoThreeGo.texture = oneNumber;

@@ -89,7 +89,7 @@ public class buttoninputRF : MonoBehaviour
 	public virtual void Awake ()
 	{
 		// Resets shared race state, which persists across scene reloads, so Restart and Retry
-		// begin from a fresh race. gameState -1 means not yet started; doSomeStuff sets 0 when the
+		// begin from a fresh race. gameState -1 means not yet started; countDown sets 0 when the
 		// countdown ends.
 		Constant_InitRF.lapCount = 1;
 		Constant_InitRF.playerDistanceCrossed = 0;
@@ -156,7 +156,7 @@ public class buttoninputRF : MonoBehaviour
 			paused_title.enabled = false;
 			PAUSEDTITLE_TEXT.enabled = false;
 			flag = false;
-			StartCoroutine (doSomeStuff ());
+			StartCoroutine (countDown ());
 		}
 
 		// Must run before the track length is read on the next line, because the bar's height is
@@ -328,7 +328,7 @@ public class buttoninputRF : MonoBehaviour
 						paused_title.enabled = false;
 						PAUSEDTITLE_TEXT.enabled = false;
 						flag = false;
-						StartCoroutine (doSomeStuff ());
+						StartCoroutine (countDown ());
 					}
 				}
 			}
@@ -411,7 +411,7 @@ public class buttoninputRF : MonoBehaviour
 	/// Countdown: 2s, 2s, then 1s before the race starts (gameState 0), and the last image stays 1s
 	/// longer before it hides.
 	/// </summary>
-	public virtual IEnumerator doSomeStuff ()
+	public virtual IEnumerator countDown ()
 	{
 		LevelStartButton.enabled = false;
 		TOUCHTOSTART_TEXT.enabled = false;

@@ -19,11 +19,10 @@ public class pauseScript : MonoBehaviour
 	 
 
 	/// <summary>
-	/// Holds the time scale saved for pausing. resumeButtonMain converts it with Convert.ToSingle,
-	/// so it must hold a number.
+	/// Holds the time scale saved for pausing; resumeButtonMain restores it.
 	/// </summary>
 	[System.NonSerialized]
-	public static object TimeScaleBackUp ;
+	public static float TimeScaleBackUp ;
 	
 	public pauseScript()
 	{

@@ -57,7 +57,7 @@ public class positiontracker1 : MonoBehaviour
 		updatePositionTraker(4, (int)Constant_Init.playerDistanceCrossed);
 	}
 	
-	public virtual void updatePositionTraker(object carNumber, int checkpointCrossed)
+	public virtual void updatePositionTraker(int carNumber, int checkpointCrossed)
 	{
 		if (Constant_Init.TotalTrackLength == 0 || !(checkpointCrossed <= Constant_Init.noOfLaps * Constant_Init.TotalTrackLength))
 		{
@@ -67,9 +67,6 @@ public class positiontracker1 : MonoBehaviour
 		// factor keeps them just short of the top.
 		int startPos = (int)((rectTransform.sizeDelta.y * checkpointCrossed * 0.982f) / (Constant_Init.noOfLaps * (Constant_Init.TotalTrackLength)));
 		float posY = -(rectTransform.sizeDelta.y / 2) + startPos + 5;
-		Vector2 temp1 = CarColor[(int)carNumber].anchoredPosition;
-		Vector2 temp = temp1;
-		Vector2 position = new Vector2(temp.x, posY);
-		CarColor[(int)carNumber].anchoredPosition = position;
+		CarColor[carNumber].anchoredPosition = new Vector2(CarColor[carNumber].anchoredPosition.x, posY);
 	}
 }

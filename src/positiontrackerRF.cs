@@ -29,7 +29,7 @@ public class positiontrackerRF : MonoBehaviour
 			// Begins at last place and moves up one for each opponent behind. Example: 5 cars with
 			// 2 behind gives place 3. An equal distance is skipped, so ties do not improve the
 			// place.
-			int positionn = Constant_InitRF.noOfCars;
+			int position = Constant_InitRF.noOfCars;
 			for (int i = 0; i < Constant_InitRF.cPlayerDistanceCrossed.Length; i++) {
 				
 				if (Constant_InitRF.cPlayerDistanceCrossed [i] == Constant_InitRF.playerDistanceCrossed) {
@@ -37,10 +37,10 @@ public class positiontrackerRF : MonoBehaviour
 				}
 				
 				if (Constant_InitRF.cPlayerDistanceCrossed [i] < Constant_InitRF.playerDistanceCrossed) {
-					positionn--;
+					position--;
 				}
 			}
-			Constant_InitRF.playerPosition = positionn;
+			Constant_InitRF.playerPosition = position;
 		}
 		
 		// Indices 0 to 3 are the opponents and 4 is the player, matching the five CarColor
@@ -56,7 +56,7 @@ public class positiontrackerRF : MonoBehaviour
 		
 	}
 
-	public virtual void updatePositionTraker (object carNumber, int checkpointCrossed)
+	public virtual void updatePositionTraker (int carNumber, int checkpointCrossed)
 	{
 		// Returning here avoids a division by zero before the track length is set.
 		if (Constant_InitRF.TotalTrackLength == 0)
@@ -65,10 +65,10 @@ public class positiontrackerRF : MonoBehaviour
 			// Integer division. Example: bar 240, distance 150, 3 laps, length 300 gives
 			// 240*150/900 = 40 pixels, then a 7 pixel offset.
 			int step = (int)((Constant_InitRF.positiontrackerlength * checkpointCrossed) / (Constant_InitRF.noOfLaps * Constant_InitRF.TotalTrackLength));
-			int yy = (int)step + 7;
+			int yy = step + 7;
 			
-			Rect inset = CarColor[(int)carNumber].pixelInset;
+			Rect inset = CarColor[carNumber].pixelInset;
 			inset.y = yy;
-			CarColor[(int)carNumber].pixelInset = inset;
+			CarColor[carNumber].pixelInset = inset;
 		}
 	}

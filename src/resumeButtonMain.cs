@@ -40,7 +40,7 @@ public class resumeButtonMain : MonoBehaviour
 	{
 		// The saved time scale is restored first so the 0.001 s wait can elapse. WaitForSeconds
 		// does not advance at timeScale 0.
-		Time.timeScale = System.Convert.ToSingle(pauseScript.TimeScaleBackUp);
+		Time.timeScale = pauseScript.TimeScaleBackUp;
 		guiTexture.texture = GUITextureGlow[1];
 		yield return new WaitForSeconds(0.001f);
 		
@@ -61,6 +61,6 @@ public class resumeButtonMain : MonoBehaviour
 		
 		//时间流逝开始.
 		//Start time flow at the time scale saved before pausing
-		Time.timeScale = System.Convert.ToSingle(pauseScript.TimeScaleBackUp);
+		Time.timeScale = pauseScript.TimeScaleBackUp;
 	}
 }

@@ -199,37 +199,37 @@ public class AkLevelScroll22 : MonoBehaviour
 		{
 
             // Start_ add image button
-			GameObject j = new GameObject ("Level_" + (i + 1));
-			j.transform.parent = this.transform;
+			GameObject cardObject = new GameObject ("Level_" + (i + 1));
+			cardObject.transform.parent = this.transform;
 
-			RawImage rawImage_ = (RawImage)j.AddComponent (typeof(RawImage));
-			rawImage_.texture = levelTextures [i];
-			RectTransform rectTransform_ = j.GetComponent<RectTransform> ();
+			RawImage cardImage = (RawImage)cardObject.AddComponent (typeof(RawImage));
+			cardImage.texture = levelTextures [i];
+			RectTransform cardRect = cardObject.GetComponent<RectTransform> ();
 
 			// Cards are spaced 35% of base width apart, starting half a base width in from the
 			// strip's left edge; the strip is one slot wider than the cards need.
-			rectTransform_.anchoredPosition = new Vector3 (-(rectTransform.sizeDelta.x) / 2 + baseScreenSize.x / 2 + i * baseScreenSize.x * 0.35f, 0, 0);
-			rectTransform_.sizeDelta = new Vector2 (baseScreenSize.x * 0.4f, rectTransform_.sizeDelta.y);
-			rectTransform_.sizeDelta = new Vector2 (rectTransform_.sizeDelta.x, baseScreenSize.y * 0.7f);
-			rectTransform_.localScale = new Vector3 (1, 1, 1);
+			cardRect.anchoredPosition = new Vector3 (-(rectTransform.sizeDelta.x) / 2 + baseScreenSize.x / 2 + i * baseScreenSize.x * 0.35f, 0, 0);
+			cardRect.sizeDelta = new Vector2 (baseScreenSize.x * 0.4f, cardRect.sizeDelta.y);
+			cardRect.sizeDelta = new Vector2 (cardRect.sizeDelta.x, baseScreenSize.y * 0.7f);
+			cardRect.localScale = new Vector3 (1, 1, 1);
 
-			imagesArray [i]=rectTransform_;
+			imagesArray [i]=cardRect;
             // End_ add image button
 
-			GameObject l = new GameObject ("ScoreLabel_" + (i + 1));
-			l.transform.parent = j.transform;
+			GameObject scoreLabelObject = new GameObject ("ScoreLabel_" + (i + 1));
+			scoreLabelObject.transform.parent = cardObject.transform;
 
-			Text scoreText = (Text)l.AddComponent (typeof(Text));
+			Text scoreText = (Text)scoreLabelObject.AddComponent (typeof(Text));
 
 			// Unlocked levels show the best time, stored as an integer of hundredths of a second.
 			// Example 12345 gives 123 seconds, shown as 02:03:45.
 			if (PlayerPrefs.GetInt (str_mission + (i + 1)) == 1) {
 
 				int time = PlayerPrefs.GetInt (str_bestTime + (i + 1));
-				int minutes = time / 100; 
+				int totalSecs = time / 100; 
 
-				string str_Minute = minutes / 60 + "";
-				string str_Second = minutes % 60 + "";
+				string str_Minute = totalSecs / 60 + "";
+				string str_Second = totalSecs % 60 + "";
 				string str_MillSecond = time % 100 + "";
 
 				if (System.Int32.Parse (str_Minute) < 10)
@@ -241,21 +241,21 @@ public class AkLevelScroll22 : MonoBehaviour
 
 				scoreText.text = str_Minute + ":" + str_Second + ":" + str_MillSecond;
 
-				GameObject _l = new GameObject ("ScoreLabel_" + (i + 1));
-				_l.transform.parent = j.transform;
+				GameObject bestTimeLabelObject = new GameObject ("ScoreLabel_" + (i + 1));
+				bestTimeLabelObject.transform.parent = cardObject.transform;
 
-				Text _scoreText = (Text)_l.AddComponent (typeof(Text));
-				_scoreText.text = "Best Time";
-				_scoreText.font = font;
-				_scoreText.alignment = TextAnchor.LowerCenter;
-				_scoreText.color = _color;
-				_scoreText.fontSize = (int)bestTimeFontSize;
+				Text bestTimeText = (Text)bestTimeLabelObject.AddComponent (typeof(Text));
+				bestTimeText.text = "Best Time";
+				bestTimeText.font = font;
+				bestTimeText.alignment = TextAnchor.LowerCenter;
+				bestTimeText.color = _color;
+				bestTimeText.fontSize = (int)bestTimeFontSize;
 
-				RectTransform rectTransform__ = (RectTransform)_l.transform;
-				rectTransform__.anchoredPosition = new Vector3 (100, -72, 0);
-				rectTransform__.sizeDelta = new Vector2 (baseScreenSize.x / 2, rectTransform__.sizeDelta.y);
-				rectTransform__.sizeDelta = new Vector2 (rectTransform__.sizeDelta.x, baseScreenSize.y / 2);
-				rectTransform__.localScale = new Vector3 (1, 1, 1);
+				RectTransform bestTimeRect = (RectTransform)bestTimeLabelObject.transform;
+				bestTimeRect.anchoredPosition = new Vector3 (100, -72, 0);
+				bestTimeRect.sizeDelta = new Vector2 (baseScreenSize.x / 2, bestTimeRect.sizeDelta.y);
+				bestTimeRect.sizeDelta = new Vector2 (bestTimeRect.sizeDelta.x, baseScreenSize.y / 2);
+				bestTimeRect.localScale = new Vector3 (1, 1, 1);
 			} else {
 				scoreText.text = "Locked.";
 			}
@@ -264,16 +264,16 @@ public class AkLevelScroll22 : MonoBehaviour
 			scoreText.color = _color;
 			scoreText.fontSize = (int)scoreFontSize;
 
-			RectTransform rectTransform____ = (RectTransform)l.transform;
+			RectTransform scoreRect = (RectTransform)scoreLabelObject.transform;
 
-            rectTransform____.anchoredPosition = new Vector3(100, -52, 0);
-			rectTransform____.sizeDelta = new Vector2 (baseScreenSize.x / 2, rectTransform____.sizeDelta.y);
-			rectTransform____.sizeDelta = new Vector2 (rectTransform____.sizeDelta.x, baseScreenSize.y / 2);
-			rectTransform____.localScale = new Vector3 (1, 1, 1);
+            scoreRect.anchoredPosition = new Vector3(100, -52, 0);
+			scoreRect.sizeDelta = new Vector2 (baseScreenSize.x / 2, scoreRect.sizeDelta.y);
+			scoreRect.sizeDelta = new Vector2 (scoreRect.sizeDelta.x, baseScreenSize.y / 2);
+			scoreRect.localScale = new Vector3 (1, 1, 1);
 
 
 			GameObject levelLabelObject = new GameObject ("ScoreLabel_" + (i + 1));
-			levelLabelObject.transform.parent = j.transform;
+			levelLabelObject.transform.parent = cardObject.transform;
 
 			Text levelText = (Text)levelLabelObject.AddComponent (typeof(Text));
 			levelText.alignment = TextAnchor.MiddleLeft;
@@ -287,26 +287,26 @@ public class AkLevelScroll22 : MonoBehaviour
 
 
 			//Level 01
-			GameObject ____m = new GameObject ("_ScoreLabel_" + (i + 1));
-			____m.transform.parent = j.transform;
+			GameObject numberLabelObject = new GameObject ("_ScoreLabel_" + (i + 1));
+			numberLabelObject.transform.parent = cardObject.transform;
 
-			Text _____scoreText = (Text)____m.AddComponent (typeof(Text));
-			_____scoreText.font = font;
-			_____scoreText.alignment = TextAnchor.MiddleLeft;
-			_____scoreText.color = _color;
-			_____scoreText.fontSize = (int)numberFontSize;
+			Text numberText = (Text)numberLabelObject.AddComponent (typeof(Text));
+			numberText.font = font;
+			numberText.alignment = TextAnchor.MiddleLeft;
+			numberText.color = _color;
+			numberText.fontSize = (int)numberFontSize;
 
-			RectTransform rectTransform_____ = (RectTransform)____m.transform;
-			rectTransform_____.sizeDelta = new Vector2 (baseScreenSize.x / 2, rectTransform_____.sizeDelta.y);
-			rectTransform_____.sizeDelta = new Vector2 (rectTransform_____.sizeDelta.x, baseScreenSize.y / 2);
-			rectTransform_____.localScale = new Vector3 (1, 1, 1);
-			rectTransform_____.anchoredPosition = new Vector3 (110, -245, 0);
+			RectTransform numberRect = (RectTransform)numberLabelObject.transform;
+			numberRect.sizeDelta = new Vector2 (baseScreenSize.x / 2, numberRect.sizeDelta.y);
+			numberRect.sizeDelta = new Vector2 (numberRect.sizeDelta.x, baseScreenSize.y / 2);
+			numberRect.localScale = new Vector3 (1, 1, 1);
+			numberRect.anchoredPosition = new Vector3 (110, -245, 0);
 
 			// Fight mode shows "Level" plus a two-digit number; racing mode shows the race type
 			// and its count from the two name tables, which must hold at least one entry per level
 			// texture.
 			if (Monitor.gameType == Monitor.GameType.RoadFight) {
-				_____scoreText.text = i >= 9 ? "" + (i + 1) : "0" + (i + 1);
+				numberText.text = i >= 9 ? "" + (i + 1) : "0" + (i + 1);
 				levelTextTransform.anchoredPosition = new Vector3 (90, -215, 0);
 				levelText.fontSize = (int)levelFontSize;
 
@@ -317,7 +317,7 @@ public class AkLevelScroll22 : MonoBehaviour
 
 				levelText.text = str_level_name [i];
 
-				_____scoreText.text = str_level_nameCount [i];
+				numberText.text = str_level_nameCount [i];
 			}
 		}
 
@@ -532,8 +532,6 @@ public class AkLevelScroll22 : MonoBehaviour
 					// Integer casts truncate toward zero, so for negative positions this rounds
 					// toward the right; the left case subtracts one slot to go the other way.
 					nearTargetX = (int)((int)(((int)transform.position.x) / (Screen.width * 0.35f)) * (Screen.width * 0.35f));
-
-					nearTargetX = (int)((int)(((int)transform.position.x) / (Screen.width * 0.35f)) * (Screen.width * 0.35f));
 				} else if (scrollingSpeed.x < 0) {
 					nearTargetX = (int)(((int)(((int)transform.position.x) / (Screen.width * 0.35f)) - 1) * (Screen.width * 0.35f));
 
@@ -600,8 +598,7 @@ public class AkLevelScroll22 : MonoBehaviour
 				float x = transform.position.x + scrollingSpeed.x;
 				transform.position = new Vector3 (x, transform.position.y, transform.position.z);
 				if (transform.position.x > nearTargetX) {
-					int finalX = (int)((int)nearTargetX);
-					transform.position = new Vector3 (finalX, transform.position.y, transform.position.z);
+					transform.position = new Vector3 (nearTargetX, transform.position.y, transform.position.z);
 					scrollingSpeed.x = 0;
 				}
 			}
@@ -609,8 +606,7 @@ public class AkLevelScroll22 : MonoBehaviour
 				float x = transform.position.x + scrollingSpeed.x;
 				transform.position = new Vector3 (x, transform.position.y, transform.position.z);
 				if (transform.position.x < nearTargetX) {
-					int finalX = (int)((int)nearTargetX);
-					transform.position = new Vector3 (finalX, transform.position.y, transform.position.z);
+					transform.position = new Vector3 (nearTargetX, transform.position.y, transform.position.z);
 					scrollingSpeed.x = 0;
 				}
 			}

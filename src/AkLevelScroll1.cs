@@ -112,19 +112,19 @@ public class AkLevelScroll1 : MonoBehaviour {
 			Text tmpLabel= labelObject.AddComponent<Text>();
 			if(PlayerPrefs.GetInt("Mission-"+(i+1))==1){
 				// The stored value splits into value/100 and value%100. For example 7545 gives
-				// time1 75 and is shown as 01:15:45.
+				// totalSecs 75 and is shown as 01:15:45.
 				int tmpTime = PlayerPrefs.GetInt("bestTime_"+(i+1));
-				int time1 = tmpTime/100;
-				string hrs= "" + time1/60;
-				string min= "" + time1%60;
-				string sec= "" + tmpTime%100;
-				if(int.Parse(hrs)<10)
-					hrs = "0" + hrs;
-				if(int.Parse(min)<10)
-					min = "0" + min;
-				if(int.Parse(sec)<10)
-					sec = "0" + sec;
-				tmpLabel.text="Best Time: "+hrs+":"+min+":"+sec;
+				int totalSecs = tmpTime/100;
+				string mins= "" + totalSecs/60;
+				string secs= "" + totalSecs%60;
+				string monoSecs= "" + tmpTime%100;
+				if(int.Parse(mins)<10)
+					mins = "0" + mins;
+				if(int.Parse(secs)<10)
+					secs = "0" + secs;
+				if(int.Parse(monoSecs)<10)
+					monoSecs = "0" + monoSecs;
+				tmpLabel.text="Best Time: "+mins+":"+secs+":"+monoSecs;
 			}
 			else
 				tmpLabel.text="Locked.";

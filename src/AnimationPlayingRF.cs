@@ -143,7 +143,7 @@ public class AnimationPlayingRF : MonoBehaviour
     public  IEnumerator Start()
     {
         StartCoroutine(SetTargetColor());
-        AudioControllingScriptRF.audioControlling.ControllingAudio(5);
+        AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BIKESTART);
         leanLeft = animation["LEFT"];
 		leanRight = animation["RIGHT"];
 	
@@ -487,33 +487,33 @@ public class AnimationPlayingRF : MonoBehaviour
         if (enemyName == "Cube1" || enemyName == "Cube5")
         {
             yield return new WaitForSeconds(0.3f);
-            AudioControllingScriptRF.audioControlling.ControllingAudio(1);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.HIT);
             animationControllerScripts[0].enemy_gotHit = true;
-            AudioControllingScriptRF.audioControlling.ControllingAudio(2);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.ENEMYFALL);
             StartCoroutine(rideAnimation(animationControllerScripts[0]));
         }
         if (enemyName == "Cube2" || enemyName == "Cube6")
         {
             yield return new WaitForSeconds(0.3f);
             animationControllerScripts[1].enemy_gotHit = true;
-            AudioControllingScriptRF.audioControlling.ControllingAudio(1);
-            AudioControllingScriptRF.audioControlling.ControllingAudio(2);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.HIT);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.ENEMYFALL);
             StartCoroutine(rideAnimation(animationControllerScripts[1]));
         }
         if (enemyName == "Cube3" || enemyName == "Cube7")
         {
             yield return new WaitForSeconds(0.3f);
             animationControllerScripts[2].enemy_gotHit = true;
-            AudioControllingScriptRF.audioControlling.ControllingAudio(1);
-            AudioControllingScriptRF.audioControlling.ControllingAudio(2);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.HIT);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.ENEMYFALL);
             StartCoroutine(rideAnimation(animationControllerScripts[2]));
         }
         if (enemyName == "Cube4" || enemyName == "Cube8")
         {
             yield return new WaitForSeconds(0.3f);
             animationControllerScripts[3].enemy_gotHit = true;
-            AudioControllingScriptRF.audioControlling.ControllingAudio(1);
-            AudioControllingScriptRF.audioControlling.ControllingAudio(2);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.HIT);
+            AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.ENEMYFALL);
             StartCoroutine(rideAnimation(animationControllerScripts[3]));
         }
     }

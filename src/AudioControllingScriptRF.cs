@@ -28,34 +28,34 @@ public class AudioControllingScriptRF : MonoBehaviour
 
 	public virtual void ControllingAudio(int Key)
 	{
-		if (Key == 1)
+		if (Key == ConstantScriptRF.HIT)
 		{
-			audio.PlayOneShot(hit, (float)1);
+			audio.PlayOneShot(hit, 1f);
 		}
-		else if (Key == 2)
+		else if (Key == ConstantScriptRF.ENEMYFALL)
 		{
-			audio.PlayOneShot(enemyFall, (float)1);
+			audio.PlayOneShot(enemyFall, 1f);
 		}
-		else if (Key == 3)
+		else if (Key == ConstantScriptRF.PLAYERFALL)
 		{
-			audio.PlayOneShot(playerFall, (float)1);
+			audio.PlayOneShot(playerFall, 1f);
 		}
-		else if (Key == 4)
+		else if (Key == ConstantScriptRF.BUTTONCLICK)
 		{
-			audio.PlayOneShot(buttonClick, (float)1);
+			audio.PlayOneShot(buttonClick, 1f);
 		}
-		else if (Key == 5)
+		else if (Key == ConstantScriptRF.BIKESTART)
 		{
-			audio.PlayOneShot(bikeStart, (float)1);
+			audio.PlayOneShot(bikeStart, 1f);
 		}
 		else
 		{
 			// Keys outside 1 to 6 play nothing.
-			if (Key != 6)
+			if (Key != ConstantScriptRF.CHANGEBIKE)
 			{
 				return;
 			}
-			audio.PlayOneShot(changeBike, (float)1);
+			audio.PlayOneShot(changeBike, 1f);
 		}
 		return;
 	}

@@ -48,7 +48,7 @@ public class ChangeColorRF : MonoBehaviour
 			// ignored. It is restored at the end.
 			change_bike = false;
 			changeBikeColor = true;
-			AudioControllingScriptRF.audioControlling.ControllingAudio(6);
+			AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.CHANGEBIKE);
 			yield return new WaitForSeconds(0.5f);
 			// The index is read before the increment, so the first click applies variant 0. Both
 			// texture arrays need at least five entries.
@@ -58,7 +58,7 @@ public class ChangeColorRF : MonoBehaviour
 			PlayerBikeRenderer_tyre1.material.mainTexture = PlayerCarColor_L[counter_of_PlayerTexture];
 			PlayerBikeRenderer_tyre2.material.mainTexture = PlayerCarColor_L[counter_of_PlayerTexture];
 			counter_of_PlayerTexture++;
-			AudioControllingScriptRF.audioControlling.ControllingAudio(6);
+			AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.CHANGEBIKE);
 			// The wrap check runs after the increment: 4 becomes 5, then 0.
 			if (counter_of_PlayerTexture > 4)
 			{

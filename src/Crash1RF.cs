@@ -20,7 +20,7 @@ public class Crash1RF : MonoBehaviour{
 			if (isTouching && contact == contacts){
 				fall = true;
 				AnimationPlayingRF.gameOver = true;
-				AudioControllingScriptRF.audioControlling.ControllingAudio(3);
+				AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.PLAYERFALL);
 			}
 		}
 	}

@@ -35,7 +35,7 @@ public class HitWallsRF : MonoBehaviour{
 				flag = true;
 				gotHit = true;
 				AnimationPlayingRF.gameOver = true;
-				AudioControllingScriptRF.audioControlling.ControllingAudio(3);
+				AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.PLAYERFALL);
 				// flag clears after three seconds. gotHit and isAlertActived stay set until the
 				// next Start.
 				yield return new WaitForSeconds (3);

@@ -136,11 +136,11 @@ public class RightHitRF : MonoBehaviour
 			base.guiTexture.enabled = true;
 		}
 		// Glow only when both hands are out and either punch script reports contact. This branch
-		// also plays audio clip 4 and sets timeScale to 0.8 on every frame the condition holds.
+		// also plays the button click and sets timeScale to 0.8 on every frame the condition holds.
 		if ((AnimationPlayingRF.hitRight && AnimationPlayingRF.hitLeft && punchHitScriptR.hit_enemyRight) || (AnimationPlayingRF.hitRight && AnimationPlayingRF.hitLeft && punchHitScriptL.hit_enemyLeft))
 		{
 			base.guiTexture.texture = fadeGlow;
-			AudioControllingScriptRF.audioControlling.ControllingAudio(4);
+			AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 			Time.timeScale = 0.8f;
 		}
 		else if (AnimationPlayingRF.enable_hit && AnimationPlayingRF.hitRight != true && AnimationPlayingRF.hitLeft != true)

@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ChangePlayerColorRF : MonoBehaviour
@@ -15,26 +14,26 @@ public class ChangePlayerColorRF : MonoBehaviour
 
     /// <summary>
     /// Picks textures by the digits in the scene name, so a scene named with level 3 uses slot 2 of
-    /// each array. A name with no digits, or a number beyond the array length, makes the index fail
-    /// here.
+    /// each array. A name with no digits fails to parse, and a number beyond the array length fails
+    /// the index.
     /// </summary>
     public virtual void Start()
     {
-        string text = Application.loadedLevelName;
+        string levelName = Application.loadedLevelName;
         // Strips every non-digit, so all digits in the name are joined: a name holding "1" and "2"
         // apart reads as 12.
-        string text2 = Regex.Replace(text, "[^0-9]", string.Empty);
-        int num = UnityBuiltins.parseInt(text2);
-        muscle_bike.material.mainTexture = bikeColor[num - 1];
+        string levelDigits = Regex.Replace(levelName, "[^0-9]", string.Empty);
+        int levelNumber = int.Parse(levelDigits);
+        muscle_bike.material.mainTexture = bikeColor[levelNumber - 1];
         // The second bike renderer is optional and skipped when unassigned; the other three
         // renderers must be set.
         if (muscle_bike2 != null)
         {
-            muscle_bike2.material.mainTexture = bikeColor[num - 1];
+            muscle_bike2.material.mainTexture = bikeColor[levelNumber - 1];
         }
 
-        muscle_char1.material.mainTexture = CharacterColor[num - 1];
-        muscle_char2.material.mainTexture = CharacterColor[num - 1];
+        muscle_char1.material.mainTexture = CharacterColor[levelNumber - 1];
+        muscle_char2.material.mainTexture = CharacterColor[levelNumber - 1];
     }
 
     public virtual void Update()

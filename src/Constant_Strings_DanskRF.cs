@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -66,8 +65,7 @@ public class Constant_Strings_DanskRF : MonoBehaviour
         New = "Ny ";
         // Joins the two parts so that the buy option appears on a second, indented line.
         UnlockDiscription =
-            RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("At låse op for dette våben", "\n"), "\t\t  (eller) KØB");
+            "At låse op for dette våben" + "\n" + "\t\t  (eller) KØB";
     }
 
     /// <summary>

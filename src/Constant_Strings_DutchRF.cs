@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -66,8 +65,7 @@ public class Constant_Strings_DutchRF : MonoBehaviour
         New = "Nieuw ";
         // Joins the two parts so that the buy option appears on a second, indented line.
         UnlockDiscription =
-            RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Om dit wapen te ontgrendelen", "\n"), "\t\t  (of) KOPEN");
+            "Om dit wapen te ontgrendelen" + "\n" + "\t\t  (of) KOPEN";
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -68,8 +67,7 @@ public class Constant_Strings_EnglishRF : MonoBehaviour
         New = "New ";
         // Joins the two parts so that the buy option appears on a second, indented line.
         UnlockDiscription =
-            RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("To unlock this weapon", "\n"), "\t\t  (or)  BUY");
+            "To unlock this weapon" + "\n" + "\t\t  (or)  BUY";
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -66,8 +65,7 @@ public class Constant_Strings_FrenchRF : MonoBehaviour
         New = "Nouveau ";
         // Joins the two parts so that the buy option appears on a second, indented line.
         UnlockDiscription =
-            RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Pour déverrouiller cette arme", "\n"), "\t\t  (ou) ACHETER");
+            "Pour déverrouiller cette arme" + "\n" + "\t\t  (ou) ACHETER";
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -123,7 +122,7 @@ public class TimeScript : MonoBehaviour
 	public virtual void timeScore()
 	{
 		monosec--;
-		textComponent.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Time : ", min), " : "), sec), " : "), monosec);
+		textComponent.text = "Time : " + min + " : " + sec + " : " + monosec;
 		Constant_Strings.MINS = min;
 		Constant_Strings.SECS = sec;
 		Constant_Strings.MONOSECS = monosec;

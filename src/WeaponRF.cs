@@ -1,6 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -33,7 +32,7 @@ public class WeaponRF : MonoBehaviour
 		{
 			// Slots 0 and 1 stay unlocked. PlayerPrefs keys Weapon-1 to Weapon-4 fill slots 2 to
 			// 5, and a missing key reads as 0.
-			weponArray[i + 1] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("Weapon-", i), 0);
+			weponArray[i + 1] = PlayerPrefs.GetInt("Weapon-" + i, 0);
 		}
 		for (int j = 2; j < 6; j++)
 		{

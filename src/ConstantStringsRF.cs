@@ -66,44 +66,35 @@ public class ConstantStringsRF : MonoBehaviour
         {
             // A MonoBehaviour created with new is not attached to any object; it is used only to
             // run its constructor and copy its strings.
-            Constant_Strings_EnglishRF constant_Strings_EnglishRF = new Constant_Strings_EnglishRF();
-            constant_Strings_EnglishRF.setLangStrings();
+            new Constant_Strings_EnglishRF().setLangStrings();
         }
         else if (lang == 1)
         {
-            Constant_Strings_FrenchRF constant_Strings_FrenchRF = new Constant_Strings_FrenchRF();
-            constant_Strings_FrenchRF.setLangStrings();
+            new Constant_Strings_FrenchRF().setLangStrings();
         }
         else if (lang == 2)
         {
-            Constant_Strings_GermanRF constant_Strings_GermanRF = new Constant_Strings_GermanRF();
-            constant_Strings_GermanRF.setLangStrings();
+            new Constant_Strings_GermanRF().setLangStrings();
         }
         else if (lang == 3)
         {
-            Constant_Strings_DanskRF constant_Strings_DanskRF = new Constant_Strings_DanskRF();
-            constant_Strings_DanskRF.setLangStrings();
+            new Constant_Strings_DanskRF().setLangStrings();
         }
         else if (lang == 4)
         {
-            Constant_Strings_DutchRF constant_Strings_DutchRF = new Constant_Strings_DutchRF();
-            constant_Strings_DutchRF.setLangStrings();
+            new Constant_Strings_DutchRF().setLangStrings();
         }
         else if (lang == 5)
         {
-            Constant_Strings_ItalianRF constant_Strings_ItalianRF = new Constant_Strings_ItalianRF();
-            constant_Strings_ItalianRF.setLangStrings();
+            new Constant_Strings_ItalianRF().setLangStrings();
         }
         else if (lang == 6)
         {
-            Constant_Strings_SpanishRF constant_Strings_SpanishRF = new Constant_Strings_SpanishRF();
-            constant_Strings_SpanishRF.setLangStrings();
+            new Constant_Strings_SpanishRF().setLangStrings();
         }
         else if (lang == 7)
         {
-            Constant_Strings_PortugueseRF constant_Strings_PortugueseRF =
-                new Constant_Strings_PortugueseRF();
-            constant_Strings_PortugueseRF.setLangStrings();
+            new Constant_Strings_PortugueseRF().setLangStrings();
         }
     }
 
@@ -116,38 +107,38 @@ public class ConstantStringsRF : MonoBehaviour
     {
         // When no preference is stored, "default" comes back, matches no branch, and
         // SelectLanguage keeps its previous value.
-        string text = PlayerPrefs.GetString("language", "default");
-        if (text == "en")
+        string language = PlayerPrefs.GetString("language", "default");
+        if (language == "en")
         {
             Constant_InitRF.SelectLanguage = 0;
         }
-        else if (text == "fr" || text == "fr-fr" || text == "fr-ca" ||
-                 text == "fr-ch" || text == "fr-lu" || text == "fr-be")
+        else if (language == "fr" || language == "fr-fr" || language == "fr-ca" ||
+                 language == "fr-ch" || language == "fr-lu" || language == "fr-be")
         {
             Constant_InitRF.SelectLanguage = 1;
         }
-        else if (text == "de-de" || text == "de-at" || text == "de-li" ||
-                 text == "de-lu" || text == "de-ch")
+        else if (language == "de-de" || language == "de-at" || language == "de-li" ||
+                 language == "de-lu" || language == "de-ch")
         {
             Constant_InitRF.SelectLanguage = 2;
         }
-        else if (text == "da")
+        else if (language == "da")
         {
             Constant_InitRF.SelectLanguage = 3;
         }
-        else if (text == "nl" || text == "nl-nl" || text == "nl-be")
+        else if (language == "nl" || language == "nl-nl" || language == "nl-be")
         {
             Constant_InitRF.SelectLanguage = 4;
         }
-        else if (text == "it" || text == "it-it" || text == "it-ch")
+        else if (language == "it" || language == "it-it" || language == "it-ch")
         {
             Constant_InitRF.SelectLanguage = 5;
         }
-        else if (text == "es" || text == "es-es")
+        else if (language == "es" || language == "es-es")
         {
             Constant_InitRF.SelectLanguage = 6;
         }
-        else if (text == "pt" || text == "pt-pt" || text == "pt-br")
+        else if (language == "pt" || language == "pt-pt" || language == "pt-br")
         {
             Constant_InitRF.SelectLanguage = 7;
         }

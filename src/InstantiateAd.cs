@@ -13,7 +13,7 @@ public class InstantiateAd : MonoBehaviour {
 	void Start () {
 		if(Ad_exist_flag==false){
 			Ad_exist_flag = true;
-			Transform t = Instantiate(Ad_Mob, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
+			Instantiate(Ad_Mob, new Vector3(0, 0, 0), Quaternion.identity);
 		}
 	}
 

@@ -13,7 +13,7 @@ public class InstantiateAdRF : MonoBehaviour{
 	public virtual  void Start (){
 		if (!Ad_exist_flag){
 			Ad_exist_flag = true;
-			Transform trans = (Transform) Instantiate(Ad_Mob, Vector3.zero, Quaternion.identity);
+			Instantiate(Ad_Mob, Vector3.zero, Quaternion.identity);
 		}
 	}
 	

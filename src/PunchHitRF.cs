@@ -56,7 +56,6 @@ public class PunchHitRF : MonoBehaviour{
 	public virtual IEnumerator LerpTimeScale (){
 		float t = 0;
 		float val = 0.01f;
-		val = 0.01f;
 		float prevTimeScale = Time.timeScale;
 		print ("LerpTimeScale");
 		// The loop exits once the scale passes 1. Any nonzero timeScaleFlag stops the ramp

@@ -39,7 +39,7 @@ public class TimeScript : MonoBehaviour
 	public float fontSize = 12f;
 
 	[NonSerialized]
-	public static bool showAddedTime = new bool();
+	public static bool showAddedTime;
 
 	public int timeBonus;
 
@@ -58,7 +58,7 @@ public class TimeScript : MonoBehaviour
 	public virtual void Start()
 	{
 		TimeScript.showAddedTime = false;
-		textComponent = (Text)((Component)transform).GetComponent(typeof(Text));
+		textComponent = (Text)transform.GetComponent(typeof(Text));
 		Constant_Strings.MINS = min;
 		Constant_Strings.SECS = sec;
 		Constant_Strings.MONOSECS = monosec;
@@ -104,7 +104,7 @@ public class TimeScript : MonoBehaviour
 				label11.setPosition(Vector2.Lerp(label11.position, new Vector2(label11.position.x, label11.position.y + 40f), Time.deltaTime * 4f));
 				// The cast truncates, so opacity goes 250, 247, 244 and the popup resets after
 				// about 84 frames.
-				label11.setOpacity((int)((float)label11.opacity - 2.5f));
+				label11.setOpacity((int)(label11.opacity - 2.5f));
 				label11.setSize(label11.size + 0.8f * Screen.height / 640);
 				if (label11.opacity <= 0)
 				{

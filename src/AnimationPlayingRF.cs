@@ -45,7 +45,7 @@ public class AnimationPlayingRF : MonoBehaviour
     public GameObject[] LeftWeapons;
     public int setingRandom_No = 3;
     public static bool blink = false;
-    int no;
+    int weaponIndex;
     public bool slowSpeed;
     public static bool fov = false;
     public static float hmult = 0;
@@ -91,7 +91,7 @@ public class AnimationPlayingRF : MonoBehaviour
         // Random.Range with int arguments excludes the maximum, so colours run 1 to 4 and index
         // the texture arrays as value - 1.
         int randomValue = Random.Range(1, 5);
-        int flag = 0;
+        int assigned = 0;
         
         for (int i = 1; i <= 4; i++)
         {
@@ -100,7 +100,7 @@ public class AnimationPlayingRF : MonoBehaviour
             // several frames.
             while (true)
             {
-                flag=0;
+                assigned=0;
                 randomValue = Random.Range(1, 5);
                 if (colorValue[randomValue-1] == 0)
                 {
@@ -127,10 +127,10 @@ public class AnimationPlayingRF : MonoBehaviour
                     for (int q = 0; q < animationControllerScripts[i - 1].vehicleRenderer.Length; q++)
                         animationControllerScripts[i-1].vehicleRenderer[q].material.mainTexture = animationControllerScripts[i - 1].vehicleTextures[randomValue-1];
                   
-                    flag = 1;
+                    assigned = 1;
                 }
                 yield return null;
-                if (flag == 1)
+                if (assigned == 1)
                 {
                     break;
                 }
@@ -184,7 +184,7 @@ public class AnimationPlayingRF : MonoBehaviour
         // levels 1 and 2, plus 1 s.
         Constant_InitRF.gameState = -1;
         Time.timeScale = 1;
-        showThisAgain = levelNumber <= 2 ? true : false;
+        showThisAgain = levelNumber <= 2;
         if (showThisAgain)
         {
             helpTexture.enabled = true;
@@ -254,25 +254,25 @@ public class AnimationPlayingRF : MonoBehaviour
             {
                 print("Stick");
                 StartCoroutine(rightStick());
-                no = 0;
+                weaponIndex = 0;
                 RightWeapons[0].SetActive(true);
             }
             else if (rand == 4)
             {
                 StartCoroutine(rightStick());
-                no = 1;
+                weaponIndex = 1;
                 RightWeapons[1].SetActive(true);
             }
             else if (rand == 5)
             {
                 StartCoroutine(rightStick());
-                no = 2;
+                weaponIndex = 2;
                 RightWeapons[2].SetActive(true);
             }
             else if (rand == 6)
             {
                 StartCoroutine(rightStick());
-                no = 3;
+                weaponIndex = 3;
 
                 RightWeapons[3].SetActive(true);
 
@@ -295,25 +295,25 @@ public class AnimationPlayingRF : MonoBehaviour
             {
                 print("Stick");
                 StartCoroutine(leftStick());
-                no = 0;
+                weaponIndex = 0;
                 LeftWeapons[0].SetActive(true);
             }
             else if (rand == 4)
             {
                 StartCoroutine(leftStick());
-                no = 1;
+                weaponIndex = 1;
                 LeftWeapons[1].SetActive(true);
             }
             else if (rand == 5)
             {
                 StartCoroutine(leftStick());
-                no = 2;
+                weaponIndex = 2;
                 LeftWeapons[2].SetActive(true);
             }
             else if (rand == 6)
             {
                 StartCoroutine(leftStick());
-                no = 3;
+                weaponIndex = 3;
                 LeftWeapons[3].SetActive(true);
 
             }
@@ -449,8 +449,8 @@ public class AnimationPlayingRF : MonoBehaviour
 
             animComplete = false;
 
-            // `no` still holds the weapon index chosen in FixedUpdate for this strike.
-            LeftWeapons[no].SetActive(false);
+            // weaponIndex still holds the one chosen in FixedUpdate for this strike.
+            LeftWeapons[weaponIndex].SetActive(false);
 
         }
     }
@@ -473,7 +473,7 @@ public class AnimationPlayingRF : MonoBehaviour
 
             animComplete = false;
 
-            RightWeapons[no].SetActive(false);
+            RightWeapons[weaponIndex].SetActive(false);
 
         }
     }
@@ -569,8 +569,8 @@ public class AnimationPlayingRF : MonoBehaviour
         // setingRandom_No check used when choosing the attack.
         if (setingRandom_No > 3)
         {
-            RightWeapons[no].SetActive(false);
-            LeftWeapons[no].SetActive(false);
+            RightWeapons[weaponIndex].SetActive(false);
+            LeftWeapons[weaponIndex].SetActive(false);
         }
     }
 }

@@ -44,7 +44,7 @@ public class RightHitRF : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		textureNormal = (Texture2D)base.guiTexture.texture;
+		textureNormal = (Texture2D)guiTexture.texture;
 		ValueOfX = playButton.guiTexture.pixelInset.x;
 		ValueOfY = playButton.guiTexture.pixelInset.y;
 		ActualHeight = playButton.guiTexture.pixelInset.height;
@@ -129,27 +129,27 @@ public class RightHitRF : MonoBehaviour
 	{
 		if (AnimationPlayingRF.gameOver || AnimationPlayingRF.pause)
 		{
-			base.guiTexture.enabled = false;
+			guiTexture.enabled = false;
 		}
 		else if (!AnimationPlayingRF.gameOver && !AnimationPlayingRF.pause)
 		{
-			base.guiTexture.enabled = true;
+			guiTexture.enabled = true;
 		}
 		// Glow only when both hands are out and either punch script reports contact. This branch
 		// also plays the button click and sets timeScale to 0.8 on every frame the condition holds.
 		if ((AnimationPlayingRF.hitRight && AnimationPlayingRF.hitLeft && punchHitScriptR.hit_enemyRight) || (AnimationPlayingRF.hitRight && AnimationPlayingRF.hitLeft && punchHitScriptL.hit_enemyLeft))
 		{
-			base.guiTexture.texture = fadeGlow;
+			guiTexture.texture = fadeGlow;
 			AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 			Time.timeScale = 0.8f;
 		}
 		else if (AnimationPlayingRF.enable_hit && AnimationPlayingRF.hitRight != true && AnimationPlayingRF.hitLeft != true)
 		{
-			base.guiTexture.texture = fadeOut;
+			guiTexture.texture = fadeOut;
 		}
 		else if (!AnimationPlayingRF.enable_hit)
 		{
-			base.guiTexture.texture = fadeIn;
+			guiTexture.texture = fadeIn;
 		}
 		int touchCnt = Input.touchCount;
 		if (touchCnt > 0)
@@ -159,7 +159,7 @@ public class RightHitRF : MonoBehaviour
 				Touch touch = Input.GetTouch(i);
 				// Only TouchPhase.Began counts, so a held finger does not re-fire. wait() clears
 				// both flags after 0.5 s.
-				if (base.guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began && AnimationPlayingRF.enable_hit)
+				if (guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began && AnimationPlayingRF.enable_hit)
 				{
 					AnimationPlayingRF.hitRight = true;
 					AnimationPlayingRF.hitLeft = true;

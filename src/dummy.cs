@@ -47,7 +47,7 @@ public class dummy : MonoBehaviour
 			for (int i = 0; i < Input.touchCount; i++)
 			{
 				Touch touch = Input.GetTouch(i);
-				if (base.guiTexture.HitTest(touch.position))
+				if (guiTexture.HitTest(touch.position))
 				{
 					if (touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
 					{

@@ -55,8 +55,4 @@ public class ButtonPress : MonoBehaviour{
 		inset.y = ActualY;
 		guiTexture.pixelInset = inset;
 	}
-	
-
-void Main (){
-}
 }

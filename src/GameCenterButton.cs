@@ -56,8 +56,4 @@ public class GameCenterButton : MonoBehaviour{
 		// The leaderboard opens only after the button size is restored.
 		JCBridge.LaunchLeaderboards();
 	}
-	
-
-void Main (){
-}
 }

@@ -30,7 +30,4 @@ public Texture2D textureGlow;
 		guiTexture.texture = textureGlow;
 		AudioControllingScriptRF.audioControlling.ControllingAudio(ConstantScriptRF.BUTTONCLICK);
 	}
-
-void Main (){
-}
 }

@@ -72,8 +72,4 @@ public class ZoomingGUINew : MonoBehaviour{
 		guiTexture.pixelInset = inset;
 		}			
 	}
-	
-
-void Main (){
-}
 }

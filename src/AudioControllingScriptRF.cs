@@ -59,8 +59,4 @@ public class AudioControllingScriptRF : MonoBehaviour
 		}
 		return;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

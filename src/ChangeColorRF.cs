@@ -68,8 +68,4 @@ public class ChangeColorRF : MonoBehaviour
 			change_bike = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

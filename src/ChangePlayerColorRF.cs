@@ -39,8 +39,4 @@ public class ChangePlayerColorRF : MonoBehaviour
     public virtual void Update()
     {
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -27,8 +27,4 @@ public class ConstantScriptRF : MonoBehaviour
     public virtual void Update()
     {
     }
-
-    public virtual void Main()
-    {
-    }
 }

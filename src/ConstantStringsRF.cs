@@ -143,8 +143,4 @@ public class ConstantStringsRF : MonoBehaviour
             Constant_InitRF.SelectLanguage = 7;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -73,8 +73,4 @@ public class Constant_InitRF : MonoBehaviour
     /// Index consumed by setLanguageStrings; it must stay between 0 and 7 to select a translation.
     /// </summary>
     [NonSerialized] public static int SelectLanguage = 0;
-
-    public virtual void Main()
-    {
-    }
 }

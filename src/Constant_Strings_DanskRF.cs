@@ -102,8 +102,4 @@ public class Constant_Strings_DanskRF : MonoBehaviour
         ConstantStringsRF.UnlockDiscription = this.UnlockDiscription;
         ConstantStringsRF.WatchVideoDes = Constant_Strings_DanskRF.WatchVideoDes;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -101,8 +101,4 @@ public class Constant_Strings_DutchRF : MonoBehaviour
         ConstantStringsRF.UnlockDiscription = this.UnlockDiscription;
         ConstantStringsRF.WatchVideoDes = Constant_Strings_DutchRF.WatchVideoDes;
     }
-
-    public virtual void Main()
-    {
-    }
 }

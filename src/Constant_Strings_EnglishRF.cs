@@ -104,8 +104,4 @@ public class Constant_Strings_EnglishRF : MonoBehaviour
         ConstantStringsRF.UnlockDiscription = this.UnlockDiscription;
         ConstantStringsRF.WatchVideoDes = Constant_Strings_EnglishRF.WatchVideoDes;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -101,8 +101,4 @@ public class Constant_Strings_FrenchRF : MonoBehaviour
         ConstantStringsRF.UnlockDiscription = this.UnlockDiscription;
         ConstantStringsRF.WatchVideoDes = Constant_Strings_FrenchRF.WatchVideoDes;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -109,7 +109,4 @@ public class Constant_Strings_GermanRF : MonoBehaviour{
 		// under the first.
 		UnlockDiscription = ((("Um diese Waffe zu entsperren" + "\n") + "\t\t  (oder) KAUFEN"));
 	}
-	
-	public virtual  void Main() {
-	}
 }

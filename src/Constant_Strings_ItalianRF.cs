@@ -109,7 +109,4 @@ public class Constant_Strings_ItalianRF : MonoBehaviour{
 		// under the first.
 		UnlockDiscription = ((("Per sbloccare quest'arma" + "\n") + "\t\t  (o) ACQUISTA"));
 	}
-	
-	public virtual  void Main() {
-	}
 }

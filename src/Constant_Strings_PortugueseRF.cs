@@ -109,7 +109,4 @@ public class Constant_Strings_PortugueseRF : MonoBehaviour{
 		// under the first.
 		UnlockDiscription = ((("Para desbloquear esta arma" + "\n") + "\t\t  (ou) COMPRAR"));
 	}
-	
-	public virtual  void Main() {
-	}
 }

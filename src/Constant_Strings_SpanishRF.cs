@@ -109,7 +109,4 @@ public class Constant_Strings_SpanishRF : MonoBehaviour{
 		// under the first.
 		UnlockDiscription = ((("Para desbloquear esta arma" + "\n") + "\t\t  (o) COMPRAR"));
 	}
-	
-	public virtual  void Main() {
-	}
 }

@@ -32,7 +32,4 @@ public class Crash1RF : MonoBehaviour{
 			contacts++;
 		}
 	}
-	
-	public virtual  void Main() {
-	}
 }

@@ -24,7 +24,4 @@ public class CrashRF : MonoBehaviour{
 			fall = false;
 		}
 	}
-	
-	public virtual  void Main() {
-	}
 }

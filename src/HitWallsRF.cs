@@ -63,7 +63,4 @@ public class HitWallsRF : MonoBehaviour{
 		if (gotHit || crash1Script.fall)
 			root.gameObject.SetActiveRecursively(true);
 	}
-	
-	public virtual  void Main() {
-	}
 }

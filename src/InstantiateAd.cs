@@ -16,8 +16,4 @@ public class InstantiateAd : MonoBehaviour {
 			Instantiate(Ad_Mob, new Vector3(0, 0, 0), Quaternion.identity);
 		}
 	}
-
-	void Main () {
-
-	}
 }

@@ -16,7 +16,4 @@ public class InstantiateAdRF : MonoBehaviour{
 			Instantiate(Ad_Mob, Vector3.zero, Quaternion.identity);
 		}
 	}
-	
-	public virtual  void Main() {
-	}
 }

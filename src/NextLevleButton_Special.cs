@@ -2,11 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Has no behaviour; Unity does not call a method named Main.
+/// Has no behaviour.
 /// </summary>
 public class NextLevleButton_Special : MonoBehaviour {
-
-    void Main() {
-    }
-
 }

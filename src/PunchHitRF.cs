@@ -75,7 +75,4 @@ public class PunchHitRF : MonoBehaviour{
 		if (timeScaleFlag == 0)
 			Time.timeScale = 1;
 	}
-	
-	public virtual  void Main() {
-	}
 }

@@ -168,8 +168,4 @@ public class RightHitRF : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

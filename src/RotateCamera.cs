@@ -38,8 +38,4 @@ public class RotateCamera : MonoBehaviour
 			tiltAroundZ = Input.GetAxis("Horizontal") * -tiltAngle;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

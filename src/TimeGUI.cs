@@ -28,8 +28,4 @@ public class TimeGUI : MonoBehaviour
 			timeLabel.enabled = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -197,8 +197,4 @@ public class TimeScript : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -49,8 +49,4 @@ public class UtilsClass : MonoBehaviour
 		}
 		return carIndex;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

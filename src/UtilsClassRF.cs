@@ -49,8 +49,4 @@ public class UtilsClassRF : MonoBehaviour
 		}
 		return carIndex;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -47,8 +47,4 @@ public class WeaponRF : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

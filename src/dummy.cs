@@ -63,8 +63,4 @@ public class dummy : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable()]
 public class FallDownScript : MonoBehaviour
 {
-	public FallDownScript()
-		{
-		}
-
 	/// <summary>
 	/// Destroys whatever object enters this trigger, the player included.
 	/// </summary>

@@ -3,10 +3,6 @@ using UnityEngine;
 
 [Serializable]
 public class RotateCarRF : UnityEngine.MonoBehaviour {
-    public RotateCarRF()
-    {
-    }
-
 	// Update is called once per frame
 	public virtual void Update () {
 		

@@ -1,4 +1,4 @@
-// J16: the small components in the scenes that hold them, and their rules.
+// The small components in the scenes that hold them, and their rules.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J12 Fight bike race HUD: countdown at once, overtaking, nitro, pause, end screens, touch pedals, place bar (scene FightRace_1).
+// Fight bike race HUD: countdown at once, overtaking, nitro, pause, end screens, touch pedals, place bar (scene FightRace_1).
 using UnityEngine;
 using Xunit;
 

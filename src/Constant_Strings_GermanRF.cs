@@ -107,6 +107,6 @@ public class Constant_Strings_GermanRF : MonoBehaviour{
 		New = "Neu ";
 		// The newline splits the text into two lines. The tabs and spaces indent the second line
 		// under the first.
-		UnlockDiscription = ((("Um diese Waffe zu entsperren" + "\n") + "\t\t  (oder) KAUFEN"));
+		UnlockDiscription = "Um diese Waffe zu entsperren" + "\n" + "\t\t  (oder) KAUFEN";
 	}
 }

@@ -107,6 +107,6 @@ public class Constant_Strings_ItalianRF : MonoBehaviour{
 		New = "Nuovo ";
 		// The newline splits the text into two lines. The tabs and spaces indent the second line
 		// under the first.
-		UnlockDiscription = ((("Per sbloccare quest'arma" + "\n") + "\t\t  (o) ACQUISTA"));
+		UnlockDiscription = "Per sbloccare quest'arma" + "\n" + "\t\t  (o) ACQUISTA";
 	}
 }

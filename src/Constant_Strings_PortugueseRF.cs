@@ -107,6 +107,6 @@ public class Constant_Strings_PortugueseRF : MonoBehaviour{
 		New = "Novo ";
 		// The newline splits the text into two lines. The tabs and spaces indent the second line
 		// under the first.
-		UnlockDiscription = ((("Para desbloquear esta arma" + "\n") + "\t\t  (ou) COMPRAR"));
+		UnlockDiscription = "Para desbloquear esta arma" + "\n" + "\t\t  (ou) COMPRAR";
 	}
 }

@@ -107,6 +107,6 @@ public class Constant_Strings_SpanishRF : MonoBehaviour{
 		New = "Nuevo ";
 		// The newline splits the text into two lines. The tabs and spaces indent the second line
 		// under the first.
-		UnlockDiscription = ((("Para desbloquear esta arma" + "\n") + "\t\t  (o) COMPRAR"));
+		UnlockDiscription = "Para desbloquear esta arma" + "\n" + "\t\t  (o) COMPRAR";
 	}
 }

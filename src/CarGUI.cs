@@ -5,7 +5,7 @@ using UnityEngine;
 [RequireComponent(typeof (GUIText))]
 public class CarGUI : MonoBehaviour
 {
-    private const float MphtoMps = 2.237f;
+    private const float MpsToMph = 2.237f;
 
     public CarController car;
     private string display = "{0:0} mph \nGear: {1:0}/{2:0}\nRevs {3:0%}\nThrottle: {4:0%}\n";
@@ -18,7 +18,7 @@ public class CarGUI : MonoBehaviour
     {
         
         object[] args = {
-                        car.CurrentSpeed*MphtoMps, car.GearNum + 1, 
+                        car.CurrentSpeed*MpsToMph, car.GearNum + 1, 
                         car.NumGears, car.RevsFactor, car.AccelInput
                         };
 

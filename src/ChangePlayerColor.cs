@@ -20,7 +20,7 @@ public class ChangePlayerColor : MonoBehaviour
 
     [NonSerialized]
     public static Vector3 actualPos;
-    int flag = 0;
+    int popUpActive = 0;
    
 
 
@@ -39,10 +39,10 @@ public class ChangePlayerColor : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        // flag blocks a second popup until MoveUp resets it; clearing knockOut consumes this
+        // popUpActive blocks a second popup until MoveUp resets it; clearing knockOut consumes this
         // event.
-        if (Constant_Init.knockOut && flag == 0) {
-            flag = 1;
+        if (Constant_Init.knockOut && popUpActive == 0) {
+            popUpActive = 1;
             Constant_Init.knockOut = false;
             // Without a label the event is still consumed but nothing is shown.
             if (label_knockOut != null)
@@ -61,7 +61,7 @@ public class ChangePlayerColor : MonoBehaviour
         label_knockOut.rectTransform.position = actualPos;
         label_knockOut.gameObject.SetActive(false);
 
-        flag = 0;
+        popUpActive = 0;
 
     }
 }

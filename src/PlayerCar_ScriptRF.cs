@@ -53,9 +53,9 @@ public class PlayerCar_ScriptRF : MonoBehaviour {
 		// lower the center of mass, to prevent car from flipping.
 		float lowerY = 0.4f;
 		// Rigidbody.centerOfMass is a struct copy, so it is edited and then assigned back.
-		Vector3 tmp = GetComponent<Rigidbody>().centerOfMass;
-		tmp.y = lowerY;
-		GetComponent<Rigidbody>().centerOfMass = tmp;
+		Vector3 centerOfMass = GetComponent<Rigidbody>().centerOfMass;
+		centerOfMass.y = lowerY;
+		GetComponent<Rigidbody>().centerOfMass = centerOfMass;
 		
 		GetComponent<Rigidbody>().AddRelativeForce (Vector3.forward * 10);
 		

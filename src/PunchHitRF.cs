@@ -55,14 +55,14 @@ public class PunchHitRF : MonoBehaviour{
 	/// </summary>
 	public virtual IEnumerator LerpTimeScale (){
 		float t = 0;
-		float val = 0.01f;
+		float step = 0.01f;
 		float prevTimeScale = Time.timeScale;
 		print ("LerpTimeScale");
 		// The loop exits once the scale passes 1. Any nonzero timeScaleFlag stops the ramp
 		// immediately.
 		while (Time.timeScale <= 1){
 			if (timeScaleFlag == 0){
-				t += val;
+				t += step;
 				yield return new WaitForSeconds (0.00001f);
 				Time.timeScale = prevTimeScale + t;
 			}
